@@ -1,0 +1,9 @@
+using Calmevia.NSIIR.Business.Api.IBusiness;
+
+namespace Calmevia.NSIIR.Business
+{
+    public class LoadMeAtStart : ILoadMeAtStart {
+        public LoadMeAtStart() {
+        }
+    }
+}

@@ -1,0 +1,124 @@
+using Calmevia.NSIIR.Entity.Dtos;
+using Calmevia.NSIIR.Entity.Entities;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Newtonsoft.Json;
+namespace Calmevia.NSIIR.ClientObjectModel
+{
+  public  class PlanearVerificacionCOM : GeneralCOM
+    {
+        private const string component_api = "/api/PlanearVerificacion/";
+
+        public T GetVisitaVerificacion<T>(int pId, int pIdProgramacion, bool pEsOrigenDorvenia) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pId=pId,
+                pIdProgramacion = pIdProgramacion,
+                pEsOrigenDorvenia = pEsOrigenDorvenia
+            };
+
+            return Post<T>(component_api + "GetVisitaVerificacion", loBodyMessage, true);
+
+        }
+        public InformacionInexactosNuevoUGPP InsertarPlanearVerificacion(InformacionInexactosNuevoUGPP pInformacion)
+        {
+            InformacionInexactosNuevoUGPP loResult = Post<InformacionInexactosNuevoUGPP>(component_api + "InsertarPlanearVerificacion", pInformacion);
+
+            return loResult;
+        }
+
+        public T ConsultarPlanearVerificacion<T>(int pIdInformacionInexactosNuevoUGPP, int pIdProgramacionVisita = 0) where T : new()
+        {
+            string lUrl = component_api + "ConsultarPlanearVerificacion/pIdInformacionInexactosNuevoUGPP/" + pIdInformacionInexactosNuevoUGPP + "/pIdProgramacionVisita/" + pIdProgramacionVisita;
+
+            T loResult = Get<T>(lUrl);
+
+            return loResult;
+        }
+
+        public InformacionInexactosNuevoUGPPDTO ModificarPlanearVerificacion(InformacionInexactosNuevoUGPPDTO pInformacion)
+        {
+            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ModifcarPlanearVerificacion", pInformacion);
+
+            return loResult;
+        }
+
+        public List<InformacionInexactosNuevoUGPPDTO> ConsultarPlanearVerificacions(int? pAnio, int? pMes, int? pIdRegional, string pNumeroIdentificacion, string pRazonSocial, int? pIdEstadoVerificacion)
+        {
+            var loBodyMessage = new
+            {
+                pAnio = pAnio,
+                pMes = pMes,
+                pIdRegional = pIdRegional,
+                pNumeroIdentificacion = pNumeroIdentificacion,
+                pRazonSocial = pRazonSocial,
+                pIdEstadoVerificacion = pIdEstadoVerificacion
+            };
+
+            List<InformacionInexactosNuevoUGPPDTO> loResult = Post<List<InformacionInexactosNuevoUGPPDTO>>(component_api + "ConsultarPlanearVerificacions", loBodyMessage);
+
+            return loResult;
+        }
+
+        public bool VerificarPlanearVerificacion(int pIdTipoDocumento, string pNumeroIdentificacion)
+        {
+            var loBodyMessage = new
+            {
+                pIdTipoDocumento = pIdTipoDocumento,
+                pNumeroIdentificacion = pNumeroIdentificacion
+            };
+
+            return Post<bool>(component_api + "VerificarPlanearVerificacion", loBodyMessage);
+
+        }
+
+        public List<T> ConsultarInformacionInexactosUGPP<T>(int? pAnio, int? pMes, string pIdRegional, string pNumeroIdentificacion, string pRazonSocial, string pIdEstadoVerificacion, long pIdUsuario=0, decimal pValor1=0, decimal pValor2=0)
+        {
+            var loBodyMessage = new
+            {
+                pAnio = pAnio,
+                pMes = pMes,
+                pIdRegional = pIdRegional,
+                pNumeroIdentificacion = pNumeroIdentificacion,
+                pRazonSocial = pRazonSocial,
+                pIdEstadoVerificacion = pIdEstadoVerificacion,
+                pIdUsuario = pIdUsuario,
+                pValor1 = pValor1,
+                pValor2 = pValor2
+            };
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
+
+            return loResult;
+        }
+
+        public InformacionInexactos InsertarInformacionInexactos(InformacionInexactos pInformacion)
+        {
+            InformacionInexactos loResult = Post<InformacionInexactos>(component_api + "InsertarInformacionInexactos", pInformacion);
+
+            return loResult;
+        }
+
+        public InformacionInexactos ModificarInformacionInexactos(InformacionInexactos pInformacion)
+        {
+            InformacionInexactos loResult = Post<InformacionInexactos>(component_api + "ModificarInformacionInexactos", pInformacion);
+
+            return loResult;
+        }
+
+        public T ConsultarInformacionInexactosUGPP<T>(int pIdInformacionInexactosUGPP, int pIdProgramacionVisita = 0) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pIdInformacionInexactosUGPP = pIdInformacionInexactosUGPP,
+                pIdProgramacionVisita = pIdProgramacionVisita
+            };
+            T loResult = Post<T>(component_api + "ConsultarRegistroInformacionInexactosUGPP", loBodyMessage);
+
+            return loResult;
+        }
+    }
+}

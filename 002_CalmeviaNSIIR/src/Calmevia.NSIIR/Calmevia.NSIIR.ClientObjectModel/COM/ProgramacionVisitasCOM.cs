@@ -1,0 +1,228 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using Newtonsoft.Json;
+using Calmevia.NSIIR.Entity.Dtos;
+using Calmevia.NSIIR.Entity.Entities;
+
+namespace Calmevia.NSIIR.ClientObjectModel
+{
+    public class ProgramacionVisitasCOM : GeneralCOM
+    {
+        private const string component_api = "/api/ProgramacionVisitas/";
+
+        public T ValidarProgramacionxDia<T>(DateTime pFecha, string pUser) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pUser = pUser,
+                pFecha = pFecha
+            };
+            T loResult = Post<T>(component_api + "ValidarProgramacionxDia", loBodyMessage);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarVisitasRegistroxAnio<T>(int pIdAnio, int pIdMes, long pIdasesor, DateTime? pFecha = null) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pIdAnio = pIdAnio,
+                pIdMes = pIdMes,
+                pIdasesor = pIdasesor,
+                pFecha = pFecha
+            };
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitasRegistroxAnio", loBodyMessage);
+
+            return loResult;
+        }
+
+
+        public List<T> ConsultarVisitas<T>(int pAnio, int pMes) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pAnio= pAnio,
+                pMes = pMes
+            };
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitas", loBodyMessage);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarRazonSocialCU29<T>(long pIdUsuario) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pIdUsuario= pIdUsuario
+            };
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocialCU29", loBodyMessage);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarRazonSocial<T>() where T : new()
+        {
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocial");
+
+            return loResult;
+        }
+
+        public T ValidarDisponibilidadxDia<T>(string pFecha, long pIdUsuario) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pFecha  =pFecha,
+                pIdUsuario= pIdUsuario
+            };
+            T loResult = Post<T >(component_api + "ValidarDisponibilidadxDia", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ConsultarProgramacionVisitas<T>(int pId) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pIdAsesor = pId
+            };
+            T loResult = Post< T>(component_api + "ConsultarProgramacionVisitas", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ValidarDisponibilidadxHora<T>(int pIdprogramacionvisita, string pP, string pHoraInicial, string pHoraFinal, long pIdusuario) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pIdprogramacionvisita = pIdprogramacionvisita,
+                pP = pP,
+                pHoraInicial = pHoraInicial,
+                pHoraFinal = pHoraFinal,
+                pIdusuario = pIdusuario
+            };
+            T loResult = Post<T>(component_api + "ValidarDisponibilidadxHora", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T AgregarVisitas<T>(ProgramacionVisitaDTO pV) where T : new()
+        {
+            T loResult = Post<T>(component_api + "GuardaVisitas", pV);
+
+            return loResult;
+        }     
+
+        public List<T> ConsultarVisitasRegistro<T>(string pIdRegional,long pIdAsesor, int? pAnio = null, int? pMes = null, DateTime? pFecha = null ) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pAnio = pAnio,
+                pMes = pMes,
+                pIdRegional = pIdRegional,
+                pIdAsesor = pIdAsesor,
+                pFecha=pFecha
+            };
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitasRegistro", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ReprogramarVisitas<T>(ProgramacionVisitaDTO pV) where T : new()
+        {
+            T loResult = Post<T>(component_api + "ReprogramarVisitas", pV);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarDisponibilidadDias<T>(int pAnio, int pMes, long? pIdAsesor= null,string pIdRegional =null ) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pAnio = pAnio,
+                pMes = pMes,
+                pIdAsesor = pIdAsesor,
+                 pIdRegional= pIdRegional
+            };
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarDisponibilidadDias", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ValidarConsolidadoUgpp<T>(int pIdRazon) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pIdRazon = pIdRazon
+            };
+            T loResult = Post<T>(component_api + "ValidarConsolidadoUgpp", loBodyMessage);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarDiasFestivos<T>(int pAnio) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pAnio = pAnio
+            };
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarDiasFestivos", loBodyMessage);
+
+            return loResult;
+        }
+
+        public List<T> ConsultarDiasVencidos<T>(int pAnio, int pMes, long? pIdAsesor = null, string pIdRegional = null) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pAnio = pAnio,
+                pMes = pMes,
+                pIdAsesor = pIdAsesor,
+                pIdRegional = pIdRegional
+            };
+
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarDiasVencidos", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ValidarProgramacionxDiaEdita<T>(DateTime pFecha, string pUser) where T : new()
+        {
+            var loBodyMessage = new
+            {
+                pFecha = pFecha,
+                pUser = pUser
+            };
+            T loResult = Post<T>(component_api + "ValidarProgramacionxDiaEdita", loBodyMessage);
+
+            return loResult;
+        }
+
+        public T ValidarRazonSocialxEvento<T>(long pIdUsuario, int pIdRazon) where T : new()
+        {
+
+            var loBodyMessage = new
+            {
+                pIdUsuario = pIdUsuario,
+                pIdRazon = pIdRazon
+            };
+            T loResult = Post<T>(component_api + "ValidarRazonSocialxEvento", loBodyMessage);
+
+            return loResult;
+        }
+      
+       
+    }
+}

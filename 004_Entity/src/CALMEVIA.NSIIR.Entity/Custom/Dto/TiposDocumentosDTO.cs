@@ -1,0 +1,8 @@
+namespace Calmevia.NSIIR.Entity
+{
+    public class TiposDocumentosDTO
+    {
+        public int IdTipoDocumento { get; set; }
+        public string NombreTipoDocumento { get; set; }
+    }    
+}

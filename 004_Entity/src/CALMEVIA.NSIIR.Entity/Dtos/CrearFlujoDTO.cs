@@ -1,0 +1,13 @@
+using Calmevia.NSIIR.Entity.Enums;
+using Calmevia.Parafiscales.Entity;
+using System.Collections.Generic;
+
+namespace Calmevia.NSIIR.Entity.Dtos
+{
+    public class CrearFlujoDTO
+    {
+        public List<EntidadArchivo> EntidadArchivo { get; set; }
+        public VerificacionRazonSocialDTO VerificacionRazonSocialDTO { get; set; }
+        public EnumSincronizacion.Accion Accion { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Calmevia.NSIIR.Entity.Enums
+{
+    public enum EnumTipoMensaje
+    {
+        Success = 1,
+        Danger = 2
+    }
+}

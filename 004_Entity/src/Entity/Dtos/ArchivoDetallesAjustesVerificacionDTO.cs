@@ -1,0 +1,9 @@
+namespace Calmevia.NSIIR.Entity.Dtos
+{
+    internal class ArchivoDetallesAjustesVerificacionDTO
+    {
+        #region Navegacion
+
+        #endregion
+    }
+}

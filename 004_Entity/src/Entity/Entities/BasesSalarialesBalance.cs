@@ -1,0 +1,38 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Calmevia.NSIIR.Entity.Entities
+{
+    [Table("Verificacion.BasesSalarialesBalance")]
+    public class BasesSalarialesBalance
+    {
+        [Key]
+        public int IdBasesSalarialesBalance { get; set; }
+        public int IdVisitaVerificacion { get; set; }
+        public int IdFactoresBasesSalarialesBalance { get; set; }
+        [Required]
+        [StringLength(6)]
+        public string TipoIdentificacion { get; set; }
+        [Required]
+        [StringLength(20)]
+        public string NumeroIdentificacion { get; set; }
+        [Required]
+        [StringLength(80)]
+        public string NombresApellidos { get; set; }
+        public int Anio { get; set; }
+        public int Mes { get; set; }
+        public decimal Valor { get; set; }
+        public bool? Seleccionado { get; set; }
+        public bool? Revisado { get; set; }
+        [Required]
+        [StringLength(255)]
+        public string UsuarioCreaServer { get; set; }
+        public DateTime FechaCreaServer { get; set; }
+        [StringLength(255)]
+        public string UsuarioModificaServer { get; set; }
+        public DateTime? FechaModificaServer { get; set; }
+        [ForeignKey("IdFactoresBasesSalarialesBalance")]
+        public virtual FactoresBasesSalarialesBalance FactoresBasesSalarialesBalance { get; set; }
+    }
+}

@@ -1,0 +1,48 @@
+using System;
+using System.ComponentModel.DataAnnotations;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace Calmevia.NSIIR.Entity.Entities
+{
+    [Table("Verificacion.CerrarVerificacion")]
+    public class CerrarVerificacion
+    {
+        [Key]
+        public int IdCerrarVerificacion { get; set; }
+        public int IdActaVerificacion { get; set; }
+        [StringLength(250)]
+        public string IdActaVerificacionSync { get; set; }
+        [Required]
+        [StringLength(13)]
+        public string NumeroLiquidacionCierre { get; set; }
+        [Required]
+        [StringLength(500)]
+        public string ActaDigitalizada { get; set; }
+        [Required]
+        [StringLength(300)]
+        public string ObservacionCierre { get; set; }
+        public bool Estado { get; set; }
+        [Required]
+        [StringLength(250)]
+        public string UsuarioCreaServer { get; set; }
+        public DateTime FechaCreaServer { get; set; }
+        [StringLength(250)]
+        public string UsuarioModificaServer { get; set; }
+        public DateTime? FechaModificaServer { get; set; }
+        [Column(TypeName = "numeric")]
+        public decimal? IdUsuarioCreaServer { get; set; }
+        [Column(TypeName = "numeric")]
+        public decimal? IdUsuarioModificaServer { get; set; }
+        [StringLength(250)]
+        public string UsuarioCreaSync { get; set; }
+        public DateTime? FechaCreaSync { get; set; }
+        [StringLength(250)]
+        public string UsuarioModificaSync { get; set; }
+        public DateTime? FechaModificaSync { get; set; }
+        [Column(TypeName = "numeric")]
+        public decimal? IdUsuarioCreaSync { get; set; }
+        [Column(TypeName = "numeric")]
+        public decimal? IdUsuarioModificaSync { get; set; }
+        public int? IdCerrarVerificacionServer { get; set; }
+    }
+}

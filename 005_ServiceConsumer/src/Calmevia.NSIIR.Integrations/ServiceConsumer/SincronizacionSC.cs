@@ -1,0 +1,124 @@
+using Calmevia.NSIIR.ClientObjectModel;
+using Calmevia.NSIIR.Entity.Dtos;
+using Calmevia.NSIIR.Integrations.ServiceConsumer.IServiceConsumer;
+using System;
+using System.Collections.Generic;
+
+namespace Calmevia.NSIIR.Integrations.ServiceConsumer
+{
+    public class SincronizacionSC : ISincronizacionSC
+    {
+        public void TestApi()
+        {
+            try
+            {
+                SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
+                itemSincronizacionCOM.TestApi();
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);                
+            }
+        }
+
+        public List<T> GetInfoTablaServerApi<T>(string pNombreTabla)
+        {
+            List<T> lstInstituciones = new List<T>();
+            try
+            {
+                SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
+                lstInstituciones = itemSincronizacionCOM.GetInfoTablaServerApi<T>(pNombreTabla);                
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+            }
+
+            return lstInstituciones;
+        }
+
+        T IServiceConsumer.ISincronizacionSC.ConsultarDescargaApi<T>(string pNombreTabla, int pIdConsolidado)
+        {
+            T lstInstituciones = new T();
+            try
+            {
+                SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
+                lstInstituciones = itemSincronizacionCOM.ConsultarDescargaApi<T>(pNombreTabla, pIdConsolidado);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex);
+            }
+
+            return lstInstituciones;
+        }
+
+        public List<VerificacionRazonSocialDTO> ConsultarRazonSocial<T>(VerificacionRazonSocialDTO pConsulta)
+        {
+            List<VerificacionRazonSocialDTO> lstInstituciones = new List<VerificacionRazonSocialDTO>();
+            try
+            {
+                SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
+                lstInstituciones = itemSincronizacionCOM.ConsultarRazonSocial<VerificacionRazonSocialDTO>(pConsulta);
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }            
+            return lstInstituciones;
+        }
+
+        public string GuardartUltimaSincronizacionParametricaApi(string pNombreTablaParametrica)
+        {
+            try
+            {
+                return new SincronizacionCOM().GuardartUltimaSincronizacionParametricaApi(pNombreTablaParametrica);
+            }
+            catch (Exception e)
+            {
+                var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
+                return e.Message + " " + inner;
+            }
+        }
+
+        public string IsOnline()
+        {
+            try
+            {
+                bool falgSuccess = new SincronizacionCOM().IsOnline();
+                return falgSuccess.ToString();
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.Message);
+                return "false";
+            }
+
+        }
+        public string ConsultarSincronizacionParametricaApi(string pNombreTablaParametrica)
+        {
+            try
+            {
+                return new SincronizacionCOM().ConsultarSincronizacionParametricaApi(pNombreTablaParametrica);
+            }
+            catch (Exception e)
+            {
+                var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
+                return e.Message + " " + inner;
+            }
+        }
+
+        public string CrearFujoDescarga(CrearFlujoDTO pFlujo)
+        {
+            try
+            {
+                return new SincronizacionCOM().CrearFujoDescarga(pFlujo);
+            }
+            catch (Exception e)
+            {
+                var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
+                return e.Message + " " + inner;
+            }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+using Calmevia.NSIIR.Business.IBusiness;
+using Calmevia.NSIIR.Entity.Dtos;
+using System;
+using System.Web.Http;
+using System.Web.Http.Cors;
+
+namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Asignacion
+{
+    public class AsignacionController : ApiController
+    {
+        private IAsignacionBLL vIAsignacionBLL;
+
+        public AsignacionController(IAsignacionBLL pIAsignacionBLL)
+        {
+            vIAsignacionBLL = pIAsignacionBLL;
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/Asignacion/ConsultarAsignaciones")]
+        [AllowAnonymous]
+        public System.Collections.Generic.List<AsignacionDTO> ConsultarAsignaciones(dynamic pParams)
+        {
+            string pIdRegional = pParams.pIdRegional != null ? Convert.ToString(pParams.pIdRegional) : null;
+            int? pAnio = Convert.ToInt32(pParams.pAnio);
+            int? pMes = Convert.ToInt32(pParams.pMes);
+            string pIdEstado = pParams.pIdEstado != null ? Convert.ToString(pParams.pIdEstado) : null;
+            long pIdasesor = Convert.ToInt64(pParams.pIdasesor);
+
+            return vIAsignacionBLL.ConsultarAsignaciones(pIdRegional, pAnio, pMes, pIdEstado, pIdasesor);
+        }
+    }
+}

@@ -1,0 +1,271 @@
+using System;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Web.Http;
+using Calmevia.NSIIR.Entity.Entities;
+using Calmevia.NSIIR.Entity.Dtos;
+using System.Web.Http.Cors;
+using System.Web.Http.Description;
+using Calmevia.NSIIR.Business.IBusiness;
+
+namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
+{
+    public class ProgramacionVisitasController : ApiController
+    {
+        private IProgramacionVisitasBLL vPlanearVerificacionBLL;
+
+        public ProgramacionVisitasController(IProgramacionVisitasBLL pPlanearVerificacionBLL)
+        {
+            vPlanearVerificacionBLL = pPlanearVerificacionBLL;
+        }
+
+
+
+        /// <summary>
+        /// GuardaVisitas.
+        /// </summary>
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/GuardaVisitas")]
+        [AllowAnonymous]
+        public int GuardaVisitas(ProgramacionVisitaDTO pV)
+        {
+            return vPlanearVerificacionBLL.GuardaVisitas(pV);
+        }
+
+
+        /// <summary>
+        /// ValidarDisponibilidadxHora.
+        /// </summary>
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarDisponibilidadxHora")]
+        [AllowAnonymous]
+        public int ValidarDisponibilidadxHora(dynamic pRquest)
+        {
+            int pId = pRquest.pId;
+            string pFecha = pRquest.pFecha;
+            string phoraInicial = pRquest.phoraInicial;
+            string phoraFinal = pRquest.phoraFinal;
+            long pIdusuario = pRquest.pIdusuario;
+            return vPlanearVerificacionBLL.ValidarDisponibilidadxHora(pId, pFecha, phoraInicial, phoraFinal, pIdusuario);
+        }
+
+
+        /// <summary>
+        /// ReprogramarVisitas.
+        /// </summary>
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ReprogramarVisitas")]
+        [AllowAnonymous]
+        public int ReprogramarVisitas(ProgramacionVisitaDTO pV)
+        {
+            return vPlanearVerificacionBLL.ReprogramarVisitas(pV);
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarProgramacionxDiaEdita")]
+        [AllowAnonymous]
+        public int ValidarProgramacionxDiaEdita(dynamic pRquest)
+        {
+
+            string pUser = pRquest.pUser;
+            DateTime pFecha = pRquest.pFecha;
+            return vPlanearVerificacionBLL.ValidarProgramacionxDiaEdita(pFecha, pUser);
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarProgramacionxDia")]
+        [AllowAnonymous]
+        public int ValidarProgramacionxDia(dynamic pRquest)
+        {
+            string pUser = pRquest.pUser;
+            DateTime pFecha = pRquest.pFecha;
+            return vPlanearVerificacionBLL.ValidarProgramacionxDia(pFecha, pUser);
+        }
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarRazonSocialCU29")]
+        [AllowAnonymous]
+        public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(dynamic pRquest)
+        {
+            long pIdAsesor= Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
+           return  vPlanearVerificacionBLL.ConsultarRazonSocialCU29(pIdAsesor);
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarRazonSocial")]
+        [AllowAnonymous]
+        public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocial()
+        {
+            return vPlanearVerificacionBLL.ConsultarRazonSocial();
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarProgramacionVisitas")]
+        [AllowAnonymous]
+        public IHttpActionResult ConsultarProgramacionVisitas(dynamic pRquest)
+        {
+            int pId = Convert.ToInt32(pRquest.pId);
+               return Ok( vPlanearVerificacionBLL.ConsultarProgramacionVisitas(pId));
+        }
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarConsolidadoUgpp")]
+        [AllowAnonymous]
+        public int ValidarConsolidadoUgpp(dynamic pRquest)
+        {
+            int idRazon = Convert.ToInt32(pRquest.idRazon); ;
+            return vPlanearVerificacionBLL.ValidarConsolidadoUgpp(idRazon);
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarRazonSocialxEvento")]
+        [AllowAnonymous]
+        public int ValidarRazonSocialxEvento(dynamic pRquest)
+        {
+            long pidUsuario = Convert.ToInt64(Convert.ToInt64(pRquest.pidUsuario));
+            int pidRazon = Convert.ToInt32(Convert.ToInt32(pRquest.pidRazon)) ;
+            return vPlanearVerificacionBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
+        }
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarVisitas")]
+        [AllowAnonymous]
+        public List<ProgramacionVisita> ConsultarVisitas(dynamic pRquest)
+        {
+            int pAnio =Convert.ToInt32( Convert.ToInt32(pRquest.pAnio));
+            int pMes =Convert.ToInt32(Convert.ToInt32( pRquest.pMes));
+            return vPlanearVerificacionBLL.ConsultarVisitas( pAnio, pMes);
+        }
+
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarVisitasRegistroxAnio")]
+        [AllowAnonymous]
+        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistroxAnio(dynamic pRquest)
+        {
+            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
+            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
+            long pAsesor= Convert.ToInt64(pRquest.pAsesor);
+            DateTime? pFecha= (pRquest.pFecha!=null)? Convert.ToDateTime(pRquest.pFecha): (DateTime?)null ;
+
+
+            return vPlanearVerificacionBLL.ConsultarVisitasRegistroxAnio(pAnio, pMes,pAsesor, pFecha);
+        }
+
+
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ValidarDisponibilidadxDia")]
+        [AllowAnonymous]
+        public int ValidarDisponibilidadxDia(dynamic pRquest)
+        {
+            string pfecha = pRquest.pfecha;
+            long pIdusuario = pRquest.pIdusuario;
+            return vPlanearVerificacionBLL.ValidarDisponibilidadxDia(pfecha, pIdusuario);
+        }
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarVisitasRegistro")]
+        [AllowAnonymous]
+        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistro(dynamic pRquest)
+        {
+            int? pAnio = (pRquest.pAnio != null) ? Convert.ToInt32(Convert.ToInt32(pRquest.pAnio)) : (int?)null;
+            int? pMes = (pRquest.pMes != null) ? Convert.ToInt32(Convert.ToInt32(pRquest.pMes)) : (int?)null;
+            string pIdRegional = Convert.ToString(Convert.ToString(pRquest.pIdRegional));
+            long pAsesor = Convert.ToInt64(pRquest.pIdAsesor);
+            DateTime? pFecha = (pRquest.pFecha != null)? Convert.ToDateTime(pRquest.pFecha) : (DateTime?)null;
+            
+            return vPlanearVerificacionBLL.ConsultarVisitasRegistro(pIdRegional, pAsesor, pAnio, pMes, pFecha);
+         
+        }
+
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarDisponibilidadDias")]
+        [AllowAnonymous]
+        public List<DiaDTO> ConsultarDisponibilidadDias(dynamic pRquest)
+        {
+            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
+            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
+            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)):(long?)null;
+            string pIdRegional = (pRquest.pIdRegional != null)? Convert.ToString(pRquest.pIdRegional) : null;
+
+            return vPlanearVerificacionBLL.ConsultarDisponibilidadDias( pAnio,  pMes,  pIdAsesor,  pIdRegional);
+        }
+
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarDiasFestivos")]
+        [AllowAnonymous]
+        public List<DiaDTO> ConsultarDiasFestivos(dynamic pRquest)
+        {
+            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
+            return vPlanearVerificacionBLL.ConsultarDiasFestivos(pAnio);
+        }
+
+        [HttpPost]
+        [EnableCors(origins: "*", headers: "*", methods: "*")]
+        [Route("api/ProgramacionVisitas/ConsultarDiasVencidos")]
+        [AllowAnonymous]
+        public List<DiaDTO> ConsultarDiasVencidos(dynamic pRquest)
+        {
+            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
+            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
+            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)) : (long?)null;
+            string pIdRegional = (pRquest.pIdRegional != null) ? Convert.ToString(pRquest.pIdRegional) : null;
+
+            return vPlanearVerificacionBLL.ConsultarDiasVencidos(pAnio, pMes, pIdAsesor, pIdRegional);
+        }
+
+
+        /// <summary>
+        /// SetProgramacion
+        /// </summary>
+        [HttpGet]
+        [ResponseType(typeof(int))]
+        [Route("api/ProgramacionVisitas/SetProgramacion/Dia/{pDia}/Mes/{pMes}/Anio/{pAnio}/Descripcion/{pDescripcion}")]
+        [AllowAnonymous]
+        public int SetProgramacion(int pDia, int pMes, int pAnio, string pDescripcion)
+        {
+
+            return vPlanearVerificacionBLL.SetProgramacion( pDia,  pMes,  pAnio,  pDescripcion,null,null);
+        }
+
+
+        /// <summary>
+        /// SetProgramacionConHora
+        /// </summary>
+        [HttpGet]
+        [ResponseType(typeof(int))]
+        [Route("api/ProgramacionVisitas/SetProgramacion/Dia/{pDia}/Mes/{pMes}/Anio/{pAnio}/Descripcion/{pDescripcion}/HoraIni/{pHoraIni}/HoraFin/{pHoraFin}")]
+        [AllowAnonymous]
+        public int SetProgramacionConHora(int pDia, int pMes, int pAnio, string pDescripcion,string pHoraIni, string pHoraFin)
+        {
+
+            return vPlanearVerificacionBLL.SetProgramacion(pDia, pMes, pAnio, pDescripcion, pHoraIni, pHoraFin);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Configuration;
+using System.Net;
+
+namespace Calmevia.NSIIR.Utilities
+{
+    public class ConectionTest
+    {
+        public ConectionTest()
+        {
+        }
+
+        public bool IsOnline()
+        {
+            var url = ConfigurationManager.AppSettings["DORVENIAServiceLogin"];
+            try
+            {
+                var response =
+                WebRequest.Create(url).GetResponse();
+                response.Close();
+                return true;
+            }
+            catch (WebException)
+            {
+                return false;
+            }
+        }
+    }
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Net.Http;
+using System.Threading.Tasks;
+using System.Net.Http.Headers;
+using CALMEVIA.Parametricas.Entity;
+using Newtonsoft.Json;
+
+namespace CALMEVIA.Parametricas.ClientObjectModel
+{
+    public class NivelFuncionalidadCOM
+    {
+        private HttpClient client;
+        string vURL = ConfigurationManager.AppSettings["URLWebApiParametrica"];
+        string vURLParameters = ConfigurationManager.AppSettings["URLWebApiNivelFuncionalidad"];
+
+        public NivelFuncionalidadCOM()
+        {
+            client = new HttpClient();
+            client.BaseAddress = new Uri(vURL);
+            client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
+        }
+
+        public async Task<List<NivelFuncionalidad>> GetNivelFuncionalidad()
+        {
+            var result = client.GetAsync(vURLParameters).Result;
+            string jsonResponse = string.Empty;
+            List<NivelFuncionalidad> lEntity = new List<NivelFuncionalidad>();
+
+            if (result.IsSuccessStatusCode)
+            {
+                jsonResponse = await result.Content.ReadAsStringAsync();
+                var data = JsonConvert.DeserializeObject<List<NivelFuncionalidad>>(jsonResponse);
+                lEntity = data;
+            }
+            return lEntity;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Calmevia.Tx
+{
+    public interface ITransactionManagerStrategy
+    {
+        void Begin();
+
+        void Commit();
+
+        void Rollback();
+    }
+}
