@@ -1,5 +1,4 @@
 using Calmevia.NSIIR.Business.Api.IBusiness;
-using Calmevia.NSIIR.Business.Api.IDataAccess;
 using Calmevia.NSIIR.Business.UnitOfWork;
 using Calmevia.NSIIR.Entity.Dtos;
 using System.Collections.Generic;

@@ -2,7 +2,6 @@ using CALMEVIA.Parametricas.Entity;
 using Calmevia.NSIIR.Business.IBusiness;
 using Calmevia.NSIIR.Business.UnitOfWork;
 using Calmevia.NSIIR.DataAccess.Repository;
-using Calmevia.NSIIR.Entity.Arguments;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
 using CALMEVIA.Seguridad.Entity;

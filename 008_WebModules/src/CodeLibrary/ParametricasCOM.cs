@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net.Http;
 using Newtonsoft.Json;
-using CALMEVIA.Qos.Integration.Entities;
+using CALMEVIA.Parametricas.Entity;
 using Newtonsoft.Json.Linq;
 
 namespace CALMEVIA.Parametricas.ClientObjectModel

@@ -1,4 +1,3 @@
-using CALMEVIA.Seguridad.Utilities4;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -15,13 +15,13 @@ namespace Calmevia.NSIIR.Business
     {
         readonly string vPagoAporteCorriente;
         readonly string vDevolucionAporteCorriente;
-        private UnitOfWork uoW;
+        private UnitOfWork.UnitOfWork uoW;
         private ParametricasBLL vParams;
         /// <summary>
         /// Constructor para el BLL de pagos
         /// </summary>
         /// <param name="pUnitOfWork">Instancia de la UnitOfWork</param>
-        public PagosNSIRBLL(UnitOfWork pUnitOfWork)
+        public PagosNSIRBLL(UnitOfWork.UnitOfWork pUnitOfWork)
         {
             this.uoW = pUnitOfWork;
             vParams = new ParametricasBLL(this.uoW);

@@ -7,8 +7,8 @@ namespace Calmevia.NSIIR.Business
     using System.Linq;
     public class ParametricaPlantillaActasyDocumentosVerificacionBLL: IBusiness.IParametricaPlantillaActasyDocumentosVerificacionBLL
     {
-        private UnitOfWork uoW;
-        public ParametricaPlantillaActasyDocumentosVerificacionBLL(UnitOfWork pUnitOfWork)
+        private UnitOfWork.UnitOfWork uoW;
+        public ParametricaPlantillaActasyDocumentosVerificacionBLL(UnitOfWork.UnitOfWork pUnitOfWork)
         {
             this.uoW = pUnitOfWork;
         }

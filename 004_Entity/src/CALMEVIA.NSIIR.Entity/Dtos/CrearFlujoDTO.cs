@@ -1,5 +1,4 @@
 using Calmevia.NSIIR.Entity.Enums;
-using Calmevia.Parafiscales.Entity;
 using System.Collections.Generic;
 
 namespace Calmevia.NSIIR.Entity.Dtos

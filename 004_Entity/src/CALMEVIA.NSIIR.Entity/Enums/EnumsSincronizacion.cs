@@ -16,6 +16,7 @@ namespace Calmevia.NSIIR.Entity.Enums
             ActaDePazYSalvos,
             Exceptuar,
             Cierre,
+            ExceptuarMasivo,
             PagosRazonSocial              //Guardado de pagos de razón social
         }
 

@@ -1,7 +1,6 @@
 using Calmevia.NSIIR.Business.Api.IBusiness;
 using Calmevia.NSIIR.Business.UnitOfWork;
 using Calmevia.NSIIR.Entity.Entities;
-using Calmevia.NSIIR.Utilities.Helpers;
 using System.Collections.Generic;
 using System.Data.SqlTypes;
 using System.Linq;

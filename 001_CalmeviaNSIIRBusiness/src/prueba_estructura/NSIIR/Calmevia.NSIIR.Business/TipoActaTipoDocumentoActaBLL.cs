@@ -14,6 +14,11 @@ namespace Calmevia.NSIIR.Business
             uoW = new UnitOfWork.UnitOfWork();
         }
 
+        public TipoActaTipoDocumentoActaBLL(UnitOfWork.UnitOfWork pUnitOfWork)
+        {
+            uoW = pUnitOfWork;
+        }
+
         public List<TipoActaTipoDocumentoActa> FindByTipoActa(TipoActa pTipoActa)
         {
             return uoW.TipoActaTipoDocumentoActaRepository.FindBy(x => x.IdTipoActa == pTipoActa.IdTipoActa).ToList();

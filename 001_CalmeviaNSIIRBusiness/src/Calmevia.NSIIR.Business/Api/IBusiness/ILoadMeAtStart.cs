@@ -1,0 +1,9 @@
+
+
+namespace Calmevia.NSIIR.Business.Api.IBusiness
+{
+    public interface ILoadMeAtStart
+    {
+
+    }
+}

@@ -1,0 +1,17 @@
+using Calmevia.NSIIR.Entity.Entities;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Calmevia.NSIIR.Business.IBusiness
+{
+    public interface IExceptuarRazonSocialBLL
+    {
+        Calmevia.NSIIR.Entity.Entities.ExceptuarRazonSocial ConsultarERS(string pNumeroDocumentoExoneracion);
+
+        int CrearERS(ExceptuarRazonSocial pERS);
+
+        List<PlantillaReporte> ObtieneSeciones();
+
+        List<EtiquetaPlantilla> ObtenerEtiquetas();
+    }
+}

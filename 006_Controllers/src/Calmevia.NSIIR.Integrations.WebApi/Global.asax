@@ -1,0 +1,1 @@
+<%@ Application Codebehind="Global.asax.cs" Inherits="Calmevia.NSIIR.Integrations.WebApi.WebApiApplication" Language="C#" %>
