@@ -24,8 +24,10 @@ if [ ! -f "$DB" ]; then
   echo "database created: $DB"
 fi
 
-nohup python3 "$ROOT/stubs/servicios/servicios.py" --port "$STUB_PORT" > "$RUN_DIR/servicios.log" 2>&1 &
-echo $! > "$RUN_DIR/servicios.pid"
+if ! curl -s -o /dev/null "http://127.0.0.1:$STUB_PORT/"; then
+  nohup python3 "$ROOT/stubs/servicios/servicios.py" --port "$STUB_PORT" > "$RUN_DIR/servicios.log" 2>&1 &
+  echo $! > "$RUN_DIR/servicios.pid"
+fi
 
 (cd "$SITE" && MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN_DIR/fastcgi.log" 2>&1 & echo $! > "$RUN_DIR/fastcgi.pid")
 

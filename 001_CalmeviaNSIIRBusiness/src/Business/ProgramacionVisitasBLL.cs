@@ -98,8 +98,8 @@ namespace Calmevia.NSIIR.Business
                 if (pId != -1)
                 {
                     List<ProgramacionVisita> veinf = uoW.ProgramacionVisitaRepository.FindBy().Where(
-                                a => a.Fecha == vFecha && (a.HoraInicial == vHorainicial
-                                || (a.HoraInicial < vHorainicial && a.HoraFinal > vHorainicial)) && a.IdAsesor == pIdusuario).ToList();
+                                a => a.Fecha == vFecha && (a.HoraInicialTicks == vHorainicial.Ticks
+                                || (a.HoraInicialTicks < vHorainicial.Ticks && a.HoraFinalTicks > vHorainicial.Ticks)) && a.IdAsesor == pIdusuario).ToList();
 
                     bool veinf2 = veinf.Any(t => t.IdProgramacionVisita == pId);
 
@@ -110,8 +110,8 @@ namespace Calmevia.NSIIR.Business
                     if (veinf2)
                     {
                         if (uoW.ProgramacionVisitaRepository.FindBy().Where(
-                                                    a => a.Fecha == vFecha && (a.HoraFinal == vHoraFinal
-                                                    || (a.HoraInicial < vHoraFinal && a.HoraFinal > vHoraFinal)) && a.IdAsesor == pIdusuario
+                                                    a => a.Fecha == vFecha && (a.HoraFinalTicks == vHoraFinal.Ticks
+                                                    || (a.HoraInicialTicks < vHoraFinal.Ticks && a.HoraFinalTicks > vHoraFinal.Ticks)) && a.IdAsesor == pIdusuario
                                                     && a.IdProgramacionVisita != pId).ToList().Count == 0)
                         {
                             NumRetorno = 1;
@@ -121,10 +121,10 @@ namespace Calmevia.NSIIR.Business
                 else
                 {
                     if (!uoW.ProgramacionVisitaRepository.FindBy().Any(x => x.Fecha == vFecha && x.IdAsesor == pIdusuario
-                    && ((vHorainicial < x.HoraInicial && vHoraFinal > x.HoraInicial)
-                    || (vHorainicial < x.HoraFinal && vHoraFinal > x.HoraFinal)
-                    || (vHorainicial <= x.HoraInicial && vHoraFinal >= x.HoraFinal)
-                    || (vHorainicial >= x.HoraInicial && vHoraFinal <= x.HoraFinal))))
+                    && ((vHorainicial.Ticks < x.HoraInicialTicks && vHoraFinal.Ticks > x.HoraInicialTicks)
+                    || (vHorainicial.Ticks < x.HoraFinalTicks && vHoraFinal.Ticks > x.HoraFinalTicks)
+                    || (vHorainicial.Ticks <= x.HoraInicialTicks && vHoraFinal.Ticks >= x.HoraFinalTicks)
+                    || (vHorainicial.Ticks >= x.HoraInicialTicks && vHoraFinal.Ticks <= x.HoraFinalTicks))))
                     {
                         NumRetorno = 1;
                     }

@@ -1,7 +1,7 @@
 using Calmevia.NSIIR.DataAccess.Repository;
 using Calmevia.NSIIR.Entity.Dtos;
 using System.Collections.Generic;
-using System.Data.SqlClient;
+using System.Data.SQLite;
 
 namespace Calmevia.NSIIR.DataAccess
 {
@@ -11,34 +11,34 @@ namespace Calmevia.NSIIR.DataAccess
 
         public System.Collections.Generic.List<Entity.Dtos.FuncionariosDTO> GetFuncionariosSIREC(string pNombreRegional)
         {
-            List<SqlParameter> listParam = new List<SqlParameter>();
-            SqlParameter param = new SqlParameter { ParameterName = "@pNombreRegional", SqlDbType = System.Data.SqlDbType.VarChar, Direction = System.Data.ParameterDirection.Input, Value = pNombreRegional };
+            List<SQLiteParameter> listParam = new List<SQLiteParameter>();
+            SQLiteParameter param = new SQLiteParameter { ParameterName = "@pNombreRegional", DbType = System.Data.DbType.String, Direction = System.Data.ParameterDirection.Input, Value = pNombreRegional };
             listParam.Add(param);
 
             return DorveniaContextHolder.Instance.Context.Database.SqlQuery<FuncionariosDTO>(@"select 
                      a.NumeroDocumento
-                   , a.Nombres + ' ' + a.Apellidos as NombreFuncionario
+                   , a.Nombres || ' ' || a.Apellidos as NombreFuncionario
                    , b.NombreCargo as Cargo
                    , a.CorreoElectronico as CorreoElectronico
 
-                  from Parametrizacion.Funcionarios a
+                  from Funcionarios a
 
-                  join Parametrizacion.Cargos b 
+                  join Cargos b 
                     ON a.IdCargo = b.IdCargo                  
 
-                  join Parametrizacion.Profesiones c
+                  join Profesiones c
                     on a.IdProfesion = c.IdProfesion
 
-                   join Parametrizacion.EstadosFuncionarios d
+                   join EstadosFuncionarios d
 				   on a.IdEstadoFuncionario = d.IdEstadoFuncionario
 
-                   join Parametrizacion.RegionalesEmpresaFuncionarios e
+                   join RegionalesEmpresaFuncionarios e
                     on a.IdFuncionario = e.IdFuncionario
 
-                   join Parametrizacion.RegionalesEmpresa f
+                   join RegionalesEmpresa f
                     on e.IdRegionalEmpresa = f.IdRegionalEmpresa
 
-                   join Parametrizacion.Municipios g
+                   join Municipios g
                     on f.IdMunicipio = g.IdMunicipio                 
 
                  where a.IdCargo IN (3,8,9,15,16,17) and f.NombreRegional like @pNombreRegional"
@@ -47,34 +47,34 @@ namespace Calmevia.NSIIR.DataAccess
 
         public System.Collections.Generic.List<Entity.Dtos.FuncionariosDTO> GetFuncionariosSIRECCodigo(string pCodRegional)
         {
-            List<SqlParameter> listParam = new List<SqlParameter>();
-            SqlParameter param = new SqlParameter { ParameterName = "@pCodRegional", SqlDbType = System.Data.SqlDbType.VarChar, Direction = System.Data.ParameterDirection.Input, Value = pCodRegional };
+            List<SQLiteParameter> listParam = new List<SQLiteParameter>();
+            SQLiteParameter param = new SQLiteParameter { ParameterName = "@pCodRegional", DbType = System.Data.DbType.String, Direction = System.Data.ParameterDirection.Input, Value = pCodRegional };
             listParam.Add(param);
 
             return DorveniaContextHolder.Instance.Context.Database.SqlQuery<FuncionariosDTO>(@"select 
                      a.NumeroDocumento
-                   , a.Nombres + ' ' + a.Apellidos as NombreFuncionario
+                   , a.Nombres || ' ' || a.Apellidos as NombreFuncionario
                    , b.NombreCargo as Cargo
                    , a.CorreoElectronico as CorreoElectronico
 
-                  from Parametrizacion.Funcionarios a
+                  from Funcionarios a
 
-                  join Parametrizacion.Cargos b 
+                  join Cargos b 
                     ON a.IdCargo = b.IdCargo                  
 
-                  join Parametrizacion.Profesiones c
+                  join Profesiones c
                     on a.IdProfesion = c.IdProfesion
 
-                   join Parametrizacion.EstadosFuncionarios d
+                   join EstadosFuncionarios d
 				   on a.IdEstadoFuncionario = d.IdEstadoFuncionario
 
-                   join Parametrizacion.RegionalesEmpresaFuncionarios e
+                   join RegionalesEmpresaFuncionarios e
                     on a.IdFuncionario = e.IdFuncionario
 
-                   join Parametrizacion.RegionalesEmpresa f
+                   join RegionalesEmpresa f
                     on e.IdRegionalEmpresa = f.IdRegionalEmpresa
 
-                   join Parametrizacion.Municipios g
+                   join Municipios g
                     on f.IdMunicipio = g.IdMunicipio                 
 
                  where a.IdCargo IN (3,8,9,15,16,17) and f.CodigoRegional = @pCodRegional"

@@ -201,6 +201,8 @@ namespace Calmevia.NSIIR.DataAccess
 
         protected override void OnModelCreating(DbModelBuilder pModelBuilder)
         {
+            pModelBuilder.Conventions.Remove<System.Data.Entity.ModelConfiguration.Conventions.ColumnAttributeConvention>();
+            pModelBuilder.Conventions.Add(new SQLiteColumnAttributeConvention());
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.DiasFestivos>();
 
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.CerrarVerificacion>()
@@ -1347,8 +1349,10 @@ namespace Calmevia.NSIIR.DataAccess
                 .WillCascadeOnDelete(false);
 
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.ProgramacionVisita>()
-            .Ignore(e => e.HoraInicialTicks)
-            .Ignore(e => e.HoraFinalTicks);
+            .Ignore(e => e.HoraInicial)
+            .Ignore(e => e.HoraFinal);
+            pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.ProgramacionVisita>().Property(e => e.HoraInicialTicks).HasColumnName("HoraInicial");
+            pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.ProgramacionVisita>().Property(e => e.HoraFinalTicks).HasColumnName("HoraFinal");
 
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.RutaArchivo>()
                 .Property(e => e.IdRutaArchivoSync)
