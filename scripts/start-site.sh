@@ -14,7 +14,7 @@ RUN_DIR="${RUN_DIR:-$ROOT/.run}"
 mkdir -p "$RUN_DIR" "$SITE/App_Data/logs"
 
 if [ ! -f "$SITE/bin/Calmevia.NSIIR.Integrations.WebApi.dll" ] || [ "${BUILD:-0}" = "1" ]; then
-  dotnet build "$SITE/Calmevia.NSIIR.Integrations.WebApi.csproj" -v q -nologo
+  dotnet build "$SITE/Calmevia.NSIIR.Integrations.WebApi.csproj" -v q -nologo -clp:ErrorsOnly
 fi
 
 DB="$SITE/App_Data/dorvenia.db"

@@ -8,6 +8,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi
         {
             config.MapHttpAttributeRoutes();
             config.Filters.Add(new TransaccionFilter());
+            config.DependencyResolver = new NegocioDependencyResolver();
 
             config.Routes.MapHttpRoute(
                 name: "ExpressCrossLayer",
