@@ -1012,7 +1012,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 1000000000000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES ";
+                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES";
                 if ((pNumero - Math.Truncate(pNumero / 1000000) * 1000000) > 0)
                 {
                     vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000) * 1000000);

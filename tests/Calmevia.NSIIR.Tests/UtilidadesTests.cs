@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Calmevia.NSIIR.Entity.Entities;
+using Calmevia.NSIIR.Utilities;
+using Calmevia.NSIIR.Utilities.Archivos;
+using NPOI.SS.UserModel;
+using NPOI.XSSF.UserModel;
+using Xunit;
+
+namespace Calmevia.NSIIR.Tests
+{
+    /// <summary>
+    /// The rules of the factor-file parsers (007 Archivos) and of the amount in words (Util.ConvertiNumeroTexto).
+    /// </summary>
+    public class UtilidadesTests
+    {
+        private static readonly List<FactoresBasesSalarialesNomina> FactoresNomina = new List<FactoresBasesSalarialesNomina>
+        {
+            new FactoresBasesSalarialesNomina { IdFactoresBasesSalarialesNomina = 1, Nombre = "SALARIO" },
+            new FactoresBasesSalarialesNomina { IdFactoresBasesSalarialesNomina = 2, Nombre = "EXTRAS" }
+        };
+
+        private static readonly List<FactoresBasesSalarialesBalance> FactoresBalance = new List<FactoresBasesSalarialesBalance>
+        {
+            new FactoresBasesSalarialesBalance { IdFactoresBasesSalarialesBalance = 7, Nombre = "SUELDOS" },
+            new FactoresBasesSalarialesBalance { IdFactoresBasesSalarialesBalance = 8, Nombre = "VACACIONES" }
+        };
+
+        private static readonly List<FactoresBasesEjecucionPresupuestal> FactoresEjecucion = new List<FactoresBasesEjecucionPresupuestal>
+        {
+            new FactoresBasesEjecucionPresupuestal { IdFactoresBasesEjecucionPresupuestal = 3, Nombre = "SUELDOS" },
+            new FactoresBasesEjecucionPresupuestal { IdFactoresBasesEjecucionPresupuestal = 4, Nombre = "PRIMAS" }
+        };
+
+        private static readonly object[] EncabezadoBases = { "TIPO", "NUMERO", "NOMBRES", "F1", "F2" };
+
+        [Fact]
+        public void NominaDaUnValorPorFactorYPersona()
+        {
+            var vLista = new ArchivoNomina(FactoresNomina, x => x.Anio = 2024).ToList(Libro(EncabezadoBases,
+                new object[] { "CC", "1010", "ANA", 1500000.5, 120000 }));
+
+            Assert.Equal(new[] { (1, 1500000.5m), (2, 120000m) }, vLista.Select(x => (x.IdFactoresBasesSalarialesNomina, x.Valor)));
+            Assert.All(vLista, x => Assert.Equal(("CC", "1010", "ANA", 2024), (x.TipoIdentificacion, x.NumeroIdentificacion, x.NombresApellidos, x.Anio)));
+        }
+
+        [Fact]
+        public void NominaRechazaColumnaFaltanteYValorNoNumerico()
+        {
+            var vFaltante = Assert.Throws<Exception>(() => new ArchivoNomina(FactoresNomina).ToList(Libro(EncabezadoBases,
+                new object[] { "CC", "1010", "ANA", 1500000.5 })));
+            Assert.Equal("La cantidad de campos de la línea 4 no es la esperada: 5", vFaltante.Message);
+
+            var vTexto = Assert.Throws<Exception>(() => new ArchivoNomina(FactoresNomina).ToList(Libro(EncabezadoBases,
+                new object[] { "CC", "1010", "ANA", 1500000.5, "mil" })));
+            Assert.Equal("El campo correspondiente al factor EXTRAS no es un número válido en la fila 2: El formato del campo es inválido", vTexto.Message);
+        }
+
+        [Fact]
+        public void BalanceDaUnValorPorFactorYRechazaColumnaFaltante()
+        {
+            var vLista = new ArchivoBalance(FactoresBalance).ToList(Libro(EncabezadoBases,
+                new object[] { "NIT", "900123", "EMPRESA", 85000000.25, 0 }));
+            Assert.Equal(new[] { (7, 85000000.25m, "900123"), (8, 0m, "900123") }, vLista.Select(x => (x.IdFactoresBasesSalarialesBalance, x.Valor, x.NumeroIdentificacion)));
+
+            var vFaltante = Assert.Throws<Exception>(() => new ArchivoBalance(FactoresBalance).ToList(Libro(EncabezadoBases,
+                new object[] { "NIT", "900123", "EMPRESA", 85000000.25 })));
+            Assert.Equal("La cantidad de campos de la línea 4 no es la esperada: 5", vFaltante.Message);
+        }
+
+        [Fact]
+        public void EjecucionDaUnValorPorFactorYMesDesdeElMesInicial()
+        {
+            var vLista = new ArchivoEjecucion(FactoresEjecucion, x => x.Mes = 10).ToList(Libro(new object[] { "FACTOR", "OCT", "NOV", "DIC" },
+                new object[] { "SUELDOS", 100, 200, 300.5 },
+                new object[] { "PRIMAS", 10, "", 30 }));
+
+            Assert.Equal(new[] { (3, 10, 100m), (3, 11, 200m), (3, 12, 300.5m), (4, 10, 10m), (4, 11, 0m), (4, 12, 30m) },
+                vLista.Select(x => (x.IdFactoresBasesEjecucionPresupuestal, x.Mes, x.Valor)));
+        }
+
+        [Fact]
+        public void EjecucionRechazaMasMesesDeLosQueQuedanEnElAnio()
+        {
+            var vError = Assert.Throws<Exception>(() => new ArchivoEjecucion(FactoresEjecucion, x => x.Mes = 11).ToList(Libro(new object[] { "FACTOR", "NOV", "DIC", "ENE" },
+                new object[] { "SUELDOS", 100, 200, 300 })));
+            Assert.Equal("El número de columnas debe ser 2 ya que está cargando desde el mes 11", vError.Message);
+        }
+
+        [Fact]
+        public void ValorEnLetras()
+        {
+            Assert.Equal("DOS MILLONES QUINIENTOS CUARENTA Y SIETE MIL TRESCIENTOS VEINTIUNO", Util.ConvertiNumeroTexto(2547321.90));
+            Assert.Equal("UN MILLON CIENTO DIECISEIS", Util.ConvertiNumeroTexto(1000116));
+            Assert.Equal("TRES MILLONES", Util.ConvertiNumeroTexto(3000000));
+        }
+
+        /// <summary>
+        /// A workbook of one sheet with the rows given (numbers as numeric cells), as a stream.
+        /// </summary>
+        private static Stream Libro(params object[][] pFilas)
+        {
+            IWorkbook vLibro = new XSSFWorkbook();
+            ISheet vHoja = vLibro.CreateSheet("Hoja 1");
+            for (int i = 0; i < pFilas.Length; i++)
+            {
+                IRow vFila = vHoja.CreateRow(i);
+                for (int j = 0; j < pFilas[i].Length; j++)
+                {
+                    if (pFilas[i][j] is string vTexto)
+                        vFila.CreateCell(j).SetCellValue(vTexto);
+                    else
+                        vFila.CreateCell(j).SetCellValue(Convert.ToDouble(pFilas[i][j]));
+                }
+            }
+            var vSalida = new MemoryStream();
+            vLibro.Write(vSalida);
+            return new MemoryStream(vSalida.ToArray());
+        }
+    }
+}
