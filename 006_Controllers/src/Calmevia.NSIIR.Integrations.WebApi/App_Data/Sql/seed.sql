@@ -805,3 +805,19 @@ INSERT INTO GENPAGO (NUMPAG, NIT, PERINIPAG, CONPAG, CODREG, FECPAG, VALPAG) VAL
     ('24009999', '800123456', '202403', 'DVA', '05', '2024-05-20 00:00:00', 150000.0);
 
 COMMIT;
+
+-- issue 7: variables de las parametricas de las actas que lee ParametricasBLL (GetLugarVisitas, GetPersonalAutorizado,
+-- GetOrigenDeLaVerificacion): codigos de stubs/servicios/parametricas.json; ACTA MORA/EXACTITUD/CONCURSAL son el Campo0
+-- de los registros de ORIGEN_VERIFICACION que aplican a cada EnumTipoActa. Id siguiente al mayor.
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'LUGAR VISITA', 'LUGAR_VISITA', 'CodigoParametrica de los lugares de la visita', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'ID PERSONAL AUTORIZADO', 'PERSONAL_AUTORIZADO', 'CodigoParametrica del personal autorizado para atender la visita', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'ORIGEN DE LA VERIFICACION', 'ORIGEN_VERIFICACION', 'CodigoParametrica del origen de la verificacion', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'ACTA MORA', '1', 'Campo0 de ORIGEN_VERIFICACION del acta de morosidad', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'ACTA EXACTITUD', '2', 'Campo0 de ORIGEN_VERIFICACION del acta de inexactitud', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea)
+    SELECT MAX(IdVariableGenerica) + 1, 'ACTA CONCURSAL', '3', 'Campo0 de ORIGEN_VERIFICACION del acta concursal', 1, 'sistema', '2026-01-01 00:00:00' FROM DataAplicacion;
