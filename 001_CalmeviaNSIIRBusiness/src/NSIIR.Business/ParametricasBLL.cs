@@ -4,6 +4,7 @@ using Calmevia.NSIIR.Business.UnitOfWork;
 using Calmevia.NSIIR.DataAccess.Repository;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
+using Calmevia.NSIIR.Entity.Enums;
 using CALMEVIA.Seguridad.Entity;
 using System;
 using System.Collections.Generic;
@@ -257,9 +258,9 @@ namespace Calmevia.NSIIR.Business
 
            
         }
-        public List<Municipios> ObtenerMunicipios(int? pIdDepartamento, string pCodigoDepartamento = null)
+        public List<Municipios> ObtenerMunicipios(int? pIdDepartamento, string pCodigoDepartamento = null, bool pEsOnline = true)
         {
-            var vResult = ObtenerMunicipios(true);
+            var vResult = ObtenerMunicipios(pEsOnline);
             if (pIdDepartamento != null)
             {
                 vResult = vResult.Where(x => x.IdDepartamento == pIdDepartamento).Select(y => y).ToList();
@@ -336,6 +337,28 @@ namespace Calmevia.NSIIR.Business
             DataAplicacion vData = GetVariable("DOCUMENTOS REQUERIDOS ACTAS");
             return uoW.ParametricasRepository().GetParametrica(vData.ValorVariable, "EstadoRegistro=1")
                 .Select(x => new BaseDTO() { Name = x.NombreRegistro, Value = x.DescripcionRegistro })
+                .ToList();
+        }
+
+        public List<BaseDTO> GetLugarVisitas()
+        {
+            return GetRegistrosParametrica("LUGAR VISITA", x => new BaseDTO() { Name = x.NombreRegistro, Value = x.CodigoRegistro })
+                .ToList();
+        }
+
+        public List<BaseDTO> GetPersonalAutorizado()
+        {
+            return GetRegistrosParametrica("ID PERSONAL AUTORIZADO", x => new BaseDTO() { Name = x.NombreRegistro, Value = x.CodigoRegistro })
+                .ToList();
+        }
+
+        public List<BaseDTO> GetOrigenDeLaVerificacion(EnumTipoActa pTipoActa)
+        {
+            string vActa = pTipoActa == EnumTipoActa.Moroso ? "ACTA MORA" : pTipoActa == EnumTipoActa.Exactitud ? "ACTA EXACTITUD" : "ACTA CONCURSAL";
+            string vCodigoActa = GetVariable(vActa).ValorVariable;
+            return GetRegistrosParametrica("ORIGEN DE LA VERIFICACION", x => x)
+                .Where(x => x.Campo0 == vCodigoActa)
+                .Select(x => new BaseDTO() { Name = x.NombreRegistro, Value = x.CodigoRegistro })
                 .ToList();
         }
         #endregion

@@ -3,6 +3,7 @@ using CALMEVIA.Seguridad.Entity;
 using Calmevia.NSIIR.DataAccess.Repository;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
+using Calmevia.NSIIR.Entity.Enums;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq.Expressions;
@@ -55,7 +56,7 @@ namespace Calmevia.NSIIR.Business.IBusiness
 
         List<Municipios> ObtenerMunicipios(bool pEsOnline);
 
-        List<Municipios> ObtenerMunicipios(int? pIdDepartamento, string pCodigoDepartamento = null);
+        List<Municipios> ObtenerMunicipios(int? pIdDepartamento, string pCodigoDepartamento = null, bool pEsOnline = true);
 
         List<DiaDTO> GetDiasFestivos(int pAnio, bool pEsOnline = true);
 
@@ -104,5 +105,11 @@ namespace Calmevia.NSIIR.Business.IBusiness
         List<BaseDTO> ObtenerTiposAjuste();
 
         List<BaseDTO> ObtenerConceptosAjuste(string pIdTipoAjuste = null);
+
+        List<BaseDTO> GetLugarVisitas();
+
+        List<BaseDTO> GetPersonalAutorizado();
+
+        List<BaseDTO> GetOrigenDeLaVerificacion(EnumTipoActa pTipoActa);
     }
 }
