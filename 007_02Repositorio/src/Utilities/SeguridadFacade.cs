@@ -78,7 +78,7 @@ namespace Calmevia.NSIIR.Utilities
                 throw new Exception("El pRol no puede ser nulo");
             }
 
-            return new SeguridadSCCOM().GetUsuarioPorRol<Usuario>(pRol: pRol, pUsuario: "-1", pIdAplicacion: IdAplicacion(), pCodigoRegional: pCodigoRegional);
+            return new SeguridadSCCOM().GetUsuarioPorRol<Usuario>(pCodigo: pRol, pNombreRol: "-1", pIdAplicacion: IdAplicacion(), pCodigoRegional: pCodigoRegional);
         }
 
         /// <summary>

@@ -40,7 +40,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
         {
             var loBodyMessage = new
             {
-                pIdAsesor = pIdAsesor
+                pId = pIdAsesor
 
             };
             return Post<T>(component_api + "GetUsuarioPorId", loBodyMessage);

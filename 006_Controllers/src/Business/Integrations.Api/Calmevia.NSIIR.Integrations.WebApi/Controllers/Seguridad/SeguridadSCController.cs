@@ -31,7 +31,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Seguridad
         {
             string pUsuario = pParametros.pUser;
             string pPassword = pParametros.pPassword;
-            int pCodAplicacion = pParametros.pCodAplicacion;
+            int? pCodAplicacion = pParametros.pCodAplicacion;
             return vSeguridadSCBLL.Login(pUsuario, pPassword, pCodAplicacion);
 
         }
