@@ -6,6 +6,6 @@ namespace Calmevia.NSIIR.Business.IBusiness
 {
     public interface IAsignacionBLL
     {
-
+        System.Collections.Generic.List<AsignacionDTO> ConsultarAsignaciones(string pIdRegional, int? pAnio, int? pMes, string pIdEstado, long pIdasesor);
     }
 }

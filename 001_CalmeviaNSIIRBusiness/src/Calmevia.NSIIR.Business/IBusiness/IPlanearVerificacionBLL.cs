@@ -23,5 +23,8 @@ namespace Calmevia.NSIIR.Business.IBusiness
         VerificacionRazonSocialDTO GetVisitaVerificacion(int pIdInformacionInexactosUGPP, int pIdProgramacion, bool pEsOrigenDorvenia);
 
         void ValidarAccionesVerificacion(InformacionInexactoConsolidadoUGPPDTO pInformacion);
+
+        System.Collections.Generic.List<InformacionInexactosNuevoUGPPDTO> ConsultarInformacionInexactosUGPP(int? pAnio, int? pMes, string pIdRegional, string pNumeroIdentificacion,
+            string pRazonSocial, string pIdEstadoVerificacion, long pIdUsuario, decimal pValor1, decimal pValor2);
     }
 }

@@ -39,5 +39,19 @@ namespace Calmevia.NSIIR.Business.IBusiness
         bool EsVisitaDescargada(int pIdVisitaVerificacion);
 
         GeneraExcelListaIndividualOutput GenerarReporteVisitas(GenerarReporteVisitasInput pParams);
+
+        List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(long pIdAsesor);
+
+        List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocial();
+
+        List<ProgramacionVisitaDTO> ConsultarVisitasRegistroxAnio(int pAnio, int pMes, long pIdAsesor, DateTime? pFecha);
+
+        int ValidarDisponibilidadxDia(string pFecha, long pIdUsuario);
+
+        List<ProgramacionVisitaDTO> ConsultarVisitasRegistro(string pIdRegional, long pIdAsesor, int? pAnio, int? pMes, DateTime? pFecha);
+
+        List<DiaDTO> ConsultarDisponibilidadDias(int pAnio, int pMes, long? pIdAsesor, string pIdRegional);
+
+        List<DiaDTO> ConsultarDiasVencidos(int pAnio, int pMes, long? pIdAsesor, string pIdRegional);
     }
 }

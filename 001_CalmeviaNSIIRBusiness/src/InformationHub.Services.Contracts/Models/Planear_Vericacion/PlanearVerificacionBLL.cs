@@ -136,7 +136,7 @@ namespace Calmevia.NSIIR.Business
         /// <date>08/07/2016</date>
         public InformacionInexactoConsolidadoUGPPDTO ConsultarPlanearVerificacion(int pIdInformacionInexactosNuevoUGPP, int pIdProgramacionVisita = 0)
         {
-            var vInformacion = uoW.InformacionInexactoConsolidadoUGPPRepository.Find(x => x.IdInformacionInexactosNuevoUGPP == pIdInformacionInexactosNuevoUGPP);
+            var vInformacion = uoW.InformacionInexactoConsolidadoUGPPRepository.Find(x => x.IdInformacionInexactosNuevoUGPP == pIdInformacionInexactosNuevoUGPP, false);
 
 
             vInformacion.DatosAdicionalesRazonSocial =
@@ -346,7 +346,7 @@ namespace Calmevia.NSIIR.Business
             {
 
                 vInformacionInexactoConsolidadoUGPP =
-                uoW.InformacionInexactoConsolidadoUGPPRepository.Find(x => x.IdInformacionInexactos == vInformacionInexactos.IdInformacionInexactos);
+                uoW.InformacionInexactoConsolidadoUGPPRepository.Find(x => x.IdInformacionInexactos == vInformacionInexactos.IdInformacionInexactos, false);
 
                 var vInformacionInexactosUGPP = uoW.InformacionInexactosUGPPRepository.Find(x => x.IdInformacionInexactosUGPP == pIdInformacionInexactosUGPP);
 
