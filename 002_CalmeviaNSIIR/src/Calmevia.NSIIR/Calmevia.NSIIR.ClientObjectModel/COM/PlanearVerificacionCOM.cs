@@ -41,7 +41,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
 
         public InformacionInexactosNuevoUGPPDTO ModificarPlanearVerificacion(InformacionInexactosNuevoUGPPDTO pInformacion)
         {
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ModifcarPlanearVerificacion", pInformacion);
+            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "InsertarPlanearVerificacion", pInformacion);
 
             return loResult;
         }
@@ -58,7 +58,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdEstadoVerificacion = pIdEstadoVerificacion
             };
 
-            List<InformacionInexactosNuevoUGPPDTO> loResult = Post<List<InformacionInexactosNuevoUGPPDTO>>(component_api + "ConsultarPlanearVerificacions", loBodyMessage);
+            List<InformacionInexactosNuevoUGPPDTO> loResult = Post<List<InformacionInexactosNuevoUGPPDTO>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
 
             return loResult;
         }

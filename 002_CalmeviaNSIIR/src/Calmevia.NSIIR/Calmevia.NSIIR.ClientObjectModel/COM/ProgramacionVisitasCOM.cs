@@ -28,9 +28,9 @@ namespace Calmevia.NSIIR.ClientObjectModel
         {
             var loBodyMessage = new
             {
-                pIdAnio = pIdAnio,
-                pIdMes = pIdMes,
-                pIdasesor = pIdasesor,
+                pAnio = pIdAnio,
+                pMes = pIdMes,
+                pAsesor = pIdasesor,
                 pFecha = pFecha
             };
             List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitasRegistroxAnio", loBodyMessage);
@@ -67,7 +67,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
         public List<T> ConsultarRazonSocial<T>() where T : new()
         {
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocial");
+            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocial", null);
 
             return loResult;
         }
@@ -90,7 +90,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
 
             var loBodyMessage = new
             {
-                pIdAsesor = pId
+                pId = pId
             };
             T loResult = Post< T>(component_api + "ConsultarProgramacionVisitas", loBodyMessage);
 
@@ -102,10 +102,10 @@ namespace Calmevia.NSIIR.ClientObjectModel
 
             var loBodyMessage = new
             {
-                pIdprogramacionvisita = pIdprogramacionvisita,
-                pP = pP,
-                pHoraInicial = pHoraInicial,
-                pHoraFinal = pHoraFinal,
+                pId = pIdprogramacionvisita,
+                pFecha = pP,
+                phoraInicial = pHoraInicial,
+                phoraFinal = pHoraFinal,
                 pIdusuario = pIdusuario
             };
             T loResult = Post<T>(component_api + "ValidarDisponibilidadxHora", loBodyMessage);

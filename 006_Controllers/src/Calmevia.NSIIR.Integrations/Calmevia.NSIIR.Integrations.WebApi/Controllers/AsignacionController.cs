@@ -22,10 +22,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Asignacion
         public System.Collections.Generic.List<AsignacionDTO> ConsultarAsignaciones(dynamic pParams)
         {
             string pIdRegional = pParams.pIdRegional != null ? Convert.ToString(pParams.pIdRegional) : null;
-            int? pAnio = Convert.ToInt32(pParams.pAnio);
-            int? pMes = Convert.ToInt32(pParams.pMes);
+            int? pAnio = pParams.pAnio != null ? Convert.ToInt32(pParams.pAnio) : (int?)null;
+            int? pMes = pParams.pMes != null ? Convert.ToInt32(pParams.pMes) : (int?)null;
             string pIdEstado = pParams.pIdEstado != null ? Convert.ToString(pParams.pIdEstado) : null;
-            long pIdasesor = Convert.ToInt64(pParams.pIdasesor);
+            long pIdasesor = Convert.ToInt64(pParams.pIdAsesor);
 
             return vIAsignacionBLL.ConsultarAsignaciones(pIdRegional, pAnio, pMes, pIdEstado, pIdasesor);
         }

@@ -124,7 +124,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ValidarConsolidadoUgpp(dynamic pRquest)
         {
-            int idRazon = Convert.ToInt32(pRquest.idRazon); ;
+            int idRazon = Convert.ToInt32(pRquest.pIdRazon); ;
             return vPlanearVerificacionBLL.ValidarConsolidadoUgpp(idRazon);
         }
 
@@ -134,8 +134,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ValidarRazonSocialxEvento(dynamic pRquest)
         {
-            long pidUsuario = Convert.ToInt64(Convert.ToInt64(pRquest.pidUsuario));
-            int pidRazon = Convert.ToInt32(Convert.ToInt32(pRquest.pidRazon)) ;
+            long pidUsuario = Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
+            int pidRazon = Convert.ToInt32(Convert.ToInt32(pRquest.pIdRazon)) ;
             return vPlanearVerificacionBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
         }
 
@@ -177,8 +177,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ValidarDisponibilidadxDia(dynamic pRquest)
         {
-            string pfecha = pRquest.pfecha;
-            long pIdusuario = pRquest.pIdusuario;
+            string pfecha = pRquest.pFecha;
+            long pIdusuario = pRquest.pIdUsuario;
             return vPlanearVerificacionBLL.ValidarDisponibilidadxDia(pfecha, pIdusuario);
         }
 

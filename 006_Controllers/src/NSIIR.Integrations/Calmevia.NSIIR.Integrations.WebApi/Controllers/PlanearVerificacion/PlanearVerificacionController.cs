@@ -41,7 +41,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.PlanearVerificacion
             try
             {
                 bool pEsOrigenDorvenia = Convert.ToBoolean(pParams.pEsOrigenDorvenia);
-                int id = Convert.ToInt32(pParams.id);
+                int id = Convert.ToInt32(pParams.pId);
                 int pIdProgramacion = Convert.ToInt32(pParams.pIdProgramacion);
 
                 vVerificacionRazonSocialDTO = vIPlanearVerificacionBLL.GetVisitaVerificacion( id, pIdProgramacion, pEsOrigenDorvenia);
@@ -51,7 +51,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.PlanearVerificacion
                 vError = "ERROR EN EL SERVICIO WEB API: " + ex.Message + (ex.InnerException != null ? ex.InnerException.Message : string.Empty) + ex.StackTrace;
             }
 
-            return Ok(new { CalmeviaMensajeError = vError, CalmeviaResultado = vVerificacionRazonSocialDTO });
+            return Ok(new { pStatus = vError, pResult = vVerificacionRazonSocialDTO });
         }
 
         /// <summary>
