@@ -63,7 +63,7 @@ namespace Calmevia.NSIIR.Business
                 {
                     q = q.Where(e => e.Estado == pEstado);
                 }
-                return q;
+                return q.ToList();
             }
             catch (UserInterfaceException e)
             {

@@ -805,3 +805,10 @@ INSERT INTO GENPAGO (NUMPAG, NIT, PERINIPAG, CONPAG, CODREG, FECPAG, VALPAG) VAL
     ('24009999', '800123456', '202403', 'DVA', '05', '2024-05-20 00:00:00', 150000.0);
 
 COMMIT;
+
+-- issue 11: usuarios del ingreso sin conexion (AccountBLL.Login busca la variable cuyo NombreVariable es el usuario y
+-- deserializa su ValorVariable como Usuario). Los asesores de usuarios.json; Aspnet_Membership.Clave es su ContraseniaCifrada.
+INSERT INTO DataAplicacion (IdVariableGenerica, NombreVariable, ValorVariable, Descripcion, Estado, UsuarioCrea, FechaCrea) VALUES
+    (1101, 'ASESOR1', '{"IdUsuario":101,"Nombre":"LAURA","Apellido":"GOMEZ","IdTipoDocumento":1,"NumeroDocumento":"43123456","CorreoElectronico":"asesor1@calmevia.test","Estado":true,"IdRegional":5,"CodigoRegional":"05","NombreRegional":"ANTIOQUIA","Aspnet_Membership":[{"IdUsuario":101,"Login":"asesor1","Clave":"326F475652784941732B6E4176545A524275706C6C434A784453566861746778724C34456E7072677657493D","Estado":"A"}]}', 'Usuario asesor1 para el ingreso sin conexion', 1, 'sistema', '2026-01-01 00:00:00'),
+    (1102, 'ASESOR2', '{"IdUsuario":102,"Nombre":"CARLOS","Apellido":"RESTREPO","IdTipoDocumento":1,"NumeroDocumento":"71234567","CorreoElectronico":"asesor2@calmevia.test","Estado":true,"IdRegional":5,"CodigoRegional":"05","NombreRegional":"ANTIOQUIA","Aspnet_Membership":[{"IdUsuario":102,"Login":"asesor2","Clave":"4A4A7877322F44634F31652B7039662B4E6E4D56664A2B6B4178616B3859544A5074746C7A6967586E39553D","Estado":"A"}]}', 'Usuario asesor2 para el ingreso sin conexion', 1, 'sistema', '2026-01-01 00:00:00'),
+    (1103, 'ASESORNACIONAL1', '{"IdUsuario":103,"Nombre":"DIANA","Apellido":"MARTINEZ","IdTipoDocumento":1,"NumeroDocumento":"52345678","CorreoElectronico":"asesornacional1@calmevia.test","Estado":true,"IdRegional":11,"CodigoRegional":"11","NombreRegional":"BOGOTA D.C.","Aspnet_Membership":[{"IdUsuario":103,"Login":"asesornacional1","Clave":"5A4178482B2B556D52744A33432B6F373478506C5836776D44315457745865596A694B352B2B38586E6D383D","Estado":"A"}]}', 'Usuario asesornacional1 para el ingreso sin conexion', 1, 'sistema', '2026-01-01 00:00:00');

@@ -98,8 +98,8 @@ namespace Calmevia.NSIIR.DataAccess.Repository
             var vRegistrada = Registrada(pEntidad);
             if (vRegistrada == null)
             {
-                Contexto.Set<T>().Attach(pEntidad);
-                Contexto.Entry(pEntidad).State = EntityState.Modified;
+                // Sin registro con esa llave: se agrega, como esperan los Crear*/Guardar* del negocio que llaman Update
+                Contexto.Set<T>().Add(pEntidad);
             }
             else if (!ReferenceEquals(vRegistrada, pEntidad))
             {
