@@ -120,6 +120,24 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
+        public void ElInexactoDeLaUGPPTomaSuRazonSocialYElDepartamentoComoRegional()
+        {
+            using (var vSitio = new Sitio())
+            {
+                var vUoW = new UnitOfWork();
+                var vUgpp = new InformacionInexactosUGPP { NumeroDocumento = "900000009", RazonSocialAportante = "UGPP SAS", CodigoDepartamento = "05", CodigoMunicipio = "05001" };
+                vUoW.InformacionInexactosUGPPRepository.Create(vUgpp);
+                var vInexacto = new InformacionInexactos { IdInformacionInexactosUGPP = vUgpp.IdInformacionInexactosUGPP, IdTiempoAsignacionVerificacionVisita = 3, FechaLimite = new DateTime(2026, 5, 1), FechaAsignacion = new DateTime(2026, 3, 2), IdAsesor = 102, UsuarioCreaServer = "coordinador1", FechaCreaServer = new DateTime(2026, 3, 2) };
+                vUoW.InformacionInexactosRepository.Create(vInexacto);
+                vUoW.InformacionInexactoConsolidadoUGPPRepository.Create(new InformacionInexactoConsolidadoUGPP { IdInformacionInexactos = vInexacto.IdInformacionInexactos, Origen = 0, UsuarioCreaServer = "coordinador1", FechaCreaServer = new DateTime(2026, 3, 2) });
+
+                var vFila = Assert.Single(vSitio.Post<List<RRepEfectividad>>(RUTA + "ReporteEfectividad", new { pQEfec = new { FechaInicial = "2026-03-01", FechaFinal = "2026-03-31", IdRegional = "05" } }));
+
+                Assert.Equal("900000009|UGPP SAS|CARLOS RESTREPO|INEXACTO|SIN PROGRAMAR", string.Join("|", vFila.NumeroIdentificacion, vFila.Nombre, vFila.Asesor, vFila.Clasificacion, vFila.Estado));
+            }
+        }
+
+        [Fact]
         public void EfectividadConsolidadaCuentaPorAsesorLasAsignadasEnElPeriodo()
         {
             using (var vSitio = new Sitio())
