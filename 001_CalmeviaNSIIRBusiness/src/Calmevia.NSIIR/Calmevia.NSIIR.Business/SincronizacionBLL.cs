@@ -1,5 +1,6 @@
 using Calmevia.NSIIR.Business.IBusiness;
 using Calmevia.NSIIR.Business.UnitOfWork;
+using Calmevia.NSIIR.DataAccess;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
 using Calmevia.NSIIR.Entity.Enums;
@@ -11,6 +12,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Data;
+using System.Data.Entity;
 using System.Data.Entity.Core.Objects;
 using System.Data.SQLite;
 using System.Linq;
@@ -22,6 +24,8 @@ namespace Calmevia.NSIIR.Business
 {
     public class SincronizacionBLL : ISincronizacionBLL
     {
+        private const string COLUMNACONSOLIDADO = "IdInformacionInexactoConsolidadoUGPP";
+        private const string FORMATOFECHA = "yyyy-MM-dd HH:mm:ss";
         private UnitOfWork.UnitOfWork uoW;
 
         public SincronizacionBLL(UnitOfWork.UnitOfWork pUnitOfWork)
@@ -81,9 +85,44 @@ namespace Calmevia.NSIIR.Business
         {
         }
 
+        /// <summary>
+        /// Los registros de una tabla del contexto, por su nombre; con pId, solo los del consolidado pId.
+        /// </summary>
         public List<T> GetInfoTablaSync<T>(string pNombreTabla, object pId = null)
         {
-            return new List<T>();
+            try
+            {
+                PropertyInfo vTabla = DorveniaContextHolder.Instance.Context.GetType().GetProperties().FirstOrDefault(x => x.Name.Equals(pNombreTabla)
+                    && x.PropertyType.IsGenericType && x.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>));
+                if (vTabla == null)
+                {
+                    throw new Exception(string.Format("La tabla {0} no existe", pNombreTabla));
+                }
+                Type vTipo = vTabla.PropertyType.GetGenericArguments()[0];
+                IQueryable vConsulta = DorveniaContextHolder.Instance.Context.Set(vTipo).AsNoTracking();
+                if (pId != null)
+                {
+                    PropertyInfo vColumna = vTipo.GetProperty(COLUMNACONSOLIDADO);
+                    if (vColumna == null)
+                    {
+                        throw new Exception(string.Format("La tabla {0} no tiene la columna {1}", pNombreTabla, COLUMNACONSOLIDADO));
+                    }
+                    ParameterExpression vFila = Expression.Parameter(vTipo, "x");
+                    Expression vIgual = Expression.Equal(Expression.Property(vFila, vColumna),
+                        Expression.Constant(Convert.ChangeType(pId, Nullable.GetUnderlyingType(vColumna.PropertyType) ?? vColumna.PropertyType), vColumna.PropertyType));
+                    vConsulta = vConsulta.Provider.CreateQuery(Expression.Call(typeof(Queryable), "Where", new[] { vTipo }, vConsulta.Expression,
+                        Expression.Quote(Expression.Lambda(vIgual, vFila))));
+                }
+                return Enumerable.Cast<T>(vConsulta).ToList();
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
 
         public XDocument GetInfoTablaSyncXML(string pEsquema, string pNombreTabla)
@@ -160,14 +199,63 @@ namespace Calmevia.NSIIR.Business
             }
         }
 
+        /// <summary>
+        /// Las verificaciones cuyo número, documento o razón social (la del nuevo referido o la de la UGPP) coinciden con los de pParam.
+        /// </summary>
         public List<VerificacionRazonSocialDTO> ConsultarRazonSocial(VerificacionRazonSocialDTO pParam)
         {
-            return new List<VerificacionRazonSocialDTO>();
+            try
+            {
+                IQueryable<VerificacionRazonSocialDTO> vConsulta = uoW.VisitaVerificacionRepository.FindBy(null, null, "", false).Select(x => new VerificacionRazonSocialDTO
+                {
+                    IdVisitaVerificacion = x.IdVisitaVerificacion,
+                    IdConsolidado = x.ProgramacionVisita.IdInformacionInexactoConsolidadoUGPP,
+                    NumeroVerificacion = x.NumeroVerificacion,
+                    FechaVerificacion = x.FechaVerificacion,
+                    IdTipoVerificacion = x.IdTipoVerificacion,
+                    IdEstadoVerificacion = x.IdEstadoVisita,
+                    NombreEstadoVerificacion = x.EstadoVisita.NombreEstadoVisita,
+                    Descargada = x.Descargada,
+                    IdOrigen = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.Origen,
+                    Origen = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.Origen == 1 ? "NUEVO REFERIDO" : "DORVENIA",
+                    IdEntidad = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.IdInformacionInexactosNuevoUGPP
+                        ?? x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactos.IdInformacionInexactosUGPP,
+                    NombreRazonSocial = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP.RazonSocial
+                        ?? x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactos.InformacionInexactosUGPP.RazonSocialAportante,
+                    NumeroDocumento = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP.NumeroIdentificacion
+                        ?? x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactos.InformacionInexactosUGPP.NumeroDocumento,
+                    CodigoRegional = x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP.CodigoRegional
+                        ?? x.ProgramacionVisita.InformacionInexactoConsolidadoUGPP.InformacionInexactos.InformacionInexactosUGPP.CodigoDepartamento
+                });
+
+                if (pParam.NumeroVerificacion.HasValue)
+                {
+                    vConsulta = vConsulta.Where(x => x.NumeroVerificacion == pParam.NumeroVerificacion);
+                }
+                if (!string.IsNullOrEmpty(pParam.NumeroDocumento))
+                {
+                    vConsulta = vConsulta.Where(x => x.NumeroDocumento == pParam.NumeroDocumento);
+                }
+                if (!string.IsNullOrEmpty(pParam.NombreRazonSocial))
+                {
+                    string vNombre = pParam.NombreRazonSocial.ToUpper();
+                    vConsulta = vConsulta.Where(x => x.NombreRazonSocial.ToUpper().Contains(vNombre));
+                }
+                return vConsulta.ToList();
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
 
         public object ConsultarDescarga(string pNombreTabla, int pIdConsolidado)
         {
-            return new object();
+            return GetInfoTablaSync<object>(pNombreTabla, pIdConsolidado);
         }
 
         public List<VerificacionRazonSocialDTO> GetAccionesDisponibles(List<VerificacionRazonSocialDTO> pLstData, bool pEsDescarga)
@@ -184,9 +272,61 @@ namespace Calmevia.NSIIR.Business
             return string.Empty;
         }
 
+        /// <summary>
+        /// Deja el flujo de descarga de la verificación (uno por verificación) con la acción pendiente y un estado
+        /// pendiente por cada archivo; devuelve el id del flujo.
+        /// </summary>
         public string CrearFujoDescarga(VerificacionRazonSocialDTO pVerificacion, List<EntidadArchivo> pArchivos, EnumSincronizacion.Accion pAccion)
         {
-            return string.Empty;
+            try
+            {
+                TipoEstadoProcesoSincronizacion vPendiente = GetEstado(EnumSincronizacion.EstadoSincronizacion.PendienteSincronizacion);
+                EstadoFlujoDescarga vFlujo = uoW.EstadoFlujoDescargaRepository.Find(x => x.IdVisitaVerificacion == pVerificacion.IdVisitaVerificacion);
+                if (vFlujo == null)
+                {
+                    vFlujo = new EstadoFlujoDescarga
+                    {
+                        IdVisitaVerificacion = pVerificacion.IdVisitaVerificacion,
+                        IdUsuarioCrea = pVerificacion.IdUsuarioCrea,
+                        UsuarioCrea = pVerificacion.UsuarioCrea,
+                        FechaCrea = DateTime.Now
+                    };
+                    SetEstadoAccion(vFlujo, pAccion, (short)vPendiente.IdTipoEstadoProcesoSincronizacion);
+                    uoW.EstadoFlujoDescargaRepository.Create(vFlujo);
+                }
+                else
+                {
+                    vFlujo.IdUsuarioModifica = pVerificacion.IdUsuarioCrea;
+                    vFlujo.UsuarioModifica = pVerificacion.UsuarioCrea;
+                    vFlujo.FechaModifica = DateTime.Now;
+                    SetEstadoAccion(vFlujo, pAccion, (short)vPendiente.IdTipoEstadoProcesoSincronizacion);
+                    uoW.EstadoFlujoDescargaRepository.Update(vFlujo);
+                }
+
+                uoW.EstadoProcesoSincronizacionRepository.CreateList(pArchivos.Select(x => new EstadoProcesoSincronizacion
+                {
+                    IdEstadoFlujoDescarga = vFlujo.IdEstadoFlujoDescarga,
+                    IdTipoEstadoProcesoSincronizacion = vPendiente.IdTipoEstadoProcesoSincronizacion,
+                    RutaArchivo = x.RutaArchivo,
+                    NombreArchivoProcesado = x.NombreArchivo,
+                    Entidad = x.Entidad,
+                    CargaDataServidor = false,
+                    Estado = true,
+                    IdUsuarioCrea = pVerificacion.IdUsuarioCrea,
+                    UsuarioCrea = pVerificacion.UsuarioCrea,
+                    FechaCrea = DateTime.Now
+                }).ToList());
+
+                return vFlujo.IdEstadoFlujoDescarga.ToString();
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
 
         public void GuardarUltimoSync(VerificacionRazonSocialDTO pVerificacion, bool pEsCargue, EnumSincronizacion.Accion pTipoAccion)
@@ -195,7 +335,8 @@ namespace Calmevia.NSIIR.Business
 
         public TipoEstadoProcesoSincronizacion GetEstado(EnumSincronizacion.EstadoSincronizacion pEstado)
         {
-            return new TipoEstadoProcesoSincronizacion();
+            string vCodigo = pEstado.ToString();
+            return uoW.TipoEstadoProcesoSincronizacionRepository.Find(x => x.CodigoEstado.Equals(vCodigo), false);
         }
 
         public string GuardartUltimaSincronizacionParametricaApi(string pNombreTablaParametrica)
@@ -223,14 +364,62 @@ namespace Calmevia.NSIIR.Business
             return string.Empty;
         }
 
+        /// <summary>
+        /// Guarda ahora como la última fecha de actualización en el servidor de la tabla paramétrica y la devuelve.
+        /// </summary>
         public string GuardartUltimaSincronizacionParametrica(string pNombreTablaParametrica)
         {
-            return string.Empty;
+            try
+            {
+                DateTime vFecha = DateTime.Now;
+                SincronizacionParametrica vSincronizacion = uoW.SincronizacionParametricaRepository.Find(x => x.NombreTablaParametrica.Equals(pNombreTablaParametrica));
+                if (vSincronizacion == null)
+                {
+                    uoW.SincronizacionParametricaRepository.Create(new SincronizacionParametrica
+                    {
+                        NombreTablaParametrica = pNombreTablaParametrica,
+                        UltimaFechaActualizacionServer = vFecha
+                    });
+                }
+                else
+                {
+                    vSincronizacion.UltimaFechaActualizacionServer = vFecha;
+                    uoW.SincronizacionParametricaRepository.Update(vSincronizacion);
+                }
+                return vFecha.ToString(FORMATOFECHA);
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
 
+        /// <summary>
+        /// La última fecha de actualización en el servidor de la tabla paramétrica; vacía si nunca se guardó.
+        /// </summary>
         public string ConsultarSincronizacionParametrica(string pNombreTablaParametrica)
         {
-            return string.Empty;
+            try
+            {
+                SincronizacionParametrica vSincronizacion = uoW.SincronizacionParametricaRepository.Find(x => x.NombreTablaParametrica.Equals(pNombreTablaParametrica), false);
+                if (vSincronizacion == null || !vSincronizacion.UltimaFechaActualizacionServer.HasValue)
+                {
+                    return string.Empty;
+                }
+                return vSincronizacion.UltimaFechaActualizacionServer.Value.ToString(FORMATOFECHA);
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
 
         public bool IsOnline()
@@ -397,6 +586,50 @@ namespace Calmevia.NSIIR.Business
                     break;
             }
             return vProceso;
+        }
+
+        private void SetEstadoAccion(EstadoFlujoDescarga pFlujo, EnumSincronizacion.Accion pAccion, short pEstado)
+        {
+            switch (pAccion)
+            {
+                case EnumSincronizacion.Accion.DatosBasicos:
+                    pFlujo.EstadoDatosBasico = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.Balance:
+                    pFlujo.EstadoFactorBalance = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.Nomina:
+                    pFlujo.EstadoFactorNomina = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.EjecucionPresupuestal:
+                    pFlujo.EstadoFactorPresupuestal = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.ResultadoLiquidacion:
+                    pFlujo.EstadoResultadoLiquidacion = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.Liquidacion:
+                    pFlujo.EstadoLiquidacion = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.ActaDeMora:
+                    pFlujo.ActaMora = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.ActaDeInexactitud:
+                    pFlujo.ActaInexactitud = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.ActaDeOmisos:
+                    pFlujo.ActaOmiso = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.ActaDePazYSalvos:
+                    pFlujo.PazSalvo = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.Exceptuar:
+                case EnumSincronizacion.Accion.ExceptuarMasivo:
+                    pFlujo.Exceptuar = pEstado;
+                    break;
+                case EnumSincronizacion.Accion.Cierre:
+                    pFlujo.Cierre = pEstado;
+                    break;
+            }
         }
 
         private DateTime? GetUltimaFechaSincronizacion(EnumSincronizacion.Accion pAccion)
