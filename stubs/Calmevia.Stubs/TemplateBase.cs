@@ -8,7 +8,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Web;
+using System.Net;
 
 namespace RazorEngine.Templating
 {
@@ -33,7 +33,7 @@ namespace RazorEngine.Templating
             if (value is RawString)
                 output.Write(value.ToString());
             else if (value != null)
-                output.Write(HttpUtility.HtmlEncode(Convert.ToString(value, CultureInfo.CurrentCulture)));
+                output.Write(WebUtility.HtmlEncode(Convert.ToString(value, CultureInfo.CurrentCulture)));
         }
 
         public void WriteLiteral(string literal)

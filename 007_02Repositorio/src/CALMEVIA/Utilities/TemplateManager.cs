@@ -72,7 +72,7 @@ namespace CALMEVIA.Utilities
 
         public string GetTemplateLocation(string pPlantilla)
         {
-            return Path.Combine(GetTemplateLocation(), pPlantilla + ".cshtml");
+            return Path.Combine(GetTemplateLocation(), pPlantilla + ".tmpl");
         }
 
         /// <summary>
