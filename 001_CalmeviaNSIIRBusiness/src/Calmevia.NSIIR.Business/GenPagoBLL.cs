@@ -37,11 +37,14 @@ namespace Calmevia.NSIIR.Business
                              String.Compare(a.PERINIPAG, pPeriodoInicial.ToString()) >= 0 &&
                              String.Compare(a.PERINIPAG, pPeriodoFinal.ToString()) <= 0 &&
                              a.CODREG != null).
+                ToList().
                 Select(a => new PagosNSIRDTO
                 {
                     IdRegional = string.IsNullOrEmpty(a.CODREG) ? "0" : a.CODREG,
                     NumeroIdentificacion = a.NIT.ToString(),
                     Periodo = a.PERINIPAG,
+                    Ano = short.Parse(a.PERINIPAG.Substring(0, 4)),
+                    Mes = byte.Parse(a.PERINIPAG.Substring(4, 2)),
                     ConceptoPago = a.CONPAG == vAporteCorriente ? vPagoAporteCorriente : vPagoDevolucionAporteCorriente,
                     FechaPago = a.FECPAG,
                     ValorPagado = a.VALPAG,
