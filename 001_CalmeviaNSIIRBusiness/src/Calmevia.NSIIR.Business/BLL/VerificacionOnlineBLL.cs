@@ -624,6 +624,44 @@ namespace Calmevia.NSIIR.Business
         }
 
         /// <summary>
+        /// Consulta el número de verificación de una visita
+        /// </summary>
+        /// <param name="pIdVisitaVerificacion">Id Visita Verificación</param>
+        /// <param name="pIdProgramacionVisita">Id Programación de la visita</param>
+        /// <returns>Número de verificación, 0 si no hay visita</returns>
+        public decimal ConsultarNumeroVerificacion(int pIdVisitaVerificacion, int? pIdProgramacionVisita)
+        {
+            try
+            {
+                return uoW.VisitaVerificacionRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisitaVerificacion || x.IdProgramacionVisita == pIdProgramacionVisita)
+                                                       .Select(x => x.NumeroVerificacion).FirstOrDefault();
+            }
+            catch (Exception ex)
+            {
+                Log.Error("ConsultarNumeroVerificacion", ex);
+                throw new GenericException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Crea el número de verificación que sigue para la regional
+        /// </summary>
+        /// <param name="pRegional">código de la regional</param>
+        /// <returns>Número interno de verificación</returns>
+        public decimal CrearNumeroVerificacion(int? pRegional = null)
+        {
+            try
+            {
+                return GetNumeroVerificacion(pRegional?.ToString("00"));
+            }
+            catch (Exception ex)
+            {
+                Log.Error("CrearNumeroVerificacion", ex);
+                throw new GenericException(ex);
+            }
+        }
+
+        /// <summary>
         /// Consultar las verificaciones registradas en Online para Ajustes
         /// </summary>
         /// <param name="pIdIdentificacion">Id de identificación</param>
@@ -976,6 +1014,180 @@ namespace Calmevia.NSIIR.Business
                 throw new GenericException(ex);
             }
 
+        }
+
+        /// <summary>
+        /// Consultar las razones sociales con visitas programadas; los filtros nulos o vacíos no filtran
+        /// </summary>
+        /// <param name="pRegional">Cod Regional</param>
+        /// <param name="pIdAnio">Año de la visita</param>
+        /// <param name="pIdMes">Mes de la visita</param>
+        /// <param name="pFecha">Fecha de la visita</param>
+        /// <param name="pEsOnline">Consulta de verificación online</param>
+        /// <param name="pIdUsuario">Asesor de las visitas</param>
+        /// <returns>Lista de razones sociales con su programación</returns>
+        public List<RazonSocialDTO> ConsultarVerificacion(string pRegional, int? pIdAnio, int? pIdMes, DateTime? pFecha, bool pEsOnline = true, long pIdUsuario = 0)
+        {
+            try
+            {
+                var vDepartamentos = uoW.DepartamentosRepository.FindBy().ToList();
+                return uoW.ProgramacionVisitaRepository.FindBy(x =>
+                                                                    (pIdAnio == null || x.Fecha.Value.Year == pIdAnio)
+                                                                    && (pIdMes == null || x.Fecha.Value.Month == pIdMes)
+                                                                    && (pFecha == null || x.Fecha == pFecha)
+                                                                    && (pIdUsuario == 0 || x.IdAsesor == pIdUsuario)
+                                                                    && (string.IsNullOrEmpty(pRegional) || (x.InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP.CodigoRegional
+                                                                        ?? x.InformacionInexactoConsolidadoUGPP.InformacionInexactos.InformacionInexactosUGPP.CodigoDepartamento) == pRegional),
+                                                                null, "InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP,InformacionInexactoConsolidadoUGPP.InformacionInexactos.InformacionInexactosUGPP,VisitaVerificacion.EstadoVisita", false)
+                                                        .ToList().Select(x =>
+                                                        {
+                                                            var vNuevoReferido = x.InformacionInexactoConsolidadoUGPP.InformacionInexactosNuevoUGPP;
+                                                            var vUgpp = x.InformacionInexactoConsolidadoUGPP.InformacionInexactos?.InformacionInexactosUGPP;
+                                                            var vVisita = x.VisitaVerificacion.OrderBy(y => y.IdVisitaVerificacion).LastOrDefault();
+                                                            return new RazonSocialDTO()
+                                                            {
+                                                                IdEntidad = vNuevoReferido != null ? vNuevoReferido.IdInformacionInexactosNuevoUGPP : vUgpp.IdInformacionInexactosUGPP,
+                                                                IdConsolidado = x.IdInformacionInexactoConsolidadoUGPP,
+                                                                NumeroDocumento = vNuevoReferido != null ? vNuevoReferido.NumeroIdentificacion : vUgpp.NumeroDocumento,
+                                                                NombreDepartamento = vNuevoReferido != null ? vDepartamentos.Where(y => y.CodigoDepartamento == vNuevoReferido.CodigoRegional).Select(y => y.NombreDepartamento).FirstOrDefault() : vUgpp.NombreDepartamento,
+                                                                CodigoRegional = vNuevoReferido != null ? vNuevoReferido.CodigoRegional : vUgpp.CodigoDepartamento,
+                                                                CodigoMunicipio = vNuevoReferido != null ? vNuevoReferido.CodigoMunicipio : vUgpp.CodigoMunicipio,
+                                                                NombreRazonSocial = vNuevoReferido != null ? vNuevoReferido.RazonSocial : vUgpp.RazonSocialAportante,
+                                                                Fecha = x.Fecha.Value,
+                                                                IdOrigen = x.InformacionInexactoConsolidadoUGPP.Origen,
+                                                                Origen = x.InformacionInexactoConsolidadoUGPP.Origen != 0 ? "NUEVO REFERIDO" : "DORVENIA",
+                                                                Estado = vVisita == null ? "PROGRAMADA" : vVisita.EstadoVisita.NombreEstadoVisita,
+                                                                IdProgramacionVisita = x.IdProgramacionVisita
+                                                            };
+                                                        }).ToList();
+            }
+            catch (Exception ex)
+            {
+                Log.Error("ConsultarVerificacion", ex);
+                throw new GenericException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Consultar los datos básicos de la razón social de Nuevo Referido con su última visita
+        /// </summary>
+        /// <param name="pId">Id de la razón social de Nuevo Referido</param>
+        /// <returns>Datos básicos de la razón social</returns>
+        public InformacionInexactosNuevoUGPPDTO ConsultarVerificacionxRazonSocial(int pId)
+        {
+            try
+            {
+                var vConsolidado = uoW.InformacionInexactoConsolidadoUGPPRepository.FindBy(x => x.IdInformacionInexactosNuevoUGPP == pId, null,
+                    "InformacionInexactosNuevoUGPP.ActividadesEconomicas,DatosAdicionalesRazonSocial.ArchivoDatosAdicionalesRazonSocial.RutaArchivo,ProgramacionVisita.VisitaVerificacion", false).FirstOrDefault();
+                var vNuevoReferido = vConsolidado.InformacionInexactosNuevoUGPP;
+                var vDatosAdicionales = vConsolidado.DatosAdicionalesRazonSocial.FirstOrDefault() ?? new DatosAdicionalesRazonSocial();
+                var vArchivo = vDatosAdicionales.ArchivoDatosAdicionalesRazonSocial.OrderBy(x => x.IdArchivoDatosAdicionalesRazonSocial).LastOrDefault();
+                var vProgramacion = vConsolidado.ProgramacionVisita.OrderBy(x => x.IdProgramacionVisita).LastOrDefault();
+                var vVisita = vProgramacion?.VisitaVerificacion.OrderBy(x => x.IdVisitaVerificacion).LastOrDefault();
+                var vEstado = uoW.EstadoVerificacionRepository.Find(x => x.IdEstadoVerificacion == vNuevoReferido.IdEstadoVerificacion, false);
+                return new InformacionInexactosNuevoUGPPDTO()
+                {
+                    IdInformacionInexactoConsolidadoUGPP = vConsolidado.IdInformacionInexactoConsolidadoUGPP,
+                    IdInformacionInexactosNuevoUGPP = vNuevoReferido.IdInformacionInexactosNuevoUGPP,
+                    IdRegional = vNuevoReferido.CodigoRegional,
+                    IdTipoDocumento = vNuevoReferido.IdTipoDocumento,
+                    IdTipoDocumentoRL = vNuevoReferido.IdTipoDocumentoRL,
+                    IdSector = vNuevoReferido.IdSector,
+                    IdActividadEconomica = vNuevoReferido.IdActividadEconomica,
+                    CodigoActividadEconomica = vNuevoReferido.ActividadesEconomicas?.CodigoActividadEconomica,
+                    NombreActividadEconomica = vNuevoReferido.ActividadesEconomicas?.NombreActividadEconomica,
+                    IdEstadoVerificacion = vNuevoReferido.IdEstadoVerificacion,
+                    NombreEstadoVerificacion = vEstado?.NombreEstadoVerificacion,
+                    IdTipoVerificacion = vNuevoReferido.IdTipoVerificacion,
+                    IdTiempoAsignacionVerificacionVisita = vNuevoReferido.IdTiempoAsignacionVerificacionVisita,
+                    Concursal = vNuevoReferido.Concursal ?? false,
+                    NumeroIdentificacion = vNuevoReferido.NumeroIdentificacion,
+                    RazonSocial = vNuevoReferido.RazonSocial,
+                    Direccion = vNuevoReferido.Direccion,
+                    Telefono = decimal.TryParse(vNuevoReferido.Telefono, out var vTelefono) ? vTelefono : 0,
+                    CorreoElectronico = vNuevoReferido.CorreoElectronico,
+                    NumeroDocumentoRL = vNuevoReferido.NumeroDocumentoRL,
+                    NombreRepresentanteLegal = vNuevoReferido.NombreRepresentanteLegal,
+                    FechaLimite = vNuevoReferido.FechaLimite,
+                    FechaAsignacion = vNuevoReferido.FechaAsignacion,
+                    IdOrigen = vConsolidado.Origen,
+                    Origen = "NUEVO REFERIDO",
+                    IdProgramacionVisita = vProgramacion?.IdProgramacionVisita,
+                    IdEvento = vProgramacion?.IdEvento,
+                    Fecha = vProgramacion?.Fecha,
+                    NumeroVerificacion = vVisita?.NumeroVerificacion,
+                    FechaVerificacion = vVisita?.FechaVerificacion,
+                    IdDatosAdicionalesRazonSocial = vDatosAdicionales.IdDatosAdicionalesRazonSocial == 0 ? (int?)null : vDatosAdicionales.IdDatosAdicionalesRazonSocial,
+                    CodigoDepartamento = vDatosAdicionales.CodigoDepartamento,
+                    IdSectorAgregar = vDatosAdicionales.IdSector,
+                    IdActividadEconomicaagregar = vDatosAdicionales.IdActividadEconomica,
+                    IdMunicipioagregar = vDatosAdicionales.IdMunicipio,
+                    AgregarDireccion = vDatosAdicionales.AgregarDireccion,
+                    AgregarTelefono = vDatosAdicionales.AgregarTelefono,
+                    CorreoElectronicoagregar = vDatosAdicionales.CorreoElectronico,
+                    PersonalAutorizado = vDatosAdicionales.PersonalAutorizado,
+                    Cargoagregar = vDatosAdicionales.Cargo,
+                    NumeroEmpleados = vDatosAdicionales.NumeroEmpleados,
+                    ExoneradoAportes = vDatosAdicionales.ExoneradoAportes,
+                    IdArchivoDatosAdicionalesRazonSocial = vArchivo?.IdArchivoDatosAdicionalesRazonSocial,
+                    IdRutaArchivo = vArchivo?.IdRutaArchivo,
+                    UrlArchivo = vArchivo?.RutaArchivo?.UrlArchivo
+                };
+            }
+            catch (Exception ex)
+            {
+                Log.Error("ConsultarVerificacionxRazonSocial", ex);
+                throw new GenericException(ex);
+            }
+        }
+
+        /// <summary>
+        /// Actualiza los datos básicos de la razón social de Nuevo Referido y sus datos adicionales
+        /// </summary>
+        /// <param name="pCollection">Datos básicos de la razón social</param>
+        /// <returns>Datos básicos de la razón social actualizados</returns>
+        public InformacionInexactosNuevoUGPPDTO ActualizaDatosBasicosOnline(InformacionInexactosNuevoUGPPDTO pCollection)
+        {
+            try
+            {
+                var vInformacionInexactosNuevoUGPP = uoW.InformacionInexactosNuevoUGPPRepository.Find(x => x.IdInformacionInexactosNuevoUGPP == pCollection.IdInformacionInexactosNuevoUGPP, false);
+                vInformacionInexactosNuevoUGPP.IdTipoDocumentoRL = pCollection.IdTipoDocumentoRL;
+                vInformacionInexactosNuevoUGPP.NumeroDocumentoRL = pCollection.NumeroDocumentoRL == null ? string.Empty : pCollection.NumeroDocumentoRL.Trim();
+                vInformacionInexactosNuevoUGPP.NombreRepresentanteLegal = pCollection.NombreRepresentanteLegal == null ? string.Empty : pCollection.NombreRepresentanteLegal.Trim();
+                vInformacionInexactosNuevoUGPP.IdSector = pCollection.IdSector;
+                vInformacionInexactosNuevoUGPP.IdActividadEconomica = pCollection.IdActividadEconomica;
+                vInformacionInexactosNuevoUGPP.Concursal = pCollection.Concursal;
+                vInformacionInexactosNuevoUGPP.IdTipoVerificacion = pCollection.IdTipoVerificacion;
+                vInformacionInexactosNuevoUGPP.UsuarioModificaServer = pCollection.UsuarioModifica;
+                uoW.InformacionInexactosNuevoUGPPRepository.Update(vInformacionInexactosNuevoUGPP);
+
+                if (pCollection.IdDatosAdicionalesRazonSocial.HasValue)
+                {
+                    var vDatosAdicionales = uoW.DatosAdicionalesRazonSocialRepository.Find(x => x.IdDatosAdicionalesRazonSocial == pCollection.IdDatosAdicionalesRazonSocial, false);
+                    vDatosAdicionales.IdSector = pCollection.IdSectorAgregar;
+                    vDatosAdicionales.IdActividadEconomica = pCollection.IdActividadEconomicaagregar == 0 ? null : pCollection.IdActividadEconomicaagregar;
+                    vDatosAdicionales.IdMunicipio = pCollection.IdMunicipioagregar;
+                    vDatosAdicionales.AgregarDireccion = pCollection.AgregarDireccion == null ? string.Empty : pCollection.AgregarDireccion.Trim();
+                    vDatosAdicionales.AgregarTelefono = pCollection.AgregarTelefono;
+                    vDatosAdicionales.CorreoElectronico = pCollection.CorreoElectronicoagregar;
+                    vDatosAdicionales.PersonalAutorizado = pCollection.PersonalAutorizado == null ? string.Empty : pCollection.PersonalAutorizado.Trim();
+                    vDatosAdicionales.Cargo = pCollection.Cargoagregar == null ? string.Empty : pCollection.Cargoagregar.Trim();
+                    vDatosAdicionales.NumeroEmpleados = pCollection.NumeroEmpleados.GetValueOrDefault();
+                    vDatosAdicionales.ExoneradoAportes = pCollection.ExoneradoAportes;
+                    vDatosAdicionales.UsuarioModificaServer = pCollection.UsuarioModifica;
+                    uoW.DatosAdicionalesRazonSocialRepository.Update(vDatosAdicionales);
+                }
+
+                return ConsultarVerificacionxRazonSocial(pCollection.IdInformacionInexactosNuevoUGPP);
+            }
+            catch (UserInterfaceException)
+            {
+                throw;
+            }
+            catch (Exception ex)
+            {
+                throw new GenericException(ex);
+            }
         }
     }
 }

@@ -34,5 +34,15 @@ namespace Calmevia.NSIIR.Business.IBusiness
         List<DatosVerificacionDTO> ConsultarAjustesRegistrados(string pRegional, string pIdentificacion, string pRazonSocial, string pNumeroVerificacion, string pEstadoVerificacion, int? pEstadoSolicitud, DateTime pFechaInicial, DateTime pFechaFinal, long pIdUsuario = 0);
 
         DatosVerificacionDTO ConsultarAjustesRegistradosPorVerificacion(int pIdVisitaVerificacion);
+
+        List<RazonSocialDTO> ConsultarVerificacion(string pRegional, int? pIdAnio, int? pIdMes, DateTime? pFecha, bool pEsOnline = true, long pIdUsuario = 0);
+
+        InformacionInexactosNuevoUGPPDTO ConsultarVerificacionxRazonSocial(int pId);
+
+        InformacionInexactosNuevoUGPPDTO ActualizaDatosBasicosOnline(InformacionInexactosNuevoUGPPDTO pCollection);
+
+        decimal ConsultarNumeroVerificacion(int pIdVisitaVerificacion, int? pIdProgramacionVisita);
+
+        decimal CrearNumeroVerificacion(int? pRegional = null);
     }
 }
