@@ -34,7 +34,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pId = pId
             };
 
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "vConsultarVerificacionxRazonSocial", loBodyMessage);
+            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ConsultarVerificacionxRazonSocial", loBodyMessage);
 
             return loResult;
         }
