@@ -1290,42 +1290,52 @@ CREATE TABLE Traslado (
     IdVisitaVerificacion int NOT NULL
 );
 
--- vista en SQL Server; aqui tabla con las columnas que EF lee
-CREATE TABLE vDatosVerificacion (
-    IdVisitaVerificacion INTEGER PRIMARY KEY AUTOINCREMENT,
-    IdProgramacionVisita int NOT NULL,
-    IdInformacionInexactoConsolidadoUGPP int NOT NULL,
-    IdInformacionInexactosNuevoUGPP int,
-    IdInformacionInexactos int,
-    IdInformacionInexactosUGPP int,
-    NumeroVerificacion nvarchar,
-    FechaVerificacion datetime NOT NULL,
-    NumeroIdentificacion nvarchar,
-    RazonSocial nvarchar,
-    Periodo nvarchar,
-    IdLiquidacion int,
-    Estado nvarchar,
-    Ibc decimal(18,2),
-    Aportes decimal(18,2),
-    ValorBeneficio decimal(18,2),
-    FactorBeneficio decimal(18,2),
-    Pagos decimal(18,2),
-    SaldoFavorCALMEVIA decimal(18,2),
-    SaldoFavorAportante decimal(18,2),
-    Intereses decimal(18,2),
-    TotalPagar decimal(18,2),
-    CodigoRegional nvarchar,
-    NombreRegional nvarchar,
-    IdAjusteVerificacion int,
-    FechaSolicitud datetime,
-    IdEstadoSolicitudAjuste int,
-    NombreEstadoSolicitudAjuste nvarchar,
-    IdTipoAjuste int,
-    NombreTipoAjuste nvarchar,
-    IdConceptoAjuste int,
-    NombreConceptoAjuste nvarchar,
-    Concursal bit NOT NULL
-);
+-- vista en SQL Server; aqui vista de SQLite con las columnas que EF lee: cada visita de verificacion con su razon social
+-- (nuevo referido o inexacto de la UGPP), su ultima liquidacion con sus totales y su ultima solicitud de ajuste
+CREATE VIEW vDatosVerificacion AS
+SELECT v.IdVisitaVerificacion,
+    v.IdProgramacionVisita,
+    p.IdInformacionInexactoConsolidadoUGPP,
+    c.IdInformacionInexactosNuevoUGPP,
+    c.IdInformacionInexactos,
+    i.IdInformacionInexactosUGPP,
+    CAST(v.NumeroVerificacion AS TEXT) AS NumeroVerificacion,
+    v.FechaVerificacion,
+    COALESCE(n.NumeroIdentificacion, u.NumeroDocumento) AS NumeroIdentificacion,
+    COALESCE(n.RazonSocial, u.RazonSocialAportante) AS RazonSocial,
+    strftime('%Y-%m', l.Desde) || ' - ' || strftime('%Y-%m', l.Hasta) AS Periodo,
+    l.IdLiquidacion,
+    l.Estado,
+    t.Ibc,
+    t.Aportes,
+    t.ValorBeneficio,
+    t.FactorBeneficio,
+    t.Pagos,
+    t.SaldoFavorCALMEVIA,
+    t.SaldoFavorAportante,
+    t.Intereses,
+    t.TotalPagar,
+    COALESCE(n.CodigoRegional, u.CodigoDepartamento) AS CodigoRegional,
+    r.NombreRegional,
+    a.IdAjusteVerificacion,
+    a.FechaCreaServer AS FechaSolicitud,
+    a.IdEstadoSolicitudAjuste,
+    a.NombreEstadoSolicitudAjuste,
+    a.IdTipoAjuste,
+    a.NombreTipoAjuste,
+    a.IdConceptoAjuste,
+    a.NombreConceptoAjuste,
+    COALESCE(n.Concursal, i.Concursal, 0) AS Concursal
+FROM VisitaVerificacion v
+JOIN ProgramacionVisita p ON p.IdProgramacionVisita = v.IdProgramacionVisita
+JOIN InformacionInexactoConsolidadoUGPP c ON c.IdInformacionInexactoConsolidadoUGPP = p.IdInformacionInexactoConsolidadoUGPP
+LEFT JOIN InformacionInexactosNuevoUGPP n ON n.IdInformacionInexactosNuevoUGPP = c.IdInformacionInexactosNuevoUGPP
+LEFT JOIN InformacionInexactos i ON i.IdInformacionInexactos = c.IdInformacionInexactos
+LEFT JOIN InformacionInexactosUGPP2 u ON u.IdInformacionInexactosUGPP = i.IdInformacionInexactosUGPP
+LEFT JOIN RegionalesEmpresa r ON r.CodigoRegional = COALESCE(n.CodigoRegional, u.CodigoDepartamento)
+LEFT JOIN Liquidacion l ON l.IdLiquidacion = (SELECT MAX(IdLiquidacion) FROM Liquidacion WHERE IdVisitaVerificacion = v.IdVisitaVerificacion)
+LEFT JOIN vTotalesPorLiquidacion t ON t.IdLiquidacion = l.IdLiquidacion
+LEFT JOIN AjustesVerificacion a ON a.IdAjusteVerificacion = (SELECT MAX(IdAjusteVerificacion) FROM AjustesVerificacion WHERE IdVisitaVerificacion = v.IdVisitaVerificacion);
 
 CREATE TABLE VerAgenda (
     IdAgenda INTEGER PRIMARY KEY AUTOINCREMENT,
@@ -1403,19 +1413,21 @@ CREATE TABLE VisitaVerificacion (
     Descargada bit NOT NULL
 );
 
--- vista en SQL Server; aqui tabla con las columnas que EF lee
-CREATE TABLE vTotalesPorLiquidacion (
-    IdLiquidacion INTEGER PRIMARY KEY AUTOINCREMENT,
-    Ibc decimal(18,2) NOT NULL,
-    Aportes decimal(18,2) NOT NULL,
-    ValorBeneficio decimal(18,2) NOT NULL,
-    FactorBeneficio decimal(18,2) NOT NULL,
-    Pagos decimal(18,2) NOT NULL,
-    SaldoFavorCALMEVIA decimal(18,2) NOT NULL,
-    SaldoFavorAportante decimal(18,2) NOT NULL,
-    Intereses decimal(18,2) NOT NULL,
-    TotalPagar decimal(18,2) NOT NULL
-);
+-- vista en SQL Server; aqui vista de SQLite con las columnas que EF lee: los totales de los detalles de cada liquidacion
+-- (deuda positiva a favor de CALMEVIA, negativa a favor del aportante; factor = aportes con beneficio / aportes)
+CREATE VIEW vTotalesPorLiquidacion AS
+SELECT d.IdLiquidacion,
+    SUM(d.Ibc) AS Ibc,
+    SUM(d.Aportes) AS Aportes,
+    SUM(d.AportesBeneficio) AS ValorBeneficio,
+    CASE WHEN SUM(d.Aportes) = 0 THEN 0 ELSE ROUND(SUM(d.AportesBeneficio) * 1.0 / SUM(d.Aportes), 2) END AS FactorBeneficio,
+    SUM(d.Pagos) AS Pagos,
+    SUM(CASE WHEN d.Deuda > 0 THEN d.Deuda ELSE 0 END) AS SaldoFavorCALMEVIA,
+    SUM(CASE WHEN d.Deuda < 0 THEN -d.Deuda ELSE 0 END) AS SaldoFavorAportante,
+    SUM(d.Intereses) AS Intereses,
+    SUM(d.Total) AS TotalPagar
+FROM LiquidacionDetalle d
+GROUP BY d.IdLiquidacion;
 
 -- ====================================================================================================
 -- Esquema original: TRZ
