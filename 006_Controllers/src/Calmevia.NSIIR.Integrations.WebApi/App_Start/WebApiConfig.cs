@@ -9,6 +9,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi
             config.MapHttpAttributeRoutes();
             config.Filters.Add(new TransaccionFilter());
             config.DependencyResolver = new NegocioDependencyResolver();
+            config.Formatters.JsonFormatter.SerializerSettings.ReferenceLoopHandling = Newtonsoft.Json.ReferenceLoopHandling.Ignore;
 
             config.Routes.MapHttpRoute(
                 name: "ExpressCrossLayer",
