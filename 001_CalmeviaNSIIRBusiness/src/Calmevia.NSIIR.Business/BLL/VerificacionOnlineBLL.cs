@@ -674,9 +674,9 @@ namespace Calmevia.NSIIR.Business
             try
             {
                 return uoW.vDatosVerificacionRepository.FindBy().Where(a=> 
-                                                                    a.NumeroVerificacion.Contains(pIdNumeroVerificacion)
-                                                                    && a.NumeroIdentificacion.Contains(pIdIdentificacion)
-                                                                    && a.RazonSocial.Contains(pIdRazonSocial)
+                                                                    (string.IsNullOrEmpty(pIdNumeroVerificacion) || a.NumeroVerificacion.Contains(pIdNumeroVerificacion))
+                                                                    && (string.IsNullOrEmpty(pIdIdentificacion) || a.NumeroIdentificacion.Contains(pIdIdentificacion))
+                                                                    && (string.IsNullOrEmpty(pIdRazonSocial) || a.RazonSocial.Contains(pIdRazonSocial))
                                                               ).Select(a => new DatosVerificacionDTO()
                                                               {
                                                                   IdVisitaVerificacion = a.IdVisitaVerificacion,
@@ -909,9 +909,9 @@ namespace Calmevia.NSIIR.Business
             {
                 return uoW.vDatosVerificacionRepository.FindBy().Where(a =>
                                                                       (a.CodigoRegional == pRegional || string.IsNullOrEmpty(pRegional))
-                                                                      && a.NumeroIdentificacion.Contains(pIdentificacion)
-                                                                      && a.NumeroVerificacion.Contains(pNumeroVerificacion)
-                                                                      && a.RazonSocial.Contains(pRazonSocial)
+                                                                      && (string.IsNullOrEmpty(pIdentificacion) || a.NumeroIdentificacion.Contains(pIdentificacion))
+                                                                      && (string.IsNullOrEmpty(pNumeroVerificacion) || a.NumeroVerificacion.Contains(pNumeroVerificacion))
+                                                                      && (string.IsNullOrEmpty(pRazonSocial) || a.RazonSocial.Contains(pRazonSocial))
                                                                       && (a.Estado == pEstadoVerificacion || string.IsNullOrEmpty(pEstadoVerificacion))
                                                                       && (a.IdEstadoSolicitudAjuste == pEstadoSolicitud || pEstadoSolicitud == null)
                                                                       && a.FechaSolicitud >= pFechaInicial
