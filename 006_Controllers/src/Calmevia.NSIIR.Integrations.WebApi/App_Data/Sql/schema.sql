@@ -1414,7 +1414,8 @@ CREATE TABLE VisitaVerificacion (
 );
 
 -- vista en SQL Server; aqui vista de SQLite con las columnas que EF lee: los totales de los detalles de cada liquidacion
--- (deuda positiva a favor de CALMEVIA, negativa a favor del aportante; factor = aportes con beneficio / aportes)
+-- (deuda positiva a favor de CALMEVIA, negativa a favor del aportante; factor = aportes con beneficio / aportes;
+-- total a pagar = deuda a favor de CALMEVIA con sus intereses)
 CREATE VIEW vTotalesPorLiquidacion AS
 SELECT d.IdLiquidacion,
     SUM(d.Ibc) AS Ibc,
@@ -1425,7 +1426,7 @@ SELECT d.IdLiquidacion,
     SUM(CASE WHEN d.Deuda > 0 THEN d.Deuda ELSE 0 END) AS SaldoFavorCALMEVIA,
     SUM(CASE WHEN d.Deuda < 0 THEN -d.Deuda ELSE 0 END) AS SaldoFavorAportante,
     SUM(d.Intereses) AS Intereses,
-    SUM(d.Total) AS TotalPagar
+    SUM(CASE WHEN d.Deuda > 0 THEN d.Total ELSE 0 END) AS TotalPagar
 FROM LiquidacionDetalle d
 GROUP BY d.IdLiquidacion;
 
