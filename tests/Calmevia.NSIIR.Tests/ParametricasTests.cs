@@ -12,7 +12,7 @@ namespace Calmevia.NSIIR.Tests
     {
         public ParametricasTests()
         {
-            Servicios.Asegurar();
+            ServiciosExternos.Servicios();
         }
 
         private static string UsuarioConRol(string pCodigoRegional, string pRol)

@@ -9,7 +9,7 @@ namespace Calmevia.NSIIR.Tests
     {
         public SeguridadTests()
         {
-            Servicios.Asegurar();
+            ServiciosExternos.Servicios();
         }
 
         [Fact]
