@@ -58,7 +58,7 @@ http {
   }
 }
 CONF
-nginx -c "$RUN_DIR/nginx.conf" -p "$RUN_DIR"
+nginx -c "$RUN_DIR/nginx.conf" -p "$RUN_DIR" < /dev/null > /dev/null 2>&1
 
 for i in $(seq 1 120); do
   if curl -sf -o /dev/null "http://127.0.0.1:$HTTP_PORT/api/Log?pMax=10"; then
