@@ -16,5 +16,14 @@ namespace Calmevia.NSIIR.DataAccess
         /// Usuario que descarga el paquete de la aplicación de escritorio
         /// </summary>
         public DbSet<UsuarioDesktop> UsuarioDesktop { get; set; }
+
+        protected override void OnModelCreating(DbModelBuilder pMb)
+        {
+            #region [UsuarioDesktop]
+
+            pMb.GeneratedOptionNone<UsuarioDesktop>(t => t.IdUsuario);
+
+            #endregion
+        }
     }
 }
