@@ -298,9 +298,9 @@ namespace Calmevia.NSIIR.Business
             this.CopyIIs(pCtx, vIicu, pLogin);
 
             // Bases salariales
-            pCtx.CopyList(this.uoW.BasesSalarialesNominaRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).ToList(), pCtx.BasesSalarialesNomina);
-            pCtx.CopyList(this.uoW.BasesSalarialesBalanceRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).ToList(), pCtx.BasesSalarialesBalance);
-            pCtx.CopyList(this.uoW.BasesSalarialesEjecucionRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).ToList(), pCtx.BasesSalarialesEjecucion);
+            pCtx.CopyList(this.uoW.BasesSalarialesNominaRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita, null, "", false).ToList(), pCtx.BasesSalarialesNomina);
+            pCtx.CopyList(this.uoW.BasesSalarialesBalanceRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita, null, "", false).ToList(), pCtx.BasesSalarialesBalance);
+            pCtx.CopyList(this.uoW.BasesSalarialesEjecucionRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita, null, "", false).ToList(), pCtx.BasesSalarialesEjecucion);
 
             // Factores
             pCtx.CopyList(this.uoW.FactorMesNominaRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).ToList(), pCtx.FactorMesNomina);
