@@ -14,7 +14,7 @@ RUN_DIR="${RUN_DIR:-$ROOT/.run}"
 mkdir -p "$RUN_DIR" "$SITE/App_Data/logs"
 
 if [ ! -f "$SITE/bin/Calmevia.NSIIR.Integrations.WebApi.dll" ] || [ "${BUILD:-0}" = "1" ]; then
-  dotnet build "$SITE/Calmevia.NSIIR.Integrations.WebApi.csproj" -v q -nologo -clp:ErrorsOnly
+  dotnet build "$SITE/Calmevia.NSIIR.Integrations.WebApi.csproj" -v q -nologo -clp:ErrorsOnly -nodeReuse:false
 fi
 
 DB="$SITE/App_Data/dorvenia.db"
@@ -25,11 +25,12 @@ if [ ! -f "$DB" ]; then
 fi
 
 if ! curl -s -o /dev/null "http://127.0.0.1:$STUB_PORT/"; then
-  nohup python3 "$ROOT/stubs/servicios/servicios.py" --port "$STUB_PORT" > "$RUN_DIR/servicios.log" 2>&1 &
+  nohup python3 "$ROOT/stubs/servicios/servicios.py" --port "$STUB_PORT" > "$RUN_DIR/servicios.log" 2>&1 < /dev/null &
   echo $! > "$RUN_DIR/servicios.pid"
 fi
 
-(cd "$SITE" && MONO_IOMAP=all nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN_DIR/fastcgi.log" 2>&1 & echo $! > "$RUN_DIR/fastcgi.pid")
+(cd "$SITE" && MONO_IOMAP=all exec nohup fastcgi-mono-server4 /applications=/:"$SITE" /socket=tcp:127.0.0.1:"$FCGI_PORT" > "$RUN_DIR/fastcgi.log" 2>&1 < /dev/null) &
+echo $! > "$RUN_DIR/fastcgi.pid"
 
 mkdir -p "$RUN_DIR/nginx"
 cat > "$RUN_DIR/nginx.conf" <<CONF
