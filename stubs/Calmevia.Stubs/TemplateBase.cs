@@ -2,7 +2,6 @@
 // Small replacement with only the members that Razor-generated template code calls.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.Dynamic;
 using System.Globalization;
 using System.IO;
@@ -27,61 +26,16 @@ namespace RazorEngine.Templating
             Execute();
         }
 
-        // @value: HTML-encoded unless it comes from Raw().
+        // @value: HTML-encoded.
         public void Write(object value)
         {
-            if (value is RawString)
-                output.Write(value.ToString());
-            else if (value != null)
+            if (value != null)
                 output.Write(WebUtility.HtmlEncode(Convert.ToString(value, CultureInfo.CurrentCulture)));
         }
 
         public void WriteLiteral(string literal)
         {
             output.Write(literal);
-        }
-
-        // name="a @b c": Razor passes prefix, suffix and parts as Tuple<Tuple<string,int>, Tuple<object|string,int>, bool>.
-        // As in RazorEngine, an attribute whose only part is null or false is left out.
-        public void WriteAttribute(string name, Tuple<string, int> prefix, Tuple<string, int> suffix, params object[] values)
-        {
-            if (values.Length == 1)
-            {
-                object single = ((dynamic)values[0]).Item2.Item1;
-                if (single == null || false.Equals(single))
-                    return;
-            }
-            output.Write(prefix.Item1);
-            foreach (dynamic part in values)
-            {
-                output.Write((string)part.Item1.Item1);
-                object value = part.Item2.Item1;
-                if ((bool)part.Item3)
-                    output.Write(Convert.ToString(value, CultureInfo.CurrentCulture));
-                else
-                    Write(value);
-            }
-            output.Write(suffix.Item1);
-        }
-
-        public RawString Raw(object value)
-        {
-            return new RawString(Convert.ToString(value, CultureInfo.CurrentCulture));
-        }
-    }
-
-    public class RawString
-    {
-        private readonly string value;
-
-        public RawString(string value)
-        {
-            this.value = value;
-        }
-
-        public override string ToString()
-        {
-            return value;
         }
     }
 
@@ -123,19 +77,8 @@ namespace RazorEngine.Templating
                 result = Wrap(property.GetValue(target, null));
                 return true;
             }
-            FieldInfo field = target.GetType().GetField(binder.Name, flags);
-            if (field != null)
-            {
-                result = Wrap(field.GetValue(target));
-                return true;
-            }
             result = null;
             return false;
-        }
-
-        public override IEnumerable<string> GetDynamicMemberNames()
-        {
-            return target.GetType().GetProperties().Select(p => p.Name);
         }
 
         public override string ToString()

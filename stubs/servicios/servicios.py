@@ -24,7 +24,7 @@ requests the project's C# clients make, in the shapes those clients deserialize.
      ("-1", "_", "null" or empty = any; regional codes compared without leading zeros)
    - api/Usuario/id/{id} -> UsuarioDTO {"PUsuario": Usuario, ...}
    - api/UnidadNegocio[/{id} | /codigo/{c}/nombre/{n}/estado/{e}],
-     api/AdministracionAplicaciones (or api/AdministrarAplicaciones)/getadministracionaplicaciones,
+     api/AdministrarAplicaciones/getadministracionaplicaciones,
      .../adminAplicaciones/{idAplicacion}
    The password arrives as Encriptor.Encrypt(password, keyEncriptor) (AES-256-CBC, key and IV
    from PasswordDeriveBytes): Python's standard library has no AES, so usuarios.json keeps that
@@ -33,8 +33,7 @@ requests the project's C# clients make, in the shapes those clients deserialize.
      mcs -t:library -out:/tmp/enc.dll 007_02Repositorio/src/_02.Repositorio/Calmevia.NSIIR.Utilities/Encriptor.cs
      csharp -r:/tmp/enc.dll -e 'print(Encriptor.Encrypt("Asesor1*", "CalmeviaNSIIR"))'
 
-A leading "/parametricas" or "/mts" path segment is optional (it lets both services share
-the port with distinct base addresses). Other methods answer 405; unknown paths 404.
+Other methods answer 405; unknown paths 404.
 
 Usage: python3 servicios.py [--port 5081]   (listens on 127.0.0.1, logs each request to stderr)
 """
@@ -446,7 +445,7 @@ def rutear(handler, seg):
                          if (c.lower() in COMODINES or x["CodigoUnidadNegocio"].lower() == c.lower())
                          and (nom.lower() in COMODINES or nom.lower() in x["Nombre"].lower())
                          and (e in COMODINES or bool(x.get("Estado")) == (e in ("1", "true")))]
-    if recurso in ("administracionaplicaciones", "administraraplicaciones"):
+    if recurso == "administraraplicaciones":
         filas = [admin_json(x) for x in SEG["AdministracionAplicaciones"]]
         if n == 3 and s[2] == "getadministracionaplicaciones":
             return 200, filas
@@ -490,8 +489,6 @@ class Manejador(BaseHTTPRequestHandler):
         if seg and seg[-1] == "":
             seg = seg[:-1]  # trailing slash
         seg = [unquote(x) for x in seg]
-        if seg and seg[0].lower() in ("parametricas", "mts"):
-            seg = seg[1:]
         try:
             status, cuerpo = rutear(self, seg)
         except NoEncontrado:

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Concurrent;
 using System.Linq;
 
 namespace Calmevia.NSIIR.DataAccess.Repository
@@ -7,7 +6,6 @@ namespace Calmevia.NSIIR.DataAccess.Repository
     public class RepositoryFactory
     {
         private static readonly RepositoryFactory InstanceRef = new RepositoryFactory();
-        private readonly ConcurrentDictionary<Type, object> vCompartidas = new ConcurrentDictionary<Type, object>();
 
         private RepositoryFactory()
         {
@@ -23,17 +21,8 @@ namespace Calmevia.NSIIR.DataAccess.Repository
             return new Repository<T>();
         }
 
-        /// <summary>La implementación de un repositorio especializado; con pCompartida, la misma instancia en cada llamado.</summary>
+        /// <summary>Una instancia nueva de la implementación de un repositorio especializado.</summary>
         public TInterface GetImplementation<TInterface>(bool pCompartida)
-        {
-            if (pCompartida)
-            {
-                return (TInterface)vCompartidas.GetOrAdd(typeof(TInterface), t => Crear<TInterface>());
-            }
-            return Crear<TInterface>();
-        }
-
-        private static TInterface Crear<TInterface>()
         {
             var vTipo = typeof(RepositoryFactory).Assembly.GetTypes()
                 .FirstOrDefault(t => typeof(TInterface).IsAssignableFrom(t) && t.IsClass && !t.IsAbstract);
