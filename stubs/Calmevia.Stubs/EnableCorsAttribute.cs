@@ -2,7 +2,6 @@
 // Small replacement with only the members the project calls: [EnableCors(origins, headers, methods)]
 // on controllers and actions adds the Access-Control-Allow-* headers to their responses.
 using System;
-using System.Linq;
 using System.Net.Http;
 using System.Web.Http.Filters;
 
@@ -28,23 +27,7 @@ namespace System.Web.Http.Cors
             if (response == null || string.IsNullOrEmpty(origins))
                 return;
 
-            string allowOrigin = origins.Trim();
-            if (allowOrigin != "*")
-            {
-                string requestOrigin = actionExecutedContext.Request.Headers.Contains("Origin")
-                    ? actionExecutedContext.Request.Headers.GetValues("Origin").FirstOrDefault()
-                    : null;
-                if (requestOrigin != null)
-                {
-                    bool allowed = origins.Split(',').Any(o => string.Equals(o.Trim(), requestOrigin, StringComparison.OrdinalIgnoreCase));
-                    if (!allowed)
-                        return;
-                    allowOrigin = requestOrigin;
-                    response.Headers.Vary.Add("Origin");
-                }
-            }
-
-            SetHeader(response, "Access-Control-Allow-Origin", allowOrigin);
+            SetHeader(response, "Access-Control-Allow-Origin", origins);
             SetHeader(response, "Access-Control-Allow-Headers", headers);
             SetHeader(response, "Access-Control-Allow-Methods", methods);
         }

@@ -37,6 +37,11 @@ namespace Calmevia.NSIIR.Tests
                     Assert.Equal(2, vSitio.Post<int>("api/biz/IFactoresNominaBLL/Aprobar", new { pCols = new[] { "factor_1", "factor_2" }, pIdVisita = vId, pAnio = vAnioMes[0], pMes = vAnioMes[1], pExonerado = false, pSmmlv = 1300000 }));
                 }
 
+                // Leer y volver a aprobar el mes no reduce otra vez las bases guardadas
+                Assert.Equal(new[] { 3000000m, 7000000m }, vSitio.Post<List<BasesSalarialesNomina>>("api/biz/IFactoresNominaBLL/GetResultados", new { pIdVisita = vId, pAnio = 2025, pMes = 1, pExonerado = false, pSmmlv = 1300000 })
+                    .OrderBy(x => x.IdFactoresBasesSalarialesNomina).Select(x => x.Valor));
+                vSitio.Post<int>("api/biz/IFactoresNominaBLL/Aprobar", new { pCols = new[] { "factor_1", "factor_2" }, pIdVisita = vId, pAnio = 2025, pMes = 1, pExonerado = false, pSmmlv = 1300000 });
+
                 var vFactores = vSitio.Post<List<FactorMesNomina>>("api/biz/IFactoresNominaBLL/GetIngresar", new { pIdVisita = vId, pAnioI = 2025, pMesI = 1, pAnioF = 2025, pMesF = 12 });
                 Assert.Equal(new[] { 3000000m, 7000000m }, vFactores.OrderBy(x => x.IdFactoresBasesSalarialesNomina).Select(x => x.Valor));
                 Assert.Equal(2, vSitio.Post<List<FactorMesNomina>>("api/biz/ILiquidacionBLL/Nomina", new { pIdVisitaVerificacion = vId }).Count(x => x.Anio == 2024));

@@ -40,6 +40,19 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
+        public void DepartamentosSinConexionSonLosActivosDeLaTablaSAC()
+        {
+            using (var vSitio = new Sitio())
+            {
+                var vDepartamentos = vSitio.Clase<Calmevia.NSIIR.ClientObjectModel.ParametricasCOM>().ObtenerDepartamentos(false);
+
+                Assert.Equal(8, vDepartamentos.Count);
+                Assert.Equal("05 ANTIOQUIA", vDepartamentos[0].CodigoDepartamento + " " + vDepartamentos[0].NombreDepartamento);
+                Assert.DoesNotContain(vDepartamentos, x => x.CodigoDepartamento == "88");
+            }
+        }
+
+        [Fact]
         public void FestivosSoloDelAnioPedido()
         {
             using (var vSitio = new Sitio())

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Calmevia.NSIIR.ClientObjectModel;
+using Calmevia.NSIIR.DataAccess.Repository;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
 using Newtonsoft.Json.Linq;
@@ -54,6 +56,30 @@ namespace Calmevia.NSIIR.Tests
                 var vVisita = vSitio.Post<JObject>("api/PlanearVerificacion/GetVisitaVerificacion", new { pId = vReferido.IdInformacionInexactosNuevoUGPP, pIdProgramacion = 0, pEsOrigenDorvenia = false });
                 Assert.Equal("Ok", (string)vVisita["pStatus"]);
                 Assert.Equal("900555111", (string)vVisita["pResult"]["NumeroDocumento"]);
+            }
+        }
+
+        [Fact]
+        public void ReferidoLeidoSeModificaDesdeElCliente()
+        {
+            using (var vSitio = new Sitio())
+            {
+                var vReferido = Referir(vSitio, "900555111");
+                var vCliente = vSitio.Clase<PlanearVerificacionCOM>();
+                var vDto = vCliente.ConsultarPlanearVerificacions(2026, 11, null, "900555111", null, null).Single();
+                vDto.IdTipoVerificacion = 3;
+                vDto.IdAsesor = 102;
+                vDto.Direccion = "CARRERA 50 10 20";
+                vDto.UsuarioModifica = "coordinador1";
+
+                Assert.Equal("CARRERA 50 10 20", vCliente.ModificarPlanearVerificacion(vDto).Direccion);
+
+                var vGuardado = RepositoryFactory.Instance.GetDefault<InformacionInexactosNuevoUGPP>().Find(x => x.IdInformacionInexactosNuevoUGPP == vReferido.IdInformacionInexactosNuevoUGPP, false);
+                Assert.Equal(new object[] { 3, 3, 102L, "CARRERA 50 10 20", "05", "001", "6045550000", "coordinador1" },
+                    new object[] { vGuardado.IdTipoVerificacion, vGuardado.IdTiempoAsignacionVerificacionVisita, vGuardado.IdAsesor, vGuardado.Direccion, vGuardado.CodigoRegional, vGuardado.CodigoMunicipio, vGuardado.Telefono, vGuardado.UsuarioModificaServer });
+                Assert.True(vGuardado.FechaLimite > vReferido.FechaLimite);
+                Assert.Equal(new[] { 101L, 102L }, RepositoryFactory.Instance.GetDefault<HistoricoInformacionInexactoNuevoAsesor>()
+                    .FindBy(x => x.IdInformacionInexactosNuevoUGPP == vReferido.IdInformacionInexactosNuevoUGPP, null, "", false).OrderBy(x => x.IdHistoricoInformacionInexactoNuevoAsesor).Select(x => x.IdAsesor));
             }
         }
 

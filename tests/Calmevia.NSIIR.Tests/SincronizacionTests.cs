@@ -86,12 +86,14 @@ namespace Calmevia.NSIIR.Tests
 
                 var vId = vSitio.Post<string>("api/Sincronizacion/CrearFujoDescarga", new { EntidadArchivo = vArchivos, VerificacionRazonSocialDTO = vVerificacion, Accion = 0 });
                 Assert.Equal(vId, vSitio.Post<string>("api/Sincronizacion/CrearFujoDescarga", new { EntidadArchivo = vArchivos.Take(1), VerificacionRazonSocialDTO = vVerificacion, Accion = 1 }));
+                vSitio.Post<string>("api/Sincronizacion/CrearFujoDescarga", new { EntidadArchivo = new object[0], VerificacionRazonSocialDTO = vVerificacion, Accion = 12 }); // PagosRazonSocial: no es la de exceptuar
 
                 var vFlujo = RepositoryFactory.Instance.GetDefault<EstadoFlujoDescarga>().FindBy(null, null, "", false).Single();
                 Assert.Equal(vId, vFlujo.IdEstadoFlujoDescarga.ToString());
                 Assert.Equal(vVisita.IdVisitaVerificacion, vFlujo.IdVisitaVerificacion);
                 Assert.Equal((short)1, vFlujo.EstadoDatosBasico);
                 Assert.Equal((short)1, vFlujo.EstadoFactorBalance);
+                Assert.Null(vFlujo.Exceptuar);
                 Assert.Equal("laura", vFlujo.UsuarioModifica);
                 var vEstados = RepositoryFactory.Instance.GetDefault<EstadoProcesoSincronizacion>().FindBy(null, null, "", false).ToList();
                 Assert.Equal(new[] { "visita.json", "prog.json", "visita.json" }, vEstados.Select(x => x.NombreArchivoProcesado));

@@ -75,6 +75,15 @@ namespace Calmevia.NSIIR.Tests
             return JsonConvert.DeserializeObject<T>(vTexto);
         }
 
+        /// <summary>A client class of 002 whose requests, instead of going to DORVENIAService, go to this site.</summary>
+        public T Clase<T>() where T : Calmevia.NSIIR.ClientObjectModel.GeneralCOM, new()
+        {
+            var vClase = new T();
+            typeof(Calmevia.NSIIR.ClientObjectModel.GeneralCOM).GetField("vClient", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(vClase, new HttpClient(vServidor, false) { BaseAddress = Cliente.BaseAddress });
+            return vClase;
+        }
+
         private static void Copiar(string pDesde, string pHasta)
         {
             if (!Directory.Exists(pDesde)) return;

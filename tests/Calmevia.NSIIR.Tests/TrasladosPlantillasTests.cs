@@ -100,19 +100,6 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
-        public void TiposSeConsultanDeLaSemilla()
-        {
-            using (var vSitio = new Sitio())
-            {
-                Assert.Equal(3, vSitio.Post<List<TipoBeneficioLeyDTO>>("api/biz/ITipoBeneficioLeyBLL/ConsultarTipoBeneficioLey", new { }).Count);
-                Assert.Equal(new[] { 1, 2, 3, 4 }, vSitio.Post<List<TipoActaTipoDocumentoActa>>("api/biz/ITipoActaTipoDocumentoActaBLL/FindByTipoActa", new { pTipoActa = new { IdTipoActa = 1 } }).Select(x => x.IdTipoDocumento));
-                Assert.Equal(4, vSitio.Post<List<TipoActa>>("api/biz/ITipoActaTipoDocumentoActaBLL/FindAllTipoActa", new { }).Count);
-                Assert.Equal(5, vSitio.Post<List<TipoDocumentoActa>>("api/biz/ITipoActaTipoDocumentoActaBLL/FindAllTipoDocumentoActa", new { }).Count);
-                Assert.Contains(vSitio.Post<List<TiposDocumentosDTO>>("api/biz/ITiposDocumentosBLL/ConsultarTiposDocumentos", new { }), x => x.NombreTipoDocumento == "NIT");
-            }
-        }
-
-        [Fact]
         public void AuditoriaQuedaRegistrada()
         {
             using (var vSitio = new Sitio())

@@ -40,10 +40,16 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(25m, (decimal)vLeido["NumeroEmpleados"]);
                 Assert.NotNull((decimal?)vLeido["NumeroVerificacion"]);
 
-                vSitio.Post<JObject>(RUTA + "ModificarBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 3, 30, (int)vCreado["DatosAdicionalesRazonSocial"]["IdDatosAdicionalesRazonSocial"]));
+                var vIdDatos = (int)vCreado["DatosAdicionalesRazonSocial"]["IdDatosAdicionalesRazonSocial"];
+                var vModificado = vSitio.Post<JObject>(RUTA + "ModificarBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 2, 30, vIdDatos));
+                Assert.Equal(vRazon.Consolidado, (int)vModificado["IdInformacionInexactoConsolidadoUGPP"]);
+                Assert.Equal(30m, (decimal)vSitio.Post<JObject>(RUTA + "ConsultarVerificacionxRazonSocial", new { pId = vRazon.Nuevo })["NumeroEmpleados"]);
+                Assert.NotNull(RepositoryFactory.Instance.GetDefault<InformacionInexactosNuevoUGPP>().Find(x => x.IdInformacionInexactosNuevoUGPP == vRazon.Nuevo, false).FechaModificaServer);
+
+                vSitio.Post<JObject>(RUTA + "ModificarBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 3, 31, vIdDatos));
 
                 vLeido = vSitio.Post<JObject>(RUTA + "ConsultarVerificacionxRazonSocial", new { pId = vRazon.Nuevo });
-                Assert.Equal(30m, (decimal)vLeido["NumeroEmpleados"]);
+                Assert.Equal(31m, (decimal)vLeido["NumeroEmpleados"]);
                 Assert.Equal(3, (int)vLeido["IdTipoVerificacion"]);
                 Assert.Equal(3, RepositoryFactory.Instance.GetDefault<VisitaVerificacion>().Find(x => x.IdProgramacionVisita == vRazon.Programacion, false).IdTipoVerificacion);
             }
@@ -80,7 +86,7 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = vIdVisita, pIdProgramacionVisita = (int?)null }));
                 Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = 0, pIdProgramacionVisita = vRazon.Programacion }));
                 Assert.Equal(0m, vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = vIdVisita + 1, pIdProgramacionVisita = (int?)null }));
-                Assert.Equal(Numero("05", 2), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 5 }));
+                Assert.Equal(Numero("76", 2), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 76 }));
             }
         }
 
@@ -131,24 +137,6 @@ namespace Calmevia.NSIIR.Tests
             }
         }
 
-        [Fact]
-        public void NumeroDeVerificacionEsAnioRegionalYConsecutivo()
-        {
-            using (var vSitio = new Sitio())
-            {
-                var vAntioquia = NuevoReferidoConVisita("05", "FERRETERIA EL TORNILLO SAS");
-                var vBogota = NuevoReferidoConVisita("11", "PANADERIA LA ESPIGA LTDA");
-                Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 5 }));
-
-                vSitio.Post<JObject>(RUTA + "CrearDatosBasicosOnlineNuevoReferido", DatosBasicos(vAntioquia, 2, 25));
-                vSitio.Post<JObject>(RUTA + "CrearDatosBasicosOnlineNuevoReferido", DatosBasicos(vBogota, 2, 8));
-
-                Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = 0, pIdProgramacionVisita = vAntioquia.Programacion }));
-                Assert.Equal(Numero("11", 2), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = 0, pIdProgramacionVisita = vBogota.Programacion }));
-                Assert.Equal(Numero("76", 3), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 76 }));
-            }
-        }
-
         /// <summary>Año, regional y consecutivo de seis cifras.</summary>
         private static decimal Numero(string pRegional, int pConsecutivo)
         {
@@ -193,7 +181,7 @@ namespace Calmevia.NSIIR.Tests
                     ArchivoDatosAdicionalesRazonSocial = new object[0]
                 },
                 ProgramacionVisita = new { IdProgramacionVisita = pRazon.Programacion },
-                UsuarioCreaServer = "lgomez", FechaCreaServer = DateTime.Now, UsuarioModificaServer = "lgomez"
+                UsuarioCreaServer = "lgomez", FechaCreaServer = DateTime.Now, UsuarioModificaServer = "lgomez", FechaModificaServer = DateTime.Now
             };
         }
 

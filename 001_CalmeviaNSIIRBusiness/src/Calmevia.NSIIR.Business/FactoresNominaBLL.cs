@@ -54,7 +54,7 @@ namespace Calmevia.NSIIR.Business
             uoW.BasesSalarialesNominaRepository.UpdateList(lstOld);
 
             List<BasesSalarialesNomina> list = uoW.BasesSalarialesNominaRepository.
-                FindBy(x=>x.IdVisitaVerificacion == pIdVisita).
+                FindBy(x=>x.IdVisitaVerificacion == pIdVisita, null, "", false).
                 Where(x => x.Anio == pAnio).
                 Where(x => x.Mes == pMes).
                 ToList();
@@ -156,7 +156,7 @@ namespace Calmevia.NSIIR.Business
         public List<BasesSalarialesNomina> GetResultados(int pIdVisita, int pAnio, int pMes, bool pExonerado, decimal pSmmlv)
         {
             List<BasesSalarialesNomina> ret = uoW.BasesSalarialesNominaRepository.
-                FindBy(x=>x.IdVisitaVerificacion == pIdVisita).
+                FindBy(x=>x.IdVisitaVerificacion == pIdVisita, null, "", false).
                 Where(x => x.Anio == pAnio).
                 Where(x => x.Mes == pMes).
                 ToList();

@@ -34,6 +34,7 @@ namespace Calmevia.NSIIR.Business
             {
                 return uoW.DepartamentoSACRepository
                     .FindBy(x => x.EstadoRegistro == true)
+                    .ToList()
                     .Select(x => new Departamentos()
                     {
                         CodigoDepartamento = x.CodigoRegistro,

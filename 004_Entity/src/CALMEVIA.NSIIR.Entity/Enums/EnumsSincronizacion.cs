@@ -16,8 +16,8 @@ namespace Calmevia.NSIIR.Entity.Enums
             ActaDePazYSalvos,
             Exceptuar,
             Cierre,
-            ExceptuarMasivo,
-            PagosRazonSocial              //Guardado de pagos de razón social
+            PagosRazonSocial,             //Guardado de pagos de razón social
+            ExceptuarMasivo
         }
 
         public enum EstadoSincronizacion

@@ -122,10 +122,13 @@ namespace Calmevia.NSIIR.Business
         {
             decimal vTelefono;
             decimal.TryParse(pNuevo.Telefono, out vTelefono);
+            int vMunicipio;
+            int.TryParse(pNuevo.CodigoMunicipio, out vMunicipio);
             return new InformacionInexactosNuevoUGPPDTO
             {
                 IdInformacionInexactosNuevoUGPP = pNuevo.IdInformacionInexactosNuevoUGPP,
                 IdRegional = pNuevo.CodigoRegional,
+                IdMunicipio = vMunicipio,
                 CodigoDepartamento = pNuevo.CodigoRegional,
                 IdTipoDocumento = pNuevo.IdTipoDocumento,
                 IdTipoDocumentoRL = pNuevo.IdTipoDocumentoRL,

@@ -4,6 +4,8 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using System;
 namespace Calmevia.NSIIR.ClientObjectModel
 {
   public  class PlanearVerificacionCOM : GeneralCOM
@@ -41,7 +43,14 @@ namespace Calmevia.NSIIR.ClientObjectModel
 
         public InformacionInexactosNuevoUGPPDTO ModificarPlanearVerificacion(InformacionInexactosNuevoUGPPDTO pInformacion)
         {
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "InsertarPlanearVerificacion", pInformacion);
+            // El servicio lee la entidad InformacionInexactosNuevoUGPP: los campos del DTO van con sus nombres
+            var loInformacion = JObject.FromObject(pInformacion);
+            loInformacion["CodigoRegional"] = pInformacion.IdRegional;
+            loInformacion["CodigoMunicipio"] = pInformacion.IdMunicipio.ToString("000");
+            loInformacion["Telefono"] = pInformacion.Telefono.ToString("0");
+            loInformacion["UsuarioModificaServer"] = pInformacion.UsuarioModifica;
+            loInformacion["FechaModificaServer"] = DateTime.Now;
+            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "InsertarPlanearVerificacion", loInformacion);
 
             return loResult;
         }

@@ -42,12 +42,12 @@ namespace Calmevia.NSIIR.DataAccess.Repository
             return Visitas(Contexto.VisitaVerificacion.Where(v => v.FechaVerificacion >= pQ.FechaInicial && v.FechaVerificacion < pQ.FechaFinal), pQ.CodigoRegional);
         }
 
-        //RF_038: los traslados hacia la regional desde la fecha dada
+        //RF_038: los traslados por aprobar hacia la regional desde la fecha dada
         public List<RRepTraslados> TrasladosEmail(string pCodRegional, DateTime? pDesde)
         {
             var vDesde = pDesde ?? DateTime.MinValue;
             return Contexto.Traslado.AsNoTracking()
-                .Where(x => x.CodigoRegional == pCodRegional && x.Fecha >= vDesde)
+                .Where(x => x.CodigoRegional == pCodRegional && x.Fecha >= vDesde && !x.Autorizado)
                 .OrderBy(x => x.Fecha)
                 .Select(x => new RRepTraslados
                 {

@@ -203,6 +203,8 @@ namespace Calmevia.NSIIR.DataAccess
         {
             pModelBuilder.Conventions.Remove<System.Data.Entity.ModelConfiguration.Conventions.ColumnAttributeConvention>();
             pModelBuilder.Conventions.Add(new SQLiteColumnAttributeConvention());
+            pModelBuilder.Conventions.Remove<System.Data.Entity.ModelConfiguration.Conventions.DatabaseGeneratedAttributeConvention>();
+            pModelBuilder.Conventions.Add(new SQLiteDatabaseGeneratedAttributeConvention());
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.DiasFestivos>();
 
             pModelBuilder.Entity<Calmevia.NSIIR.Entity.Entities.CerrarVerificacion>()
