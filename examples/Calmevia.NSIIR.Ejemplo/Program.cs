@@ -5,6 +5,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Text;
+using Calmevia.NSIIR.Business.IBusiness;
 using Calmevia.NSIIR.Entity.Dtos;
 using Calmevia.NSIIR.Entity.Entities;
 using Calmevia.NSIIR.Utilities;
@@ -14,12 +15,13 @@ using CALMEVIA.Parametricas.Entity;
 using CALMEVIA.Seguridad.Integrations.ClientObjectModel;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
+using Clientes = Calmevia.NSIIR.ClientObjectModel;
 
 namespace Calmevia.NSIIR.Ejemplo
 {
     /// <summary>
     /// Corre una vez cada trabajo de las bibliotecas (007 utilidades, 008 y 010 clientes de los servicios
-    /// externos) sobre datos que arma, y escribe una línea por trabajo con lo que devolvió.
+    /// externos, 002 clientes del sitio iniciado) sobre datos que arma, y escribe una línea por trabajo con lo que devolvió.
     /// Uso: mono Calmevia.NSIIR.Ejemplo.exe [carpeta de trabajo]  (por omisión ./ejemplo)
     /// </summary>
     public static class Program
@@ -152,6 +154,66 @@ namespace Calmevia.NSIIR.Ejemplo
                 + "; aplicación 1: " + Texto(new AdministrarAplicacionesCOM().GetAdministrarAplicacion<AdministracionAplicaciones>(1), x => x.Label));
             Correr("UsuarioCOM", () => Texto(new UsuarioCOM<Usuario>().GetUsuarios(), x => x.CodigoUsuario)
                 + "; asesores de la regional 05: " + Texto(new UsuarioCOM<Usuario>().GetUsuarioPorRol("ASESOR", "ASESOR", 1, "05"), x => x.Nombre + " " + x.Apellido));
+
+            // Los clientes de 002 contra el sitio iniciado con scripts/start-site.sh (DORVENIAService)
+            Correr("SeguridadSCCOM.Login(asesor1)", () =>
+            {
+                Usuario vUsuario = new Clientes.SeguridadSCCOM().Login<Usuario>("asesor1", "Asesor1*", 1);
+                return vUsuario.IdUsuario + " " + vUsuario.Nombre + ", regional " + vUsuario.CodigoRegional;
+            });
+            Correr("SeguridadSCCOM.GetUsuarioPorRol(ASESOR, 05)", () => Texto(new Clientes.SeguridadSCCOM().GetUsuarioPorRol<Usuario>("ASESOR", "-1", 1, "05"), x => x.IdUsuario + " " + x.Nombre));
+
+            var vPlanear = new Clientes.PlanearVerificacionCOM();
+            string vDocumento = DateTime.Now.ToString("9yyMMddHHmmss");
+            var vReferido = new InformacionInexactosNuevoUGPP();
+            Correr("PlanearVerificacionCOM.InsertarPlanearVerificacion(NIT " + vDocumento + ")", () =>
+            {
+                if (vPlanear.VerificarPlanearVerificacion(3, vDocumento))
+                    return "el documento ya está referido";
+                vReferido = vPlanear.InsertarPlanearVerificacion(new InformacionInexactosNuevoUGPP
+                {
+                    CodigoRegional = "05", IdTipoDocumento = 3, CodigoMunicipio = "001", IdTipoVerificacion = 2, NumeroIdentificacion = vDocumento,
+                    RazonSocial = "COMERCIAL EJEMPLO " + vDocumento, Direccion = "CALLE 10 20 30", Telefono = "6045550000", CorreoElectronico = "contacto@ejemplo.test",
+                    FechaAsignacion = DateTime.Today, IdAsesor = 101, UsuarioCreaServer = "coordinador1", FechaCreaServer = DateTime.Now
+                });
+                return "id " + vReferido.IdInformacionInexactosNuevoUGPP + ", fecha límite " + vReferido.FechaLimite.ToString("yyyy-MM-dd");
+            });
+            Correr("PlanearVerificacionCOM.ConsultarPlanearVerificacions", () => Texto(vPlanear.ConsultarPlanearVerificacions(DateTime.Today.Year, DateTime.Today.Month, null, vDocumento, null, null),
+                x => x.NumeroIdentificacion + " " + x.RazonSocial + " " + x.NombreEstadoVerificacion + " " + x.Origen));
+
+            var vProgramacion = new Clientes.ProgramacionVisitasCOM();
+            DateTime vFechaVisita = DateTime.Today.AddDays(DateTime.Today.DayOfWeek == DayOfWeek.Friday ? 3 : DateTime.Today.DayOfWeek == DayOfWeek.Saturday ? 2 : 1);
+            Correr("ProgramacionVisitasCOM.AgregarVisitas(" + vFechaVisita.ToString("yyyy-MM-dd") + ")", () => "id " + vProgramacion.AgregarVisitas<int>(new ProgramacionVisitaDTO
+            {
+                IdInformacionInexactoConsolidadoUGPP = vProgramacion.ValidarConsolidadoUgpp<int>(vReferido.IdInformacionInexactosNuevoUGPP), IdEvento = 1, IdAsesor = 101, CodigoAsesor = "asesor1",
+                Fecha = vFechaVisita, HoraInicial = "08:00", HoraFinal = "09:00", Descripcion = "Visita de verificación", UsuarioCreaServer = "asesor1", FechaCreaServer = DateTime.Now
+            }));
+            Correr("ProgramacionVisitasCOM.ConsultarVisitasRegistro", () => Texto(vProgramacion.ConsultarVisitasRegistro<ProgramacionVisitaDTO>("05", 101, vFechaVisita.Year, vFechaVisita.Month)
+                .Where(x => x.RazonSocial == vReferido.RazonSocial).ToList(), x => x.IdProgramacionVisita + " " + x.Fecha.ToString("yyyy-MM-dd") + " " + x.HoraInicial + "-" + x.HoraFinal + " " + x.NombreAsesor));
+            Correr("AsignacionCOM.ConsultarAsignaciones(05)", () => Texto(new Clientes.AsignacionCOM().ConsultarAsignaciones<AsignacionDTO>("05", null, null, null)
+                .Where(x => x.NumeroIdentificacion == vDocumento).ToList(), x => x.NumeroIdentificacion + " " + x.Regional + " " + x.TipoVerificacion + " " + x.Estado + ", visita programada: " + x.VisitaPrograma));
+
+            Correr("ParametricasCOM (002).GetRegionales", () => Texto(new Clientes.ParametricasCOM().GetRegionales(null), x => x.CODREG + " " + x.NOMREG));
+            Correr("ParametricasCOM (002).ConsultarTiposDocumento", () => Texto(new Clientes.ParametricasCOM().ConsultarTiposDocumento(), x => x.IdTipoDocumento + " " + x.NombreTipoDocumento));
+
+            var vVerificacion = new Clientes.VerificacionOnlineCOM();
+            var vVerificaciones = new List<RazonSocialDTO>();
+            Correr("VerificacionOnlineCOM.ConsultarVerificacion(05, " + vFechaVisita.ToString("yyyy-MM") + ")", () =>
+            {
+                vVerificaciones = vVerificacion.ConsultarVerificacion("05", vFechaVisita.Year, vFechaVisita.Month, null);
+                return Texto(vVerificaciones.Where(x => x.NumeroDocumento == vDocumento).ToList(), x => x.NombreRazonSocial + " " + x.Fecha.ToString("yyyy-MM-dd") + " " + x.Estado) + " de " + vVerificaciones.Count;
+            });
+            Correr("VerificacionOnlineCOM.ConsultarNumeroVerificacion", () =>
+            {
+                RazonSocialDTO vVisita = vVerificaciones.First(x => x.NumeroDocumento == vDocumento);
+                decimal vNumero = vVerificacion.ConsultarNumeroVerificacion(0, vVisita.IdProgramacionVisita);
+                return "programación " + vVisita.IdProgramacionVisita + ": " + (vNumero == 0 ? "sin número, la visita aún no tiene verificación" : vNumero.ToString("0"));
+            });
+
+            Correr("SincronizacionCOM.IsOnline", () => new Clientes.SincronizacionCOM().IsOnline().ToString());
+            Correr("SincronizacionCOM.GetInfoTablaServerApi(TipoVerificacion)", () => Texto(new Clientes.SincronizacionCOM().GetInfoTablaServerApi<TipoVerificacion>("TipoVerificacion"), x => x.IdTipoVerificacion + " " + x.Nombre));
+            Correr("ExpressCrossLayerCOMFactory.Create<ITiposDocumentosBLL>().ConsultarTiposDocumentos", () =>
+                Texto(Clientes.ExpressCrossLayerCOMFactory.Create<ITiposDocumentosBLL>().ConsultarTiposDocumentos(), x => x.IdTipoDocumento + " " + x.NombreTipoDocumento));
         }
 
         /// <summary>
