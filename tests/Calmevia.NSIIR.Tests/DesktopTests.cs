@@ -110,12 +110,14 @@ namespace Calmevia.NSIIR.Tests
             return pSitio.Post<bool>("api/biz/IProgramacionVisitasBLL/EsVisitaDescargada", new { pIdVisitaVerificacion = pIdVisita });
         }
 
-        /// <summary>El paquete de las programaciones, descomprimido en la carpeta del sitio de prueba.</summary>
+        /// <summary>El paquete de las programaciones, cifrado con la clave del usuario, descomprimido en la carpeta del sitio de prueba.</summary>
         private static string Descargar(Sitio pSitio, int[] pIdsProg)
         {
             var vCarpeta = Path.Combine(pSitio.Carpeta, "paquete");
             using (var vZip = ZipFile.Read(new MemoryStream(pSitio.Post<byte[]>(RUTA + "Database", new { pIdsProg, pUsr = USUARIO }))))
             {
+                Assert.All(vZip.Entries.Where(x => !x.IsDirectory), x => Assert.True(x.UsesEncryption));
+                vZip.Password = "secreta";
                 vZip.ExtractAll(vCarpeta);
             }
             return vCarpeta;

@@ -44,6 +44,8 @@ namespace Calmevia.NSIIR.Tests
 
                 var vFactores = vSitio.Post<List<FactorMesNomina>>("api/biz/IFactoresNominaBLL/GetIngresar", new { pIdVisita = vId, pAnioI = 2025, pMesI = 1, pAnioF = 2025, pMesF = 12 });
                 Assert.Equal(new[] { 3000000m, 7000000m }, vFactores.OrderBy(x => x.IdFactoresBasesSalarialesNomina).Select(x => x.Valor));
+                // El periodo va del año y mes inicial al año y mes final
+                Assert.Equal(4, vSitio.Post<List<FactorMesNomina>>("api/biz/IFactoresNominaBLL/GetIngresar", new { pIdVisita = vId, pAnioI = 2024, pMesI = 12, pAnioF = 2025, pMesF = 1 }).Count);
                 Assert.Equal(2, vSitio.Post<List<FactorMesNomina>>("api/biz/ILiquidacionBLL/Nomina", new { pIdVisitaVerificacion = vId }).Count(x => x.Anio == 2024));
             }
         }
@@ -79,6 +81,9 @@ namespace Calmevia.NSIIR.Tests
                 var vSirec = vSitio.Post<List<PagosNSIRDTO>>("api/biz/IGenPagoBLL/ConsultarPagos", new { pNumeroIdentificacion = NIT, pPeriodoInicial = 202403, pPeriodoFinal = 202403 });
                 Assert.Equal(new[] { "DEVOLUCION APORTE CORRIENTE", "PAGO APORTE CORRIENTE" }, vSirec.Select(x => x.ConceptoPago).OrderBy(x => x));
                 Assert.All(vSirec, x => Assert.Equal(new DateTime(2024, 3, 1), x.FechaPeriodo));
+
+                var vPagos = vSitio.Post<List<PagosNSIRDTO>>("api/biz/IPagosNSIRBLL/ConsultarPagos", new { pNumeroIdentificacion = NIT, pPeriodoInicial = 202501, pPeriodoFinal = 202512 });
+                Assert.Equal(new[] { 100000m }, vPagos.Select(x => x.ValorPagado));
             }
         }
 
@@ -92,6 +97,7 @@ namespace Calmevia.NSIIR.Tests
                 Pagar(vSitio, new DateTime(2024, 1, 1), 165000);
                 var vLiquidacion = Liquidar(vSitio, vId, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1));
                 Assert.Equal("INDUSTRIAS DEL VALLE SAS", vLiquidacion.RazonSocialDTO.NombreRazonSocial);
+                Assert.Equal("MEDELLIN", vLiquidacion.Liquidacion.Municipio);
                 Assert.Equal(new[] { 0m, 165000m }, vLiquidacion.Liquidacion.Detalles.Select(x => x.Deuda));
                 var vMoroso = vLiquidacion.Liquidacion.Detalles[1];
                 Assert.True(vMoroso.Intereses > 0 && vMoroso.Intereses % 100 == 0);
@@ -203,7 +209,7 @@ namespace Calmevia.NSIIR.Tests
         private static int CrearVisita(string pNit, DateTime? pAutoApertura = null)
         {
             var vUoW = new UnitOfWork();
-            var vReferido = new InformacionInexactosNuevoUGPP { CodigoRegional = "05", IdTipoDocumento = 1, CodigoMunicipio = "05001", IdTipoVerificacion = 3, IdTiempoAsignacionVerificacionVisita = 3, Concursal = pAutoApertura != null, NumeroIdentificacion = pNit, RazonSocial = "INDUSTRIAS DEL VALLE SAS", Direccion = "CALLE 10 # 43-20", Telefono = "6044440000", CorreoElectronico = "contacto@ivsas.co", FechaLimite = DateTime.Today.AddDays(30), FechaAsignacion = DateTime.Today, UsuarioCreaServer = "prueba", FechaCreaServer = DateTime.Now };
+            var vReferido = new InformacionInexactosNuevoUGPP { CodigoRegional = "05", IdTipoDocumento = 1, CodigoMunicipio = "001", IdTipoVerificacion = 3, IdTiempoAsignacionVerificacionVisita = 3, Concursal = pAutoApertura != null, NumeroIdentificacion = pNit, RazonSocial = "INDUSTRIAS DEL VALLE SAS", Direccion = "CALLE 10 # 43-20", Telefono = "6044440000", CorreoElectronico = "contacto@ivsas.co", FechaLimite = DateTime.Today.AddDays(30), FechaAsignacion = DateTime.Today, UsuarioCreaServer = "prueba", FechaCreaServer = DateTime.Now };
             vUoW.InformacionInexactosNuevoUGPPRepository.Create(vReferido);
             var vConsolidado = new InformacionInexactoConsolidadoUGPP { IdInformacionInexactosNuevoUGPP = vReferido.IdInformacionInexactosNuevoUGPP, Origen = 1, UsuarioCreaServer = "prueba", FechaCreaServer = DateTime.Now };
             vUoW.InformacionInexactoConsolidadoUGPPRepository.Create(vConsolidado);

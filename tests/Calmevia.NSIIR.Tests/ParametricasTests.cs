@@ -53,6 +53,32 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
+        public void MunicipiosSinConexionSonLosDeLaTablaSACYSeFiltranPorDepartamento()
+        {
+            using (var vSitio = new Sitio())
+            {
+                vSitio.Sql("INSERT INTO CiudadSAC (CodigoRegistro, NombreRegistro, CodigoDepartamento, IdRegistroDepartamento, EstadoRegistro) VALUES ('05615', 'RIONEGRO', '05', 2001, 1)");
+                Func<bool, List<string>> vMunicipios = pEsOnline => vSitio.Post<List<Municipios>>("api/Parametricas/ConsultarMunicipios", new { pIdDepartamento = 5, pEsOnline })
+                    .Select(x => x.NombreMunicipio).ToList();
+
+                Assert.Equal(new[] { "MEDELLIN", "BELLO", "ENVIGADO", "ITAGUI", "RIONEGRO" }, vMunicipios(false));
+                Assert.Equal(new[] { "MEDELLIN", "BELLO", "ENVIGADO", "ITAGUI" }, vMunicipios(true));
+            }
+        }
+
+        [Fact]
+        public void DiaNoHabilEditadoConservaSuRegistro()
+        {
+            using (var vSitio = new Sitio())
+            {
+                vSitio.Post<DiasFestivos>("api/biz/IParametricasBLL/SaveDiasNoHabiles", new { pEntity = new { IdRegistro = 211, Nombreregistro = new DateTime(2027, 11, 2) } });
+
+                var vDia = Assert.Single(vSitio.Post<List<DiasFestivos>>("api/biz/IParametricasBLL/GetDiasNoHabiles", new { }), x => x.IdRegistro == 211);
+                Assert.Equal(new DateTime(2027, 11, 2), vDia.Nombreregistro);
+            }
+        }
+
+        [Fact]
         public void FestivosSoloDelAnioPedido()
         {
             using (var vSitio = new Sitio())

@@ -58,6 +58,17 @@ namespace Calmevia.NSIIR.Tests
             }
         }
 
+        /// <summary>Runs a statement on this site's database, as another program writing to it would.</summary>
+        public void Sql(string pSql)
+        {
+            using (var vCon = new SQLiteConnection("Data Source=" + Path.Combine(Carpeta, "App_Data", "dorvenia.db")))
+            using (var vCmd = new SQLiteCommand(pSql, vCon))
+            {
+                vCon.Open();
+                vCmd.ExecuteNonQuery();
+            }
+        }
+
         public HttpResponseMessage Post(string pRuta, object pCuerpo)
         {
             var vContenido = new StringContent(JsonConvert.SerializeObject(pCuerpo), Encoding.UTF8, "application/json");

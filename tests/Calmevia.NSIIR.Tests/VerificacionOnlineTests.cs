@@ -35,7 +35,8 @@ namespace Calmevia.NSIIR.Tests
             using (var vSitio = new Sitio())
             {
                 var vRazon = NuevoReferidoConVisita("05", "FERRETERIA EL TORNILLO SAS");
-                var vCreado = vSitio.Post<JObject>(RUTA + "CrearDatosBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 2, 25));
+                // Con sector y sin certificado adjunto la visita se crea igual
+                var vCreado = vSitio.Post<JObject>(RUTA + "CrearDatosBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 2, 25, pIdSector: 2));
                 var vLeido = vSitio.Post<JObject>(RUTA + "ConsultarVerificacionxRazonSocial", new { pId = vRazon.Nuevo });
                 Assert.Equal(25m, (decimal)vLeido["NumeroEmpleados"]);
                 Assert.NotNull((decimal?)vLeido["NumeroVerificacion"]);
@@ -86,7 +87,9 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = vIdVisita, pIdProgramacionVisita = (int?)null }));
                 Assert.Equal(Numero("05", 1), vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = 0, pIdProgramacionVisita = vRazon.Programacion }));
                 Assert.Equal(0m, vSitio.Post<decimal>(RUTA + "ConsultarNumeroVerificacion", new { pIdVisitaVerificacion = vIdVisita + 1, pIdProgramacionVisita = (int?)null }));
-                Assert.Equal(Numero("76", 2), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 76 }));
+                // El consecutivo es el de la regional: sigue al último número de la regional, no al total de visitas
+                Assert.Equal(Numero("76", 1), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 76 }));
+                Assert.Equal(Numero("05", 2), vSitio.Post<decimal>(RUTA + "CrearNumeroVerificacion", new { pRegional = 5 }));
             }
         }
 
@@ -134,6 +137,13 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(Numero("05", 1).ToString(), (string)vAjuste["NumeroVerificacion"]);
                 Assert.Equal("REGISTRADA", (string)vAjuste["NombreEstadoSolicitudAjuste"]);
                 Assert.Empty(vRegistrados(DateTime.Today.AddDays(-10), DateTime.Today.AddDays(-1)));
+
+                var vSinSoporte = vSitio.Post<JObject>(RUTA + "CrearAjustesVerificaciones", new
+                {
+                    IdVisitaVerificacion = vIdVisita, IdTipoAjuste = 1, NombreTipoAjuste = "AJUSTE A LA LIQUIDACION", IdConceptoAjuste = 2, NombreConceptoAjuste = "PAGOS NO REGISTRADOS",
+                    IdEstadoSolicitudAjuste = 1, NombreEstadoSolicitudAjuste = "REGISTRADA", Justificacion = "Sin soportes", UsuarioCreaServer = "lgomez", FechaCreaServer = DateTime.Now
+                });
+                Assert.True((int)vSinSoporte["IdAjusteVerificacion"] > (int)vAjuste["IdAjusteVerificacion"]);
             }
         }
 
@@ -169,7 +179,7 @@ namespace Calmevia.NSIIR.Tests
         }
 
         /// <summary>Los datos básicos online de la razón social, como los envía VerificacionOnlineCOM.</summary>
-        private static object DatosBasicos((int Nuevo, int Consolidado, int Programacion) pRazon, int pIdTipoVerificacion, int pEmpleados, int pIdDatosAdicionales = 0)
+        private static object DatosBasicos((int Nuevo, int Consolidado, int Programacion) pRazon, int pIdTipoVerificacion, int pEmpleados, int pIdDatosAdicionales = 0, int? pIdSector = null)
         {
             return new
             {
@@ -177,7 +187,7 @@ namespace Calmevia.NSIIR.Tests
                 InformacionInexactosNuevoUGPP = new { IdInformacionInexactosNuevoUGPP = pRazon.Nuevo, IdTipoVerificacion = pIdTipoVerificacion, NombreRepresentanteLegal = "JUAN PEREZ" },
                 DatosAdicionalesRazonSocial = new
                 {
-                    IdDatosAdicionalesRazonSocial = pIdDatosAdicionales, NumeroEmpleados = pEmpleados, Cargo = "GERENTE", FechaCamaraComercio = new DateTime(2015, 3, 1),
+                    IdDatosAdicionalesRazonSocial = pIdDatosAdicionales, IdSector = pIdSector, NumeroEmpleados = pEmpleados, Cargo = "GERENTE", FechaCamaraComercio = new DateTime(2015, 3, 1),
                     ArchivoDatosAdicionalesRazonSocial = new object[0]
                 },
                 ProgramacionVisita = new { IdProgramacionVisita = pRazon.Programacion },

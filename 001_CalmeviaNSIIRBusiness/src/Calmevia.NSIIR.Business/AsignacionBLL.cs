@@ -31,11 +31,11 @@ namespace Calmevia.NSIIR.Business
         {
             try
             {
-                int? vIdEstado = string.IsNullOrEmpty(pIdEstado) ? (int?)null : Convert.ToInt32(pIdEstado);
+                int? vIdEstado = string.IsNullOrEmpty(pIdEstado) || pIdEstado == "0" ? (int?)null : Convert.ToInt32(pIdEstado);
                 var vNuevos = uoW.InformacionInexactosNuevoUGPPRepository.FindBy(x =>
                         (string.IsNullOrEmpty(pIdRegional) || x.CodigoRegional == pIdRegional)
-                        && (pAnio == null || x.FechaAsignacion.Year == pAnio)
-                        && (pMes == null || x.FechaAsignacion.Month == pMes)
+                        && (pAnio == null || pAnio == 0 || x.FechaAsignacion.Year == pAnio)
+                        && (pMes == null || pMes == 0 || x.FechaAsignacion.Month == pMes)
                         && (vIdEstado == null || x.IdEstadoVerificacion == vIdEstado)
                         && (pIdasesor == 0 || x.IdAsesor == pIdasesor),
                     x => x.OrderBy(y => y.FechaAsignacion), "TipoVerificacion,InformacionInexactoConsolidadoUGPP.ProgramacionVisita").ToList();

@@ -173,7 +173,7 @@ namespace Calmevia.NSIIR.Business
         {
             return uoW.FactorMesNominaRepository.
                 FindBy(x => x.IdVisitaVerificacion == pIdVisita).
-                Where(x => x.Anio == pAnioI).
+                Where(x => x.Anio * 100 + x.Mes >= pAnioI * 100 + pMesI && x.Anio * 100 + x.Mes <= pAnioF * 100 + pMesF).
                 ToList();
         }
 

@@ -235,7 +235,7 @@ namespace Calmevia.NSIIR.Business
         {
             DataAplicacion vMunicipios = this.GetVariable("CIUDADES SAC");
 
-            if (pEsOnline)
+            if (!pEsOnline)
             {
             return uoW.CiudadSACRepository.FindBy(x=>x.EstadoRegistro)
                 .ToList()
@@ -243,7 +243,8 @@ namespace Calmevia.NSIIR.Business
                 {
                     CodigoMunicipio = y.CodigoRegistro.Substring(2, 3),
                     NombreMunicipio = y.NombreRegistro,
-                    CodigoDepartamento = y.CodigoRegistro.Substring(0, 2)
+                    CodigoDepartamento = y.CodigoRegistro.Substring(0, 2),
+                    IdDepartamento = int.Parse(y.CodigoRegistro.Substring(0, 2))
                 }).ToList();
 
             }
@@ -253,7 +254,8 @@ namespace Calmevia.NSIIR.Business
                 {
                     CodigoMunicipio = y.CodigoRegistro.Substring(2, 3),
                     NombreMunicipio = y.NombreRegistro,
-                    CodigoDepartamento = y.CodigoRegistro.Substring(0, 2)
+                    CodigoDepartamento = y.CodigoRegistro.Substring(0, 2),
+                    IdDepartamento = int.Parse(y.CodigoRegistro.Substring(0, 2))
                 }).ToList();
             }
 
@@ -579,7 +581,7 @@ namespace Calmevia.NSIIR.Business
             if(vOld != null)
             {
                 vOld.Nombreregistro = pEntity.Nombreregistro;
-                vRepository.Delete(x => x.IdRegistro == vOld.IdRegistro);
+                vRepository.Update(vOld);
             }
             else
             {//Crear

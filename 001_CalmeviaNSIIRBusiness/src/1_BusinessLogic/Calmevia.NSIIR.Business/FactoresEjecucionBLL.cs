@@ -79,7 +79,7 @@ namespace Calmevia.NSIIR.Business
 
         public List<FactorMesEjecucion> GetIngresar(int pIdVisita, int pAnioI, int pMesI, int pAnioF, int pMesF)
         {
-            return uoW.FactorMesEjecucionRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).Where(x => x.Anio == pAnioI).ToList();
+            return uoW.FactorMesEjecucionRepository.FindBy(x => x.IdVisitaVerificacion == pIdVisita).Where(x => x.Anio * 100 + x.Mes >= pAnioI * 100 + pMesI && x.Anio * 100 + x.Mes <= pAnioF * 100 + pMesF).ToList();
         }
 
         public List<FactoresBasesEjecucionPresupuestal> GetFactores()

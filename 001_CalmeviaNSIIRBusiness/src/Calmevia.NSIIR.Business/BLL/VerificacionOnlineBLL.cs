@@ -158,7 +158,7 @@ namespace Calmevia.NSIIR.Business
                     ConcursalNumeroAutoApertura = pInformacion.InformacionInexactosNuevoUGPP.ConcursalNumeroAutoApertura
                 };
                 var notasInformacionAdicionalCreada = uoW.DatosAdicionalesRazonSocialRepository.Create(vDatosAdicionales);
-                if (notasInformacionAdicionalCreada && vDatosAdicionales.IdSector.HasValue)
+                if (notasInformacionAdicionalCreada && vDatosAdicionales.IdSector.HasValue && pInformacion.DatosAdicionalesRazonSocial.ArchivoDatosAdicionalesRazonSocial.Any())
                 {
                     var vRutaArchivo = new RutaArchivo
                     {
@@ -424,7 +424,7 @@ namespace Calmevia.NSIIR.Business
                     ConcursalNumeroAutoApertura = pInformacion.DatosAdicionalesRazonSocial.ConcursalNumeroAutoApertura
                 };
                 var notasInformacionAdicionalCreada = uoW.DatosAdicionalesRazonSocialRepository.Create(vDatosAdicionales);
-                if (notasInformacionAdicionalCreada && vDatosAdicionales.IdSector.HasValue)
+                if (notasInformacionAdicionalCreada && vDatosAdicionales.IdSector.HasValue && pInformacion.DatosAdicionalesRazonSocial.ArchivoDatosAdicionalesRazonSocial.Any())
                 {
                     var vRutaArchivo = new RutaArchivo
                     {
@@ -618,9 +618,11 @@ namespace Calmevia.NSIIR.Business
         /// <returns>Número interno de verificación</returns>
         private decimal GetNumeroVerificacion(string pCodigoRegional)
         {
-            var instanciaCount = uoW.VisitaVerificacionRepository.FindBy().Count();
-            instanciaCount++;
-            return decimal.Parse(DateTime.Now.Year.ToString() + pCodigoRegional + "000000") + instanciaCount;
+            decimal vBase = decimal.Parse(DateTime.Now.Year.ToString() + pCodigoRegional + "000000");
+            decimal vTope = vBase + 1000000;
+            var vUltimo = uoW.VisitaVerificacionRepository.FindBy(x => x.NumeroVerificacion > vBase && x.NumeroVerificacion < vTope)
+                                                          .Select(x => (decimal?)x.NumeroVerificacion).Max();
+            return (vUltimo ?? vBase) + 1;
         }
 
         /// <summary>
@@ -743,6 +745,10 @@ namespace Calmevia.NSIIR.Business
             if (resultado)
             {
                 pInformacionAjustesVerificacion.IdAjusteVerificacion = vAjustesVerificacion.IdAjusteVerificacion;
+                if (!pInformacion.ArchivoAjustesVerificacion.Any())
+                {
+                    return pInformacionAjustesVerificacion;
+                }
                 var vRutaArchivo = new RutaArchivo
                 {
                     UrlArchivo = pInformacion.ArchivoAjustesVerificacion.FirstOrDefault().RutaArchivo.UrlArchivo,

@@ -583,7 +583,7 @@ namespace Calmevia.NSIIR.Business
         {
             if (pIinu != null)
             {
-                return pIinu.CodigoRegional;
+                return this.uoW.MunicipiosRepository.FindBy(x => x.CodigoDepartamento == pIinu.CodigoRegional && x.CodigoMunicipio == pIinu.CodigoMunicipio).Select(x => x.NombreMunicipio).FirstOrDefault();
             }
             var ii = this.uoW.InformacionInexactosRepository.FindBy(x => x.IdInformacionInexactos == pIicu.IdInformacionInexactos).FirstOrDefault();
             if (ii != null) {

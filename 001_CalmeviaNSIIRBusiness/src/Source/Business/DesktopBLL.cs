@@ -363,6 +363,7 @@ namespace Calmevia.NSIIR.Business
         {
             using (var vZipFile = new ZipFile())
             {
+                vZipFile.Password = pPass;
                 vZipFile.AddDirectory(pUsrDirPath);
                 using (var vStream = new MemoryStream())
                 {

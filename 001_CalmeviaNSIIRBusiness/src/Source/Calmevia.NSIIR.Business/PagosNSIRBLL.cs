@@ -50,7 +50,9 @@ namespace Calmevia.NSIIR.Business
         /// <returns>Lista con los pagos efectuados a un NSI</returns>
         public List<PagosNSIRDTO> ConsultarPagos(String pNumeroIdentificacion, Int32 pPeriodoInicial, Int32 pPeriodoFinal)
         {
-            return uoW.SeguimientoRepository.Pagos(pNumeroIdentificacion).Select(x => new PagosNSIRDTO
+            return uoW.SeguimientoRepository.Pagos(pNumeroIdentificacion)
+                .Where(x => x.Ano * 100 + x.Mes >= pPeriodoInicial && x.Ano * 100 + x.Mes <= pPeriodoFinal)
+                .Select(x => new PagosNSIRDTO
             {
                 Ano = x.Ano,
                 Mes = x.Mes,

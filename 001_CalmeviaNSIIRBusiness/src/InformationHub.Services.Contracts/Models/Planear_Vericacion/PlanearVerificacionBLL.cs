@@ -302,7 +302,7 @@ namespace Calmevia.NSIIR.Business
                 FechaCreaServer = DateTime.Now,
                 IdUsuarioCreaServer = pInformacion.IdUsuarioModificaServer
             };
-            uoW.HistoricoInformacionInexactoAsesorRepository.Update(vTablaHistorico);
+            uoW.HistoricoInformacionInexactoAsesorRepository.Create(vTablaHistorico);
 
             return pInformacion;
         }

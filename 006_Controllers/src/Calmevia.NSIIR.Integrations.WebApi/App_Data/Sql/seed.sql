@@ -660,7 +660,7 @@ INSERT INTO CODSECTOR (SECTOR, CODREG, DESSEC) VALUES
 -- ----------------------------------------------------------------------------------------------------
 -- RegionalSAC, DepartamentoSAC, CiudadSAC y HomologacionRegionales (SAC): copia local de las parametricas REGIONAL_SAC,
 -- DEPARTAMENTOS_SAC y CIUDADES_SAC con los IdRegistro del sustituto (IdParametrica * 1000 + posicion).
--- ObtenerMunicipios(true) lee CiudadSAC; ObtenerDepartamentos(false) lee DepartamentoSAC.
+-- ObtenerMunicipios(false) lee CiudadSAC; ObtenerDepartamentos(false) lee DepartamentoSAC.
 -- ----------------------------------------------------------------------------------------------------
 INSERT INTO RegionalSAC (IdRegistro, CodigoRegistro, NombreRegistro, DescripcionRegistro, EstadoRegistro, UsuarioCrea, FechaCrea, UsuarioModifica, FechaModifica) VALUES
     (1001, '5', 'ANTIOQUIA', 'Regional Antioquia', 1, 'sistema', '2026-01-01 00:00:00', 'sistema', '2026-01-01 00:00:00'),
