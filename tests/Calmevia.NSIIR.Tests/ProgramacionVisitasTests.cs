@@ -56,6 +56,10 @@ namespace Calmevia.NSIIR.Tests
                 var vVisita = vSitio.Post<JObject>("api/PlanearVerificacion/GetVisitaVerificacion", new { pId = vReferido.IdInformacionInexactosNuevoUGPP, pIdProgramacion = 0, pEsOrigenDorvenia = false });
                 Assert.Equal("Ok", (string)vVisita["pStatus"]);
                 Assert.Equal("900555111", (string)vVisita["pResult"]["NumeroDocumento"]);
+                // El error llega al cliente con su mensaje, sin la pila de llamadas
+                var vError = (string)vSitio.Post<JObject>("api/PlanearVerificacion/GetVisitaVerificacion", new { pId = "uno", pIdProgramacion = 0, pEsOrigenDorvenia = false })["pStatus"];
+                Assert.StartsWith("ERROR EN EL SERVICIO WEB API", vError);
+                Assert.DoesNotContain(" at ", vError);
             }
         }
 
@@ -139,6 +143,8 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(new object[] { "900555111", "ANTIOQUIA", "INEXACTO", "EN PROCESO", "SI", Lunes },
                     new object[] { vAsignacion.NumeroIdentificacion, vAsignacion.Regional, vAsignacion.TipoVerificacion, vAsignacion.Estado, vAsignacion.VisitaPrograma, vAsignacion.FechaProgramacion });
                 Assert.Equal(2, vSitio.Post<List<AsignacionDTO>>("api/Asignacion/ConsultarAsignaciones", new { pIdRegional = "05" }).Count);
+                // Año, mes y estado en cero tampoco filtran
+                Assert.Equal(2, vSitio.Post<List<AsignacionDTO>>("api/Asignacion/ConsultarAsignaciones", new { pIdRegional = "05", pAnio = 0, pMes = 0, pIdEstado = "0" }).Count);
             }
         }
 

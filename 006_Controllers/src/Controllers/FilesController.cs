@@ -66,6 +66,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers
             if (pFileId.Length < PATHDEPTH) {
                 throw new Exception(string.Format("El identificador de archivo debe tener por lo menos {0} caracteres", PATHDEPTH));
             }
+            if (Path.GetFileName(pFileId) != pFileId) {
+                throw new Exception("El identificador de archivo no es válido");
+            }
             var sbuilder = new StringBuilder();
             for (var ix = 0; ix < PATHDEPTH; ix++) {
                 sbuilder.Append(pFileId[ix]).Append(Path.DirectorySeparatorChar);

@@ -19,7 +19,15 @@ namespace Calmevia.NSIIR.Integrations.WebApi
         {
             if (actionExecutedContext.Exception == null && actionExecutedContext.Response != null && actionExecutedContext.Response.IsSuccessStatusCode)
             {
-                TransactionManager.Instance.Commit();
+                try
+                {
+                    TransactionManager.Instance.Commit();
+                }
+                catch
+                {
+                    TransactionManager.Instance.Rollback();
+                    throw;
+                }
             }
             else
             {

@@ -15,13 +15,13 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Seguridad
             string urlWebApi = ConfigurationManager.AppSettings["URLWebApiMTS"];
             string serviceUrl = "api/Usuario/id/" + pId;
 
-            HttpClient client = new HttpClient
+            using HttpClient client = new HttpClient
             {
                 BaseAddress = new Uri(urlWebApi),
                 DefaultRequestHeaders = { Accept = { new MediaTypeWithQualityHeaderValue("application/json") } }
             };
 
-            var response = client.GetAsync(serviceUrl).Result;
+            using var response = client.GetAsync(serviceUrl).Result;
             UsuarioDTO result = null;
             if (response.IsSuccessStatusCode)
             {

@@ -11,6 +11,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.PlanearVerificacion
 {
     public class PlanearVerificacionController : ApiController
     {
+        private static readonly log4net.ILog Log = log4net.LogManager.GetLogger(typeof(PlanearVerificacionController));
+
         #region Constructors
         private Business.IBusiness.IPlanearVerificacionBLL vIPlanearVerificacionBLL;
 
@@ -48,7 +50,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.PlanearVerificacion
             }
             catch (Exception ex)
             {
-                vError = "ERROR EN EL SERVICIO WEB API: " + ex.Message + (ex.InnerException != null ? ex.InnerException.Message : string.Empty) + ex.StackTrace;
+                Log.Error("GetVisitaVerificacion", ex);
+                vError = "ERROR EN EL SERVICIO WEB API: " + ex.Message + (ex.InnerException != null ? ex.InnerException.Message : string.Empty);
             }
 
             return Ok(new { pStatus = vError, pResult = vVerificacionRazonSocialDTO });
