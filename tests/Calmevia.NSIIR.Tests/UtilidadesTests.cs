@@ -40,9 +40,10 @@ namespace Calmevia.NSIIR.Tests
         public void NominaDaUnValorPorFactorYPersona()
         {
             var vLista = new ArchivoNomina(FactoresNomina, x => x.Anio = 2024).ToList(Libro(EncabezadoBases,
-                new object[] { "CC", "1010", "ANA", 1500000.5, 120000 }));
+                new object[] { "CC", "1010", "ANA", 1500000.5, 120000 }, null, new object[] { "CC", "1010", "ANA", 10, 20 }));
 
-            Assert.Equal(new[] { (1, 1500000.5m), (2, 120000m) }, vLista.Select(x => (x.IdFactoresBasesSalarialesNomina, x.Valor)));
+            // La fila vacía entre dos personas no corta la lectura
+            Assert.Equal(new[] { (1, 1500000.5m), (2, 120000m), (1, 10m), (2, 20m) }, vLista.Select(x => (x.IdFactoresBasesSalarialesNomina, x.Valor)));
             Assert.All(vLista, x => Assert.Equal(("CC", "1010", "ANA", 2024), (x.TipoIdentificacion, x.NumeroIdentificacion, x.NombresApellidos, x.Anio)));
         }
 
@@ -90,6 +91,59 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
+        public void FechaExportadaEsDiaMesAnioEnCualquierCultura()
+        {
+            var vCultura = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            try
+            {
+                var vLibro = Exportar.ExportToExcel(new List<DiasFestivos> { new DiasFestivos { IdRegistro = 1, Nombreregistro = new DateTime(2025, 3, 5) } }, new[] { "Nombreregistro" }, new[] { "Fecha" });
+                Assert.Equal("05/03/2025", new XSSFWorkbook(new MemoryStream(vLibro)).GetSheetAt(0).GetRow(1).GetCell(0).StringCellValue);
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = vCultura;
+            }
+        }
+
+        [Fact]
+        public void CopiaLlenaPropiedadesQueAdmitenNulo()
+        {
+            var vCopia = ObjectUtils.Copy(new { IdAsesor = 102L, FechaLimite = new DateTime(2026, 5, 1) }, new InformacionInexactos());
+            Assert.Equal(102L, vCopia.IdAsesor);
+            Assert.Equal(new DateTime(2026, 5, 1), vCopia.FechaLimite);
+        }
+
+        [Fact]
+        public void OrdenarListasConValoresNoNumericosONulosOrdenaComoTexto()
+        {
+            Func<string[], IEnumerable<string>> vOrdenar = pValores => Util.OrdenarListas(false, pValores.Select(x => new Entity.Dtos.BaseDTO { Name = "N", Value = x }).ToList(), true, pAtributoOrden: "Value").Select(x => x.Value);
+
+            Assert.Equal(new[] { "10", "9", "X" }, vOrdenar(new[] { "10", "x", "9" }));
+            Assert.Equal(new[] { null, "10", "9" }, vOrdenar(new[] { "9", "10", null }));
+            Assert.Equal(new[] { "9", "10", "100" }, vOrdenar(new[] { "100", "9", "10" }));
+        }
+
+        [Fact]
+        public void MenuSinConexionTraeLosHijosDeTodosLosMenusDelModulo()
+        {
+            var vUsuario = new Usuario();
+            vUsuario.Modulo.Add(new Modulo { IdModulo = 1 });
+            foreach (var vMenu in new[] { new Menu { IdMenu = 1, IdModulo = 1 }, new Menu { IdMenu = 2, IdModulo = 1 }, new Menu { IdMenu = 3, IdMenuPadre = 1 }, new Menu { IdMenu = 4, IdMenuPadre = 2 } })
+            {
+                vUsuario.Menu.Add(vMenu);
+            }
+
+            Assert.Equal(new[] { 3L, 4L }, Util.GetMenuUsuarioOffline(vUsuario).Single().Menu.Select(x => x.IdMenu));
+        }
+
+        [Fact]
+        public void IdentidadAnonimaNoEstaAutenticada()
+        {
+            Assert.False(new CustomPrincipal().Identity.IsAuthenticated);
+        }
+
+        [Fact]
         public void ValorEnLetras()
         {
             Assert.Equal("DOS MILLONES QUINIENTOS CUARENTA Y SIETE MIL TRESCIENTOS VEINTIUNO", Util.ConvertiNumeroTexto(2547321.90));
@@ -106,6 +160,7 @@ namespace Calmevia.NSIIR.Tests
             ISheet vHoja = vLibro.CreateSheet("Hoja 1");
             for (int i = 0; i < pFilas.Length; i++)
             {
+                if (pFilas[i] == null) continue;
                 IRow vFila = vHoja.CreateRow(i);
                 for (int j = 0; j < pFilas[i].Length; j++)
                 {

@@ -105,7 +105,7 @@ namespace Calmevia.NSIIR.Utilities
 						{
                             if (p.PropertyType == typeof(DateTime) || p.PropertyType == typeof(DateTime?))
                             {
-                                row[p.Name] = p.GetValue(item) != null ? p.GetValue(item).ToString().Substring(0, 10) : string.Empty;
+                                row[p.Name] = p.GetValue(item) != null ? ((DateTime)p.GetValue(item)).ToString("dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture) : string.Empty;
                             }
                             else
                             {

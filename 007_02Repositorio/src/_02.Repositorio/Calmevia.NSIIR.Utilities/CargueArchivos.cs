@@ -150,8 +150,9 @@ namespace Calmevia.NSIIR.Utilities
 
         public string SerializeXML(string pTableName, string pFileName, XDocument pPXml, int pNumOmite, string pNit)
         {
-            pPXml.Save(Environment.CurrentDirectory + @"\" + pFileName + ".xml");
-            InformacionCargueArchivoDTO vInformacionCargueArchivo = new InformacionCargueArchivoDTO();
+            string vRutaLocal = Environment.CurrentDirectory + @"\" + pFileName + ".xml";
+            pPXml.Save(vRutaLocal);
+            InformacionCargueArchivoDTO vInformacionCargueArchivo = new InformacionCargueArchivoDTO { RutaLocal = vRutaLocal, PrefijoNombreArchivo = pFileName, Carpeta = pTableName };
 
             return this.QuitarRutaServidor(this.CargarArchivosFTP(vInformacionCargueArchivo));
         }

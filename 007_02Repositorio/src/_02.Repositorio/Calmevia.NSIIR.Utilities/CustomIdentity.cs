@@ -33,7 +33,7 @@ namespace Calmevia.NSIIR.Utilities
 
         public bool IsAuthenticated
         {
-            get { return this.Usuario != null; }
+            get { return this.Usuario != null && !(this is AnonymousIdentity); }
         }
     }
 }

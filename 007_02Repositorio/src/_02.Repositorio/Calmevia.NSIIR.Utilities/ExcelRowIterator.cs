@@ -39,7 +39,7 @@ namespace Calmevia.NSIIR.Utilities
                 return null;
             IRow row = this.vSheet.GetRow(this.vCurrentRow++);
             if (row == null)
-                return null;
+                return this.NextStringArray();
             string[] retArray = new string[row.LastCellNum];
             foreach (ICell cell in row)
             {

@@ -80,6 +80,8 @@ namespace Calmevia.NSIIR.Utilities
             // En caso que el tipo sea igual retorna el valor enviado
             if (pValue == null)
                 return null;
+            if (Nullable.GetUnderlyingType(pType) != null)
+                return string.Empty.Equals(pValue) ? null : ConvertValue(pValue, Nullable.GetUnderlyingType(pType));
             if (pValue.GetType().Equals(pType))
                 return pValue;
             if (pType.Equals(typeof(string)))
@@ -93,7 +95,7 @@ namespace Calmevia.NSIIR.Utilities
             if (pType.Equals(typeof(DateTime)))
                 return Convert.ToDateTime(pValue.ToString());
 
-            return null;
+            return Convert.ChangeType(pValue, pType);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace Calmevia.NSIIR.Utilities
             }
 
             List<T> lstRadicados = pLista;
-            bool esNumerico = false;
+            bool esNumerico = true;
 
             //Para cada item selecciona sus propiedades y las pone en mayúsculas
             foreach (T vItem in pLista)
@@ -116,7 +116,7 @@ namespace Calmevia.NSIIR.Utilities
                     if (property.Name.Equals(pAtributoOrden))
                     {
                         decimal intValue;
-                        esNumerico = Decimal.TryParse(property.GetValue(vItem).ToString(), out intValue);
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
                     }
                 }
             }
@@ -149,13 +149,13 @@ namespace Calmevia.NSIIR.Utilities
                         if (pAscendente)
                         {
 
-                            lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                            lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
                         }
 
                         else
                         {
 
-                            lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                            lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
 
                         }
                     }
@@ -168,13 +168,13 @@ namespace Calmevia.NSIIR.Utilities
                     if (pAscendente)
                     {
 
-                        lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                        lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
                     }
 
                     else
                     {
 
-                        lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                        lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
                     }
                 }
             }
@@ -207,7 +207,7 @@ namespace Calmevia.NSIIR.Utilities
             T itemToFind = default(T);
 
             List<T> lstRadicados = pLista;
-            bool esNumerico = false;
+            bool esNumerico = true;
 
             //Para cada item selecciona sus propiedades y las pone en mayúsculas
             foreach (T vItem in pLista)
@@ -223,7 +223,7 @@ namespace Calmevia.NSIIR.Utilities
                     if (property.Name.Equals(pAtributoOrden))
                     {
                         decimal intValue;
-                        esNumerico = Decimal.TryParse(property.GetValue(vItem).ToString(), out intValue);
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
                     }
                 }
             }
@@ -253,13 +253,13 @@ namespace Calmevia.NSIIR.Utilities
                     if (pAscendente)
                     {
 
-                        lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                        lstRadicados = pLista.OrderBy(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
                     }
 
                     else
                     {
 
-                        lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null).ToString()).ToList();
+                        lstRadicados = pLista.OrderByDescending(vItem => vItem.GetType().GetProperty(pAtributoOrden).GetValue(vItem, null)?.ToString()).ToList();
                     }
                 }
             }
@@ -643,7 +643,8 @@ namespace Calmevia.NSIIR.Utilities
                 {
                     if (vModulo.IdModulo == vMenu.IdModulo)
                     {
-                        vLimpioModulo.Menu = pUsuario.Menu.Where(x => x.IdMenuPadre == vMenu.IdMenu).ToList();
+                        listaMenus.AddRange(pUsuario.Menu.Where(x => x.IdMenuPadre == vMenu.IdMenu));
+                        vLimpioModulo.Menu = listaMenus;
                         foreach (var vItem in vLimpioModulo.Menu)
                         {
                             vItem.Menu1 = pUsuario.Menu.Where(x => x.IdMenuPadre == vItem.IdMenu).ToList();
