@@ -64,6 +64,9 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(new object[] { 1m, "800000001", "ANTIOQUIA", "CARLOS RESTREPO", "EN PROCESO", "MOROSO", new DateTime(2026, 3, 2), new DateTime(2026, 3, 20), new DateTime(2026, 3, 27), 25 },
                     new object[] { vFila.NumeroVerificacion, vFila.NumeroIdentificacion, vFila.Regional, vFila.NombreAsesor, vFila.Estado, vFila.Clasificacion, vFila.FechaAsignacion, vFila.FechaUltimaProgramacion, vFila.FechaCierre, vFila.DiasRezago });
                 Assert.Equal(new[] { 100000m, 20000m, 5000m }, new[] { vFila.Deuda, vFila.AFavor, vFila.Intereses });
+                // Una fila sin fecha de asignación (la del cliente que no la recibe) no tiene días de rezago
+                Assert.Null(new RRepTiemposVisita().DiasRezago);
+                Assert.Null(new RRepReprogramaciones().DiasRezago);
             }
         }
 

@@ -38,7 +38,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
                 Pagos = pDetalle.Pagos.ToString("C0"),
                 Deuda = pDetalle.Deuda.ToString("C0"),
                 InicioIntereses = pDetalle.InicioIntereses,
-                TasaIntereses = pDetalle.TasaIntereses.ToString("C0"),
+                TasaIntereses = pDetalle.TasaIntereses.ToString("N2"),
                 Intereses = pDetalle.Intereses.ToString("C0"),
                 Total = pDetalle.Total.ToString("C0"),
                 Fuente = pDetalle.Fuente,

@@ -44,7 +44,7 @@ namespace Calmevia.NSIIR.Entity.Entities
         public Nullable<bool> Visible { get; set; }
         [Column("estado")]
         public bool Estado { get; set; }
-        [Column("estado")]
+        [Column("generaAuditoria")]
         public bool GeneraAuditoria { get; set; }
         [Required]
         [Column("usuarioCrea")]

@@ -57,7 +57,7 @@ namespace Calmevia.NSIIR.Entity.Dtos.Reportes
         public DateTime? FechaUltimaProgramacion { get; set; }
         public string Estado { get; set; }
         
-        public int DiasRezago { get => ((FechaCierre == null ? DateTime.Today : FechaCierre.Value.Date) - FechaAsignacion.Value).Days;}
+        public int? DiasRezago { get => ((FechaCierre == null ? DateTime.Today : FechaCierre.Value.Date) - FechaAsignacion)?.Days;}
 
         public Decimal Deuda { get; set; }
         public Decimal AFavor { get; set; }
@@ -112,7 +112,7 @@ namespace Calmevia.NSIIR.Entity.Dtos.Reportes
         public DateTime? FechaCierre { get; set; }
         public DateTime? FechaUltimaProgramacion { get; set; }
         public string Estado { get; set; }
-        public int DiasRezago => ((FechaCierre == null ? DateTime.Today.Date : FechaCierre.Value.Date) - FechaAsignacion.Value.Date).Days;
+        public int? DiasRezago => ((FechaCierre == null ? DateTime.Today.Date : FechaCierre.Value.Date) - FechaAsignacion?.Date)?.Days;
         public Decimal Deuda { get; set; }
         public Decimal AFavor { get; set; }
         public Decimal Intereses { get; set; }

@@ -81,7 +81,7 @@ namespace Calmevia.NSIIR.Entity.Entities
         [StringLength(256)]
         public string UsuarioModifica { get; set; }
 
-        [Column("blog_id")]
+        [Column("fechaModifica")]
         public DateTime? FechaModifica { get; set; }
 
         [Column("tipoUsuario")]
