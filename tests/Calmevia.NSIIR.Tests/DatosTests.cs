@@ -1,4 +1,7 @@
+using System;
+using System.Collections.Generic;
 using System.Net;
+using Calmevia.Tx;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -21,6 +24,44 @@ namespace Calmevia.NSIIR.Tests
                 Assert.Equal(HttpStatusCode.InternalServerError, vError.StatusCode);
                 Assert.Contains("No se encontró método en la implementación para ITiposDocumentosBLL", vError.Content.ReadAsStringAsync().Result);
             }
+        }
+
+        [Fact]
+        public void ConfirmacionFallidaSeReversaEnTodasLasEstrategias()
+        {
+            TransactionManager.Instance.Rollback();
+            var vEventos = new List<string>();
+            TransactionManager.Instance.RegisterTransactionStrategy(new Estrategia("a", vEventos, true));
+            TransactionManager.Instance.RegisterTransactionStrategy(new Estrategia("b", vEventos, false));
+
+            Assert.Throws<Exception>(() => TransactionManager.Instance.Commit());
+            TransactionManager.Instance.Rollback();
+
+            Assert.Equal(new[] { "commit a", "rollback a", "rollback b" }, vEventos);
+        }
+
+        private class Estrategia : ITransactionManagerStrategy
+        {
+            private readonly string vNombre;
+            private readonly List<string> vEventos;
+            private readonly bool vFalla;
+
+            public Estrategia(string pNombre, List<string> pEventos, bool pFalla)
+            {
+                vNombre = pNombre;
+                vEventos = pEventos;
+                vFalla = pFalla;
+            }
+
+            public void Begin() { }
+
+            public void Commit()
+            {
+                vEventos.Add("commit " + vNombre);
+                if (vFalla) throw new InvalidOperationException("no se pudo guardar");
+            }
+
+            public void Rollback() { vEventos.Add("rollback " + vNombre); }
         }
     }
 }

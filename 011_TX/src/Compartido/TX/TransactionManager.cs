@@ -54,11 +54,20 @@ namespace Calmevia.Tx
                 List<ITransactionManagerStrategy> strategies;
                 if (StrategiesDictionary.TryRemove(Thread.CurrentThread.ManagedThreadId, out strategies))
                 {
-                    strategies.ForEach(strategy =>
+                    try
                     {
-                        if (LOG.IsDebugEnabled) LOG.DebugFormat("Confirmando una transacción con la estrategia: {0}", strategy);
-                        strategy.Commit();
-                    });
+                        strategies.ForEach(strategy =>
+                        {
+                            if (LOG.IsDebugEnabled) LOG.DebugFormat("Confirmando una transacción con la estrategia: {0}", strategy);
+                            strategy.Commit();
+                        });
+                    }
+                    catch
+                    {
+                        // Las estrategias vuelven al hilo para que la reversión las alcance
+                        strategies.ForEach(RegisterTransactionStrategy);
+                        throw;
+                    }
                 }
             }
             catch (Exception ex)
