@@ -26,6 +26,18 @@ namespace Calmevia.NSIIR.Tests
         }
 
         [Fact]
+        public void ClienteGeneralEnviaLosParametrosDelGet()
+        {
+            using (var vSitio = new Sitio())
+            {
+                var vForm = new MultipartFormDataContent { { new ByteArrayContent(System.Text.Encoding.UTF8.GetBytes("[7, 8]")), "f", "a.json" } };
+                var vId = vSitio.Cliente.PostAsync("api/Files", vForm).Result.Content.ReadAsStringAsync().Result;
+
+                Assert.Equal(new[] { 7, 8 }, vSitio.Clase<Calmevia.NSIIR.ClientObjectModel.ParametricasCOM>().Get<int[]>("api/Files", new { pFileId = vId }));
+            }
+        }
+
+        [Fact]
         public void IdentificadorCortoDaElErrorDelControlador()
         {
             using (var vSitio = new Sitio())

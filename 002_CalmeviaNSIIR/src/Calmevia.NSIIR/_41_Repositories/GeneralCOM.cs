@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Configuration;
+using System.Linq;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
@@ -59,6 +60,10 @@ namespace Calmevia.NSIIR.ClientObjectModel {
         {
 
             string url = _ResolveUrl(pPath);
+            if (pParameters != null)
+            {
+                url = string.Format("{0}?{1}", url, string.Join("&", JObject.FromObject(pParameters).Properties().Select(x => x.Name + "=" + Uri.EscapeDataString(x.Value.ToString()))));
+            }
 
             if (LOG.IsDebugEnabled)
             {
