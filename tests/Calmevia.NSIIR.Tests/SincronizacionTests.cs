@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using Calmevia.NSIIR.DataAccess.Repository;
@@ -10,6 +11,14 @@ namespace Calmevia.NSIIR.Tests
 {
     public class SincronizacionTests
     {
+        [Fact]
+        public void ConsumidorNoDaUnaTablaVaciaCuandoElServidorFalla()
+        {
+            Calmevia.NSIIR.Integrations.ServiceConsumer.IServiceConsumer.ISincronizacionSC vSC = new Calmevia.NSIIR.Integrations.ServiceConsumer.SincronizacionSC();
+            Assert.ThrowsAny<Exception>(() => vSC.GetInfoTablaServerApi<TipoVerificacion>("NoExiste"));
+            Assert.ThrowsAny<Exception>(() => vSC.ConsultarDescargaApi<List<ProgramacionVisita>>("NoExiste", 1));
+        }
+
         [Fact]
         public void TestEIsOnlineResponden()
         {

@@ -38,12 +38,12 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
         {
             try
             {                
-                client = new HttpClient();
+                using var client = new HttpClient();
                 client.BaseAddress = new Uri(url);
                 client.DefaultRequestHeaders.Accept.Clear();
                 // HTTP GET
 
-                var response = client.GetAsync("api/Parametricas").Result;
+                using var response = client.GetAsync("api/Parametricas").Result;
                 if (response.IsSuccessStatusCode)
                 {
                     var read = response.Content.ReadAsStringAsync();
@@ -85,12 +85,12 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
                     filtro = "_";
                 ruta = string.Format(ruta, codigoParametrica, filtro);
 
-                client = new HttpClient();
+                using var client = new HttpClient();
                 client.BaseAddress = new Uri(url);
                 client.DefaultRequestHeaders.Accept.Clear();
                 // HTTP GET
 
-                var response = client.GetAsync(ruta).Result;
+                using var response = client.GetAsync(ruta).Result;
                 if (response.IsSuccessStatusCode)
                 {
                     var read = response.Content.ReadAsStringAsync();
@@ -141,12 +141,12 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 string ruta = "api/Registro/{0}/{1}";
                 ruta = string.Format(ruta, codigoParametrica, Id);
-                client = new HttpClient();
+                using var client = new HttpClient();
                 client.BaseAddress = new Uri(url);
                 client.DefaultRequestHeaders.Accept.Clear();
                 // HTTP GET
 
-                var response = client.GetAsync(ruta).Result;
+                using var response = client.GetAsync(ruta).Result;
 
                 if (response.IsSuccessStatusCode)
                 {

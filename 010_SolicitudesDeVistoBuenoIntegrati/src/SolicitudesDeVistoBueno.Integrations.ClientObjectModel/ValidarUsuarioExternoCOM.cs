@@ -79,7 +79,7 @@ namespace CALMEVIA.Seguridad.Integrations.ClientObjectModel
 
         public T GetUsuarioPortal<T>(string pLoginUsuario, string pContrasenia) where T : new()
         {
-            string vRequestURL = vURLParameters + "/AutenticacionPortal/" + pLoginUsuario + "/" + pContrasenia;
+            string vRequestURL = vURLParameters + "/AutenticacionPortal/" + Uri.EscapeDataString(pLoginUsuario) + "/" + Encriptor.Encrypt(pContrasenia, ConfigurationManager.AppSettings["keyEncriptor"].ToString());
             HttpResponseMessage response = client.GetAsync(vRequestURL).Result;
             T resultado = new T();
             if (response.IsSuccessStatusCode)

@@ -32,6 +32,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
 
             return lstInstituciones;
@@ -48,6 +49,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
 
             return lstInstituciones;
