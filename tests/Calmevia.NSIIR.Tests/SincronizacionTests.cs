@@ -17,6 +17,7 @@ namespace Calmevia.NSIIR.Tests
             Calmevia.NSIIR.Integrations.ServiceConsumer.IServiceConsumer.ISincronizacionSC vSC = new Calmevia.NSIIR.Integrations.ServiceConsumer.SincronizacionSC();
             Assert.ThrowsAny<Exception>(() => vSC.GetInfoTablaServerApi<TipoVerificacion>("NoExiste"));
             Assert.ThrowsAny<Exception>(() => vSC.ConsultarDescargaApi<List<ProgramacionVisita>>("NoExiste", 1));
+            Assert.ThrowsAny<Exception>(() => vSC.ConsultarRazonSocial<Calmevia.NSIIR.Entity.Dtos.VerificacionRazonSocialDTO>(null));
         }
 
         [Fact]

@@ -66,6 +66,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
+                throw;
             }            
             return lstInstituciones;
         }
