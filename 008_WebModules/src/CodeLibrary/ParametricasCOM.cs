@@ -16,11 +16,6 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
         private string url;
 
         /// <summary>
-        /// Variable que inicializa para la conexión
-        /// </summary>
-        private HttpClient client;
-
-        /// <summary>
         /// Constructor principal del ParametricasCOM
         /// </summary>
         /// <param name="url">Dirección del Servicio</param>
