@@ -6,7 +6,7 @@
 # URLWebApi* settings of Web.config name), RUN_DIR (.run). Stop everything with scripts/stop-site.sh.
 set -euo pipefail
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-SITE="$ROOT/006_Controllers/src/Calmevia.NSIIR.Integrations.WebApi"
+SITE="$ROOT/Calmevia.NSIIR.Integrations.WebApi"
 HTTP_PORT="${HTTP_PORT:-8085}"
 FCGI_PORT="${FCGI_PORT:-9085}"
 STUB_PORT="${STUB_PORT:-5081}"
