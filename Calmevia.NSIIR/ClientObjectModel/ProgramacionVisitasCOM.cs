@@ -97,13 +97,13 @@ namespace Calmevia.NSIIR.ClientObjectModel
             return loResult;
         }
 
-        public T ValidarDisponibilidadxHora<T>(int pIdprogramacionvisita, string pP, string pHoraInicial, string pHoraFinal, long pIdusuario) where T : new()
+        public T ValidarDisponibilidadxHora<T>(int pIdprogramacionvisita, string pFecha, string pHoraInicial, string pHoraFinal, long pIdusuario) where T : new()
         {
 
             var loBodyMessage = new
             {
                 pId = pIdprogramacionvisita,
-                pFecha = pP,
+                pFecha = pFecha,
                 phoraInicial = pHoraInicial,
                 phoraFinal = pHoraFinal,
                 pIdusuario = pIdusuario
