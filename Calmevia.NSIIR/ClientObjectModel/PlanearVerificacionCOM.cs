@@ -27,18 +27,14 @@ namespace Calmevia.NSIIR.ClientObjectModel
         }
         public InformacionInexactosNuevoUGPP InsertarPlanearVerificacion(InformacionInexactosNuevoUGPP pInformacion)
         {
-            InformacionInexactosNuevoUGPP loResult = Post<InformacionInexactosNuevoUGPP>(component_api + "InsertarPlanearVerificacion", pInformacion);
-
-            return loResult;
+            return Post<InformacionInexactosNuevoUGPP>(component_api + "InsertarPlanearVerificacion", pInformacion);
         }
 
         public T ConsultarPlanearVerificacion<T>(int pIdInformacionInexactosNuevoUGPP, int pIdProgramacionVisita = 0) where T : new()
         {
             string lUrl = component_api + "ConsultarPlanearVerificacion/pIdInformacionInexactosNuevoUGPP/" + pIdInformacionInexactosNuevoUGPP + "/pIdProgramacionVisita/" + pIdProgramacionVisita;
 
-            T loResult = Get<T>(lUrl);
-
-            return loResult;
+            return Get<T>(lUrl);
         }
 
         public InformacionInexactosNuevoUGPPDTO ModificarPlanearVerificacion(InformacionInexactosNuevoUGPPDTO pInformacion)
@@ -50,9 +46,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
             loInformacion["Telefono"] = pInformacion.Telefono.ToString("0");
             loInformacion["UsuarioModificaServer"] = pInformacion.UsuarioModifica;
             loInformacion["FechaModificaServer"] = DateTime.Now;
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "InsertarPlanearVerificacion", loInformacion);
-
-            return loResult;
+            return Post<InformacionInexactosNuevoUGPPDTO>(component_api + "InsertarPlanearVerificacion", loInformacion);
         }
 
         public List<InformacionInexactosNuevoUGPPDTO> ConsultarPlanearVerificacions(int? pAnio, int? pMes, int? pIdRegional, string pNumeroIdentificacion, string pRazonSocial, int? pIdEstadoVerificacion)
@@ -67,9 +61,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdEstadoVerificacion = pIdEstadoVerificacion
             };
 
-            List<InformacionInexactosNuevoUGPPDTO> loResult = Post<List<InformacionInexactosNuevoUGPPDTO>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
-
-            return loResult;
+            return Post<List<InformacionInexactosNuevoUGPPDTO>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
         }
 
         public bool VerificarPlanearVerificacion(int pIdTipoDocumento, string pNumeroIdentificacion)
@@ -99,23 +91,17 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pValor2 = pValor2
             };
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarInformacionInexactosUGPP", loBodyMessage);
         }
 
         public InformacionInexactos InsertarInformacionInexactos(InformacionInexactos pInformacion)
         {
-            InformacionInexactos loResult = Post<InformacionInexactos>(component_api + "InsertarInformacionInexactos", pInformacion);
-
-            return loResult;
+            return Post<InformacionInexactos>(component_api + "InsertarInformacionInexactos", pInformacion);
         }
 
         public InformacionInexactos ModificarInformacionInexactos(InformacionInexactos pInformacion)
         {
-            InformacionInexactos loResult = Post<InformacionInexactos>(component_api + "ModificarInformacionInexactos", pInformacion);
-
-            return loResult;
+            return Post<InformacionInexactos>(component_api + "ModificarInformacionInexactos", pInformacion);
         }
 
         public T ConsultarInformacionInexactosUGPP<T>(int pIdInformacionInexactosUGPP, int pIdProgramacionVisita = 0) where T : new()
@@ -125,9 +111,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdInformacionInexactosUGPP = pIdInformacionInexactosUGPP,
                 pIdProgramacionVisita = pIdProgramacionVisita
             };
-            T loResult = Post<T>(component_api + "ConsultarRegistroInformacionInexactosUGPP", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ConsultarRegistroInformacionInexactosUGPP", loBodyMessage);
         }
     }
 }

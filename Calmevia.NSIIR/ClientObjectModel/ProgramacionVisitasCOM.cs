@@ -19,9 +19,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pUser = pUser,
                 pFecha = pFecha
             };
-            T loResult = Post<T>(component_api + "ValidarProgramacionxDia", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarProgramacionxDia", loBodyMessage);
         }
 
         public List<T> ConsultarVisitasRegistroxAnio<T>(int pIdAnio, int pIdMes, long pIdasesor, DateTime? pFecha = null) where T : new()
@@ -33,9 +31,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pAsesor = pIdasesor,
                 pFecha = pFecha
             };
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitasRegistroxAnio", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarVisitasRegistroxAnio", loBodyMessage);
         }
 
 
@@ -47,9 +43,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pAnio= pAnio,
                 pMes = pMes
             };
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitas", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarVisitas", loBodyMessage);
         }
 
         public List<T> ConsultarRazonSocialCU29<T>(long pIdUsuario) where T : new()
@@ -59,17 +53,13 @@ namespace Calmevia.NSIIR.ClientObjectModel
             {
                 pIdUsuario= pIdUsuario
             };
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocialCU29", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarRazonSocialCU29", loBodyMessage);
         }
 
         public List<T> ConsultarRazonSocial<T>() where T : new()
         {
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarRazonSocial", null);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarRazonSocial", null);
         }
 
         public T ValidarDisponibilidadxDia<T>(string pFecha, long pIdUsuario) where T : new()
@@ -80,9 +70,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pFecha  =pFecha,
                 pIdUsuario= pIdUsuario
             };
-            T loResult = Post<T >(component_api + "ValidarDisponibilidadxDia", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarDisponibilidadxDia", loBodyMessage);
         }
 
         public T ConsultarProgramacionVisitas<T>(int pId) where T : new()
@@ -92,9 +80,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
             {
                 pId = pId
             };
-            T loResult = Post< T>(component_api + "ConsultarProgramacionVisitas", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ConsultarProgramacionVisitas", loBodyMessage);
         }
 
         public T ValidarDisponibilidadxHora<T>(int pIdprogramacionvisita, string pFecha, string pHoraInicial, string pHoraFinal, long pIdusuario) where T : new()
@@ -108,16 +94,12 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 phoraFinal = pHoraFinal,
                 pIdusuario = pIdusuario
             };
-            T loResult = Post<T>(component_api + "ValidarDisponibilidadxHora", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarDisponibilidadxHora", loBodyMessage);
         }
 
         public T AgregarVisitas<T>(ProgramacionVisitaDTO pV) where T : new()
         {
-            T loResult = Post<T>(component_api + "GuardaVisitas", pV);
-
-            return loResult;
+            return Post<T>(component_api + "GuardaVisitas", pV);
         }     
 
         public List<T> ConsultarVisitasRegistro<T>(string pIdRegional,long pIdAsesor, int? pAnio = null, int? pMes = null, DateTime? pFecha = null ) where T : new()
@@ -132,16 +114,12 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pFecha=pFecha
             };
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarVisitasRegistro", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarVisitasRegistro", loBodyMessage);
         }
 
         public T ReprogramarVisitas<T>(ProgramacionVisitaDTO pV) where T : new()
         {
-            T loResult = Post<T>(component_api + "ReprogramarVisitas", pV);
-
-            return loResult;
+            return Post<T>(component_api + "ReprogramarVisitas", pV);
         }
 
         public List<T> ConsultarDisponibilidadDias<T>(int pAnio, int pMes, long? pIdAsesor= null,string pIdRegional =null ) where T : new()
@@ -154,9 +132,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                  pIdRegional= pIdRegional
             };
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarDisponibilidadDias", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarDisponibilidadDias", loBodyMessage);
         }
 
         public T ValidarConsolidadoUgpp<T>(int pIdRazon) where T : new()
@@ -166,9 +142,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
             {
                 pIdRazon = pIdRazon
             };
-            T loResult = Post<T>(component_api + "ValidarConsolidadoUgpp", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarConsolidadoUgpp", loBodyMessage);
         }
 
         public List<T> ConsultarDiasFestivos<T>(int pAnio) where T : new()
@@ -178,9 +152,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pAnio = pAnio
             };
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarDiasFestivos", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarDiasFestivos", loBodyMessage);
         }
 
         public List<T> ConsultarDiasVencidos<T>(int pAnio, int pMes, long? pIdAsesor = null, string pIdRegional = null) where T : new()
@@ -193,9 +165,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdRegional = pIdRegional
             };
 
-            List<T> loResult = Post<List<T>>(component_api + "ConsultarDiasVencidos", loBodyMessage);
-
-            return loResult;
+            return Post<List<T>>(component_api + "ConsultarDiasVencidos", loBodyMessage);
         }
 
         public T ValidarProgramacionxDiaEdita<T>(DateTime pFecha, string pUser) where T : new()
@@ -205,9 +175,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pFecha = pFecha,
                 pUser = pUser
             };
-            T loResult = Post<T>(component_api + "ValidarProgramacionxDiaEdita", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarProgramacionxDiaEdita", loBodyMessage);
         }
 
         public T ValidarRazonSocialxEvento<T>(long pIdUsuario, int pIdRazon) where T : new()
@@ -218,9 +186,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdUsuario = pIdUsuario,
                 pIdRazon = pIdRazon
             };
-            T loResult = Post<T>(component_api + "ValidarRazonSocialxEvento", loBodyMessage);
-
-            return loResult;
+            return Post<T>(component_api + "ValidarRazonSocialxEvento", loBodyMessage);
         }
       
        

@@ -20,9 +20,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
             };
 
 
-            var result = Post<List<T>>("/api/Sincronizacion/GetInfoTablaServer", vParameters);
-
-            return result;
+            return Post<List<T>>("/api/Sincronizacion/GetInfoTablaServer", vParameters);
         }
 
         public T ConsultarDescargaApi<T>(string pNombreTabla, int pIdConsolidado) where T : new()
@@ -68,8 +66,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
 
         public bool IsOnline()
         {
-            var res = Post<bool>("/api/Sincronizacion/IsOnline", null);
-            return res;
+            return Post<bool>("/api/Sincronizacion/IsOnline", null);
         }
    }
 }

@@ -22,9 +22,7 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pIdUsuario = pIdUsuario
             };
 
-            List<RazonSocialDTO> loResult = Post<List<RazonSocialDTO>>(component_api + "ConsultarVerificacion", loBodyMessage);
-
-            return loResult;
+            return Post<List<RazonSocialDTO>>(component_api + "ConsultarVerificacion", loBodyMessage);
         }
 
         public InformacionInexactosNuevoUGPPDTO ConsultarVerificacionxRazonSocial(int pId)
@@ -34,45 +32,33 @@ namespace Calmevia.NSIIR.ClientObjectModel
                 pId = pId
             };
 
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ConsultarVerificacionxRazonSocial", loBodyMessage);
-
-            return loResult;
+            return Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ConsultarVerificacionxRazonSocial", loBodyMessage);
         }
         public T CrearDatosBasicosOnlineNuevoReferido<T>(T pInformacion) where T : new()
         {
-            T loResult = Post<T>(component_api + "CrearDatosBasicosOnlineNuevoReferido", pInformacion);
-
-            return loResult;
+            return Post<T>(component_api + "CrearDatosBasicosOnlineNuevoReferido", pInformacion);
         }
         public T ModificarBasicosOnlineNuevoReferido<T>(T pInformacion) where T : new()
         {
-            T loResult = Post<T>(component_api + "ModificarBasicosOnlineNuevoReferido", pInformacion);
-
-            return loResult;
+            return Post<T>(component_api + "ModificarBasicosOnlineNuevoReferido", pInformacion);
         }
         public T ModificarBasicosOnlineOrigenDorvenia<T>(T pInformacion) where T : new()
         {
-            T loResult = Post<T>(component_api + "ModificarBasicosOnlineOrigenDorvenia", pInformacion);
-
-            return loResult;
+            return Post<T>(component_api + "ModificarBasicosOnlineOrigenDorvenia", pInformacion);
         }
         public T CrearDatosBasicosOnlineOrigenDorvenia<T>(T pInformacion) where T : new()
         {
-            T loResult = Post<T>(component_api + "CrearDatosBasicosOnlineOrigenDorvenia", pInformacion);
-
-            return loResult;
+            return Post<T>(component_api + "CrearDatosBasicosOnlineOrigenDorvenia", pInformacion);
         }
 
         public InformacionInexactosNuevoUGPPDTO ActualizaDatosBasicosOnline(InformacionInexactosNuevoUGPPDTO pCollection)
         {
-            InformacionInexactosNuevoUGPPDTO loResult = Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ActualizaDatosBasicosOnline", pCollection);
-            return loResult;
+            return Post<InformacionInexactosNuevoUGPPDTO>(component_api + "ActualizaDatosBasicosOnline", pCollection);
         }
 
         public T CancelarVisita<T>(T pVisita) where T : new()
         {
-            T loResult = Post<T>(component_api + "CancelarVisita", pVisita);
-            return loResult;
+            return Post<T>(component_api + "CancelarVisita", pVisita);
         }
 
         public decimal ConsultarNumeroVerificacion(int pIdVisitaVerificacion, int? pIdProgramacionVisita)
