@@ -126,10 +126,10 @@ namespace Calmevia.NSIIR.ClientObjectModel {
                 {
                     // Parsear respuesta genérica
                     JObject jres = JObject.Parse(responseText);
-                    string pStatus = jres.GetValue("pStatus").ToString();
-                    if (pStatus != "Ok")
+                    string vStatus = jres.GetValue("pStatus").ToString();
+                    if (vStatus != "Ok")
                     {
-                        throw new Exception(pStatus);
+                        throw new Exception(vStatus);
                     }
                     result = JsonConvert.DeserializeObject<T>(jres.GetValue("pResult").ToString(), settings);
                 }
