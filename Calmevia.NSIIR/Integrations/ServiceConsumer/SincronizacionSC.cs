@@ -23,11 +23,11 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
 
         public List<T> GetInfoTablaServerApi<T>(string pNombreTabla)
         {
-            List<T> lstInstituciones = new List<T>();
+            List<T> lstRegistros = new List<T>();
             try
             {
                 SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
-                lstInstituciones = itemSincronizacionCOM.GetInfoTablaServerApi<T>(pNombreTabla);                
+                lstRegistros = itemSincronizacionCOM.GetInfoTablaServerApi<T>(pNombreTabla);                
             }
             catch (Exception ex)
             {
@@ -35,16 +35,16 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
                 throw;
             }
 
-            return lstInstituciones;
+            return lstRegistros;
         }
 
         T IServiceConsumer.ISincronizacionSC.ConsultarDescargaApi<T>(string pNombreTabla, int pIdConsolidado)
         {
-            T lstInstituciones = new T();
+            T itemDescarga = new T();
             try
             {
                 SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
-                lstInstituciones = itemSincronizacionCOM.ConsultarDescargaApi<T>(pNombreTabla, pIdConsolidado);
+                itemDescarga = itemSincronizacionCOM.ConsultarDescargaApi<T>(pNombreTabla, pIdConsolidado);
             }
             catch (Exception ex)
             {
@@ -52,23 +52,23 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
                 throw;
             }
 
-            return lstInstituciones;
+            return itemDescarga;
         }
 
         public List<VerificacionRazonSocialDTO> ConsultarRazonSocial<T>(VerificacionRazonSocialDTO pConsulta)
         {
-            List<VerificacionRazonSocialDTO> lstInstituciones = new List<VerificacionRazonSocialDTO>();
+            List<VerificacionRazonSocialDTO> lstRazonSocial = new List<VerificacionRazonSocialDTO>();
             try
             {
                 SincronizacionCOM itemSincronizacionCOM = new SincronizacionCOM();
-                lstInstituciones = itemSincronizacionCOM.ConsultarRazonSocial<VerificacionRazonSocialDTO>(pConsulta);
+                lstRazonSocial = itemSincronizacionCOM.ConsultarRazonSocial<VerificacionRazonSocialDTO>(pConsulta);
             }
             catch (Exception ex)
             {
                 Console.WriteLine(ex.Message);
                 throw;
             }            
-            return lstInstituciones;
+            return lstRazonSocial;
         }
 
         public string GuardartUltimaSincronizacionParametricaApi(string pNombreTablaParametrica)
