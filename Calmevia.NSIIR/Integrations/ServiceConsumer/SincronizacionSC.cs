@@ -88,8 +88,8 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
         {
             try
             {
-                bool falgSuccess = new SincronizacionCOM().IsOnline();
-                return falgSuccess.ToString();
+                bool flagSuccess = new SincronizacionCOM().IsOnline();
+                return flagSuccess.ToString();
             }
             catch (Exception e)
             {
