@@ -30,7 +30,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<List<TipoContacto>>(data);
-                objTipoContacto = (List<TipoContacto>)results;
+                objTipoContacto = results;
             }
             return objTipoContacto;
         }

@@ -30,7 +30,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<List<TipoDocumento>>(data);
-                objTipoDocumento = (List<TipoDocumento>)results;
+                objTipoDocumento = results;
             }
             return objTipoDocumento;
         }

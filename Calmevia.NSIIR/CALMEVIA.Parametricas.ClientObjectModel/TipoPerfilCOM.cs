@@ -30,7 +30,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<List<TipoPerfil>>(data);
-                objTipoPerfil = (List<TipoPerfil>)results;
+                objTipoPerfil = results;
             }
             return objTipoPerfil;
         }
@@ -44,7 +44,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<TipoPerfil>(data);
-                objTipoPerfil = (TipoPerfil)results;
+                objTipoPerfil = results;
             }
             return objTipoPerfil;
         }

@@ -30,7 +30,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<List<Tramite>>(data);
-                objTramite = (List<Tramite>)results;
+                objTramite = results;
             }
             return objTramite;
         }
@@ -43,7 +43,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             {
                 data = await response.Content.ReadAsStringAsync();
                 var results = JsonConvert.DeserializeObject<Tramite>(data);
-                objTramite = (Tramite)results;
+                objTramite = results;
             }
             return objTramite;
         }
