@@ -31,8 +31,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (result.IsSuccessStatusCode)
             {
                 jsonResponse = await result.Content.ReadAsStringAsync();
-                var data = JsonConvert.DeserializeObject<List<IdiomaParametricas>>(jsonResponse);
-                lEntity = data;
+                lEntity = JsonConvert.DeserializeObject<List<IdiomaParametricas>>(jsonResponse);
             }
             return lEntity;
         }

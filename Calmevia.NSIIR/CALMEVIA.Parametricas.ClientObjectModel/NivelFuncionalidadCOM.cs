@@ -31,8 +31,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (result.IsSuccessStatusCode)
             {
                 jsonResponse = await result.Content.ReadAsStringAsync();
-                var data = JsonConvert.DeserializeObject<List<NivelFuncionalidad>>(jsonResponse);
-                lEntity = data;
+                lEntity = JsonConvert.DeserializeObject<List<NivelFuncionalidad>>(jsonResponse);
             }
             return lEntity;
         }

@@ -45,8 +45,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
                     Response generics = JsonConvert.DeserializeObject<Response>(read.Result);
                     if (!generics.CodigoRespuesta.Equals("ERROR"))
                     {                        
-                        var listado = JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(generics.ContenidoRespuesta));
-                        return listado;
+                        return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(generics.ContenidoRespuesta));
                     }
                     else
                     {
@@ -112,8 +111,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
                         ja1.Add(joEach);
                     }
 
-                    var listado = JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
-                    return listado;
+                    return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
                 }
                 return null;
             }
@@ -169,8 +167,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
                         ja1.Add(joEach);
                     }
 
-                    var listado = JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
-                    return listado;
+                    return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
                 }
                 return null;
             }

@@ -29,8 +29,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<List<TipoContacto>>(data);
-                objTipoContacto = results;
+                objTipoContacto = JsonConvert.DeserializeObject<List<TipoContacto>>(data);
             }
             return objTipoContacto;
         }

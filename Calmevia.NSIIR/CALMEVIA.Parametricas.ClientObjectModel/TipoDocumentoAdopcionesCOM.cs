@@ -29,8 +29,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<List<TipoDocumento>>(data);
-                objTipoDocumento = results;
+                objTipoDocumento = JsonConvert.DeserializeObject<List<TipoDocumento>>(data);
             }
             return objTipoDocumento;
         }

@@ -29,8 +29,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<List<TipoPerfil>>(data);
-                objTipoPerfil = results;
+                objTipoPerfil = JsonConvert.DeserializeObject<List<TipoPerfil>>(data);
             }
             return objTipoPerfil;
         }
@@ -43,8 +42,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<TipoPerfil>(data);
-                objTipoPerfil = results;
+                objTipoPerfil = JsonConvert.DeserializeObject<TipoPerfil>(data);
             }
             return objTipoPerfil;
         }

@@ -29,8 +29,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<List<Tramite>>(data);
-                objTramite = results;
+                objTramite = JsonConvert.DeserializeObject<List<Tramite>>(data);
             }
             return objTramite;
         }
@@ -42,8 +41,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
             if (response.IsSuccessStatusCode)
             {
                 data = await response.Content.ReadAsStringAsync();
-                var results = JsonConvert.DeserializeObject<Tramite>(data);
-                objTramite = results;
+                objTramite = JsonConvert.DeserializeObject<Tramite>(data);
             }
             return objTramite;
         }
