@@ -25,7 +25,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
         }
 
         /// <summary>
-        /// Metodo que retorna la informacion de todas las parametricas y su registros activos del sistema
+        /// Metodo que retorna la informacion de todas las parametricas y sus registros activos del sistema
         /// </summary>
         /// <typeparam name="T">Entidad de respuesta esperada</typeparam>
         /// <returns>Listado de Parametricas</returns>
