@@ -26,7 +26,7 @@ namespace Calmevia.Seguridad.Entity
 
         #region CacheObjects
         /// <summary>
-        /// Objetos que se puedenc cargar en cache
+        /// Objetos que se pueden cargar en cache
         /// </summary>
         public enum CacheObjects
         {

@@ -4,7 +4,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
 {
     public class Boton
     {
-        #region Contructor
+        #region Constructor
         public Boton(bool pEsDescarga,bool pEsDisponible,EnumSincronizacion.Colores pColor)
         {
             EsDescarga = pEsDescarga;
@@ -12,7 +12,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
             Color = pColor;
             EsDisponible = pEsDisponible;
         }
-        #endregion Contructor
+        #endregion Constructor
 
         #region Propiedades
         /// <summary>

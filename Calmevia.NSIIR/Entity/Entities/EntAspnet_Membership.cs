@@ -6,7 +6,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace Calmevia.NSIIR.Entity.Entities
 {
     /// <summary>
-    /// Entidad que contiene la información de los paramestros de Membresia del Usuario
+    /// Entidad que contiene la información de los parametros de Membresia del Usuario
     /// </summary>
     [Table("SEG.Aspnet_Membership")]
     public partial class Aspnet_Membership
@@ -74,7 +74,7 @@ namespace Calmevia.NSIIR.Entity.Entities
         public string MensajeFallidoInicioSesion { get; set; }
 
         /// <summary>
-        /// Campo que almacena en el numero de fallidos de una aplicacion.
+        /// Campo que almacena el numero de fallidos de una aplicacion.
         /// </summary>
         [NotMapped]
         public int IntentosFallidosAdminApp { get; set; }

@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace Calmevia.NSIIR.Entity.Entities
 {
     /// <summary>
-    ///  Tabla que almcena la informacion de las verificaciones realizadas
+    ///  Tabla que almacena la informacion de las verificaciones realizadas
     /// </summary>
     [Table("Verificacion.VerVerificacion")]
     public partial class VerVerificacion

@@ -28,7 +28,7 @@ namespace Calmevia.NSIIR.Entity.Entities
         public System.DateTime? Fecha { get; set; }
         public TimeSpan? HoraInicial { get; set; }
 
-        // Descomposición de la propidad en sus primitivos para que Json pueda recomponer el objeto sin errores de serialización
+        // Descomposición de la propiedad en sus primitivos para que Json pueda recomponer el objeto sin errores de serialización
         // Fuente: http://stackoverflow.com/questions/9920131/json-net-unable-to-get-json-serializer-to-ignore-readonly-private-properties-a
         // Fuente: http://stackoverflow.com/questions/4543092/any-limitations-with-timespan-milliseconds-with-wcf-services
         // Fuente: http://stackoverflow.com/questions/7993265/wcf-returning-a-timespan-value-loses-some-of-the-properties
@@ -36,7 +36,7 @@ namespace Calmevia.NSIIR.Entity.Entities
 
         public TimeSpan? HoraFinal { get; set; }
 
-        // Descomposición de la propidad en sus primitivos para que Json pueda recomponer el objeto sin errores de serialización
+        // Descomposición de la propiedad en sus primitivos para que Json pueda recomponer el objeto sin errores de serialización
         // Fuente: http://stackoverflow.com/questions/9920131/json-net-unable-to-get-json-serializer-to-ignore-readonly-private-properties-a
         // Fuente: http://stackoverflow.com/questions/4543092/any-limitations-with-timespan-milliseconds-with-wcf-services
         // Fuente: http://stackoverflow.com/questions/7993265/wcf-returning-a-timespan-value-loses-some-of-the-properties

@@ -221,7 +221,7 @@ namespace Calmevia.NSIIR.Entity.Entities
 
         public virtual ICollection<UsuarioRol> UsuarioRol { get; set; }
         /// <summary>
-        /// Sessiones del usuario
+        /// Sesiones del usuario
         /// </summary>
         public virtual ICollection<MultipleSesiones> MultipleSesiones { get; set; }
 

@@ -18,7 +18,7 @@ namespace Calmevia.NSIIR.Entity.Enums
         }
 
         /// <summary>
-        /// Objetos que se puedenc cargar en cache
+        /// Objetos que se pueden cargar en cache
         /// </summary>
         public enum CacheObjects
         {
