@@ -162,8 +162,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
 
         private bool EsHabil(System.DayOfWeek pDia)
         {
-            var esHabil = true;
-            return esHabil;
+            return true;
         }
     }
 }

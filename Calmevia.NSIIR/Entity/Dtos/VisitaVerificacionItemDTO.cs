@@ -26,8 +26,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
         {
             get
             {
-                string result = FechaVerif.ToString(DATEFORMAT);
-                return result;
+                return FechaVerif.ToString(DATEFORMAT);
             }
         }
 
@@ -54,9 +53,8 @@ namespace Calmevia.NSIIR.Entity.Dtos
 
         public string ToFileName(string pExt)
         {
-            string result = NumeroVerifStr + "_" + FechaVerifStr + "_" + Nit
+            return NumeroVerifStr + "_" + FechaVerifStr + "_" + Nit
                 + "_" + RazonSocial + "." + pExt;
-            return result;
         }
     }
 }

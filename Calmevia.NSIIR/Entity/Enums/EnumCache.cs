@@ -10,9 +10,7 @@ namespace Calmevia.NSIIR.Entity.Enums
                 {
                     int cacheExpirationTimeInMinutes;
 
-                    cacheExpirationTimeInMinutes = int.TryParse(System.Configuration.ConfigurationManager.AppSettings["CacheExpirationTimeInMinutes"], out cacheExpirationTimeInMinutes) ? cacheExpirationTimeInMinutes : 1440;
-
-                    return cacheExpirationTimeInMinutes;
+                    return int.TryParse(System.Configuration.ConfigurationManager.AppSettings["CacheExpirationTimeInMinutes"], out cacheExpirationTimeInMinutes) ? cacheExpirationTimeInMinutes : 1440;
                 }
             }
         }
