@@ -70,11 +70,11 @@ namespace Calmevia.NSIIR.Entity.Dtos
                     }
                     if (d == 1)
                     {
-                        var isOk = GetDiaInicio();
+                        var diaInicio = GetDiaInicio();
 
-                        for (int h = 0; h <= isOk; h++)
+                        for (int h = 0; h <= diaInicio; h++)
                         {
-                            if (h == isOk)
+                            if (h == diaInicio)
                             {
                                 listaDias.Add(new DiaDTO
                                 {

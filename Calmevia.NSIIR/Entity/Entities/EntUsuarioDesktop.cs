@@ -36,7 +36,7 @@ namespace Calmevia.NSIIR.Entity.Entities
 
         public static UsuarioDesktop Make(Usuario pUsr)
         {
-            Aspnet_Membership host = pUsr.Aspnet_Membership?.FirstOrDefault();
+            Aspnet_Membership membership = pUsr.Aspnet_Membership?.FirstOrDefault();
             UsuarioDesktop rUsr = new UsuarioDesktop()
             {
                 IdUsuario = pUsr.IdUsuario,
@@ -48,8 +48,8 @@ namespace Calmevia.NSIIR.Entity.Entities
                 NombreRegional = pUsr.NombreRegional,
                 CodigoRegional = pUsr.CodigoRegional,
             };
-            rUsr.Login = host?.Login?.ToUpper();
-            rUsr.Clave = host?.Clave;
+            rUsr.Login = membership?.Login?.ToUpper();
+            rUsr.Clave = membership?.Clave;
             return rUsr;
         }
     }
