@@ -70,11 +70,11 @@ namespace Calmevia.NSIIR.Entity.Dtos
                     }
                     if (d == 1)
                     {
-                        var isOk = GetDiaInicio();
+                        var diaInicio = GetDiaInicio();
 
-                        for (int h = 0; h <= isOk; h++)
+                        for (int h = 0; h <= diaInicio; h++)
                         {
-                            if (h == isOk)
+                            if (h == diaInicio)
                             {
                                 listaDias.Add(new DiaDTO
                                 {
@@ -162,8 +162,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
 
         private bool EsHabil(System.DayOfWeek pDia)
         {
-            var esHabil = true;
-            return esHabil;
+            return true;
         }
     }
 }

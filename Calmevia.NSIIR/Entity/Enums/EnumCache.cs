@@ -10,15 +10,13 @@ namespace Calmevia.NSIIR.Entity.Enums
                 {
                     int cacheExpirationTimeInMinutes;
 
-                    cacheExpirationTimeInMinutes = int.TryParse(System.Configuration.ConfigurationManager.AppSettings["CacheExpirationTimeInMinutes"], out cacheExpirationTimeInMinutes) ? cacheExpirationTimeInMinutes : 1440;
-
-                    return cacheExpirationTimeInMinutes;
+                    return int.TryParse(System.Configuration.ConfigurationManager.AppSettings["CacheExpirationTimeInMinutes"], out cacheExpirationTimeInMinutes) ? cacheExpirationTimeInMinutes : 1440;
                 }
             }
         }
 
         /// <summary>
-        /// Objetos que se puedenc cargar en cache
+        /// Objetos que se pueden cargar en cache
         /// </summary>
         public enum CacheObjects
         {
