@@ -14,8 +14,8 @@ namespace Calmevia.NSIIR.DataAccess
             Configuration.ProxyCreationEnabled = false;
         }
 
-        public Context(String pConectionStrign)
-            : base(pConectionStrign)
+        public Context(String pConnectionString)
+            : base(pConnectionString)
         {
             Configuration.LazyLoadingEnabled = false;
             Configuration.ProxyCreationEnabled = false;
