@@ -575,7 +575,7 @@ namespace Calmevia.NSIIR.DataAccess
             pMb.Entity<BasesSalarialesNomina>()
                 .HasRequired(e => e.FactoresBasesSalarialesNomina)
                 .WithMany()
-                .Map(e => { e.MapKey(new string[] { "IdFactoresBasesSalarialesNomina" }); });
+                .Map(e => e.MapKey("IdFactoresBasesSalarialesNomina"));
             #endregion
 
             #region [BasesSalarialesBalance]
@@ -583,7 +583,7 @@ namespace Calmevia.NSIIR.DataAccess
             pMb.Entity<BasesSalarialesBalance>()
                 .HasRequired(e => e.FactoresBasesSalarialesBalance)
                 .WithMany()
-                .Map(e => { e.MapKey(new string[] { "IdFactoresBasesSalarialesBalance" }); });
+                .Map(e => e.MapKey("IdFactoresBasesSalarialesBalance"));
             #endregion
 
             #region [BasesSalarialesEjecucion]
@@ -591,7 +591,7 @@ namespace Calmevia.NSIIR.DataAccess
             pMb.Entity<BasesSalarialesEjecucion>()
                 .HasRequired(e => e.FactoresBasesSalarialesEjecucion)
                 .WithMany()
-                .Map(e => { e.MapKey(new string[] { "IdFactoresBasesEjecucionPresupuestal" }); });
+                .Map(e => e.MapKey("IdFactoresBasesEjecucionPresupuestal"));
 
             #endregion
 
