@@ -9,7 +9,7 @@ namespace Calmevia.NSIIR.DataAccess
     {
         public const string DefaultConnectionStringName = "DataBase";
 
-        public System.Collections.Generic.List<Entity.Dtos.FuncionariosDTO> GetFuncionariosSIREC(string pNombreRegional)
+        public List<FuncionariosDTO> GetFuncionariosSIREC(string pNombreRegional)
         {
             List<SQLiteParameter> listParam = new List<SQLiteParameter>();
             SQLiteParameter param = new SQLiteParameter { ParameterName = "@pNombreRegional", DbType = System.Data.DbType.String, Direction = System.Data.ParameterDirection.Input, Value = pNombreRegional };
@@ -45,7 +45,7 @@ namespace Calmevia.NSIIR.DataAccess
              , listParam.ToArray()).ToListAsync().Result;
         }
 
-        public System.Collections.Generic.List<Entity.Dtos.FuncionariosDTO> GetFuncionariosSIRECCodigo(string pCodRegional)
+        public List<FuncionariosDTO> GetFuncionariosSIRECCodigo(string pCodRegional)
         {
             List<SQLiteParameter> listParam = new List<SQLiteParameter>();
             SQLiteParameter param = new SQLiteParameter { ParameterName = "@pCodRegional", DbType = System.Data.DbType.String, Direction = System.Data.ParameterDirection.Input, Value = pCodRegional };
