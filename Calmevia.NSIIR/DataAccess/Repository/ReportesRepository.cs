@@ -64,7 +64,7 @@ namespace Calmevia.NSIIR.DataAccess.Repository
         public List<RRepReprogramaciones> Reprogramaciones(QRepReprogramaciones pQ)
         {
             var vVisitas = Contexto.VisitaVerificacion.Where(v => (v.ProgramacionVisita.FechaModificaServer != null || v.ProgramacionVisita.UsuarioModificaServer != null)
-                && Contexto.Asesores.Any(a => a.IdRegionalAsesor == pQ.IdRegional && (long)a.IdAsesor == v.ProgramacionVisita.IdAsesor));
+                && Contexto.Asesores.Any(a => a.IdRegionalAsesor == pQ.IdRegional && a.IdAsesor == v.ProgramacionVisita.IdAsesor));
             return Visitas(vVisitas, null).Select(x => new RRepReprogramaciones
             {
                 NumeroVerificacion = x.NumeroVerificacion,
