@@ -12,11 +12,11 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
 {
     public class ProgramacionVisitasController : ApiController
     {
-        private IProgramacionVisitasBLL vPlanearVerificacionBLL;
+        private IProgramacionVisitasBLL vProgramacionVisitasBLL;
 
-        public ProgramacionVisitasController(IProgramacionVisitasBLL pPlanearVerificacionBLL)
+        public ProgramacionVisitasController(IProgramacionVisitasBLL pProgramacionVisitasBLL)
         {
-            vPlanearVerificacionBLL = pPlanearVerificacionBLL;
+            vProgramacionVisitasBLL = pProgramacionVisitasBLL;
         }
 
 
@@ -30,7 +30,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int GuardaVisitas(ProgramacionVisitaDTO pV)
         {
-            return vPlanearVerificacionBLL.GuardaVisitas(pV);
+            return vProgramacionVisitasBLL.GuardaVisitas(pV);
         }
 
 
@@ -48,7 +48,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
             string phoraInicial = pRquest.phoraInicial;
             string phoraFinal = pRquest.phoraFinal;
             long pIdusuario = pRquest.pIdusuario;
-            return vPlanearVerificacionBLL.ValidarDisponibilidadxHora(pId, pFecha, phoraInicial, phoraFinal, pIdusuario);
+            return vProgramacionVisitasBLL.ValidarDisponibilidadxHora(pId, pFecha, phoraInicial, phoraFinal, pIdusuario);
         }
 
 
@@ -61,7 +61,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ReprogramarVisitas(ProgramacionVisitaDTO pV)
         {
-            return vPlanearVerificacionBLL.ReprogramarVisitas(pV);
+            return vProgramacionVisitasBLL.ReprogramarVisitas(pV);
         }
 
         [HttpPost]
@@ -73,7 +73,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
 
             string pUser = pRquest.pUser;
             DateTime pFecha = pRquest.pFecha;
-            return vPlanearVerificacionBLL.ValidarProgramacionxDiaEdita(pFecha, pUser);
+            return vProgramacionVisitasBLL.ValidarProgramacionxDiaEdita(pFecha, pUser);
         }
 
         [HttpPost]
@@ -84,7 +84,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         {
             string pUser = pRquest.pUser;
             DateTime pFecha = pRquest.pFecha;
-            return vPlanearVerificacionBLL.ValidarProgramacionxDia(pFecha, pUser);
+            return vProgramacionVisitasBLL.ValidarProgramacionxDia(pFecha, pUser);
         }
 
 
@@ -95,7 +95,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(dynamic pRquest)
         {
             long pIdAsesor= Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
-           return  vPlanearVerificacionBLL.ConsultarRazonSocialCU29(pIdAsesor);
+           return  vProgramacionVisitasBLL.ConsultarRazonSocialCU29(pIdAsesor);
         }
 
         [HttpPost]
@@ -104,7 +104,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocial()
         {
-            return vPlanearVerificacionBLL.ConsultarRazonSocial();
+            return vProgramacionVisitasBLL.ConsultarRazonSocial();
         }
 
         [HttpPost]
@@ -114,7 +114,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public IHttpActionResult ConsultarProgramacionVisitas(dynamic pRquest)
         {
             int pId = Convert.ToInt32(pRquest.pId);
-               return Ok( vPlanearVerificacionBLL.ConsultarProgramacionVisitas(pId));
+               return Ok( vProgramacionVisitasBLL.ConsultarProgramacionVisitas(pId));
         }
 
 
@@ -125,7 +125,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public int ValidarConsolidadoUgpp(dynamic pRquest)
         {
             int idRazon = Convert.ToInt32(pRquest.pIdRazon); ;
-            return vPlanearVerificacionBLL.ValidarConsolidadoUgpp(idRazon);
+            return vProgramacionVisitasBLL.ValidarConsolidadoUgpp(idRazon);
         }
 
         [HttpPost]
@@ -136,7 +136,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         {
             long pidUsuario = Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
             int pidRazon = Convert.ToInt32(Convert.ToInt32(pRquest.pIdRazon)) ;
-            return vPlanearVerificacionBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
+            return vProgramacionVisitasBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
         }
 
 
@@ -148,7 +148,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         {
             int pAnio =Convert.ToInt32( Convert.ToInt32(pRquest.pAnio));
             int pMes =Convert.ToInt32(Convert.ToInt32( pRquest.pMes));
-            return vPlanearVerificacionBLL.ConsultarVisitas( pAnio, pMes);
+            return vProgramacionVisitasBLL.ConsultarVisitas( pAnio, pMes);
         }
 
 
@@ -165,7 +165,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
             DateTime? pFecha= (pRquest.pFecha!=null)? Convert.ToDateTime(pRquest.pFecha): (DateTime?)null ;
 
 
-            return vPlanearVerificacionBLL.ConsultarVisitasRegistroxAnio(pAnio, pMes,pAsesor, pFecha);
+            return vProgramacionVisitasBLL.ConsultarVisitasRegistroxAnio(pAnio, pMes,pAsesor, pFecha);
         }
 
 
@@ -179,7 +179,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         {
             string pfecha = pRquest.pFecha;
             long pIdusuario = pRquest.pIdUsuario;
-            return vPlanearVerificacionBLL.ValidarDisponibilidadxDia(pfecha, pIdusuario);
+            return vProgramacionVisitasBLL.ValidarDisponibilidadxDia(pfecha, pIdusuario);
         }
 
 
@@ -195,7 +195,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
             long pAsesor = Convert.ToInt64(pRquest.pIdAsesor);
             DateTime? pFecha = (pRquest.pFecha != null)? Convert.ToDateTime(pRquest.pFecha) : (DateTime?)null;
             
-            return vPlanearVerificacionBLL.ConsultarVisitasRegistro(pIdRegional, pAsesor, pAnio, pMes, pFecha);
+            return vProgramacionVisitasBLL.ConsultarVisitasRegistro(pIdRegional, pAsesor, pAnio, pMes, pFecha);
          
         }
 
@@ -212,7 +212,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
             long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)):(long?)null;
             string pIdRegional = (pRquest.pIdRegional != null)? Convert.ToString(pRquest.pIdRegional) : null;
 
-            return vPlanearVerificacionBLL.ConsultarDisponibilidadDias( pAnio,  pMes,  pIdAsesor,  pIdRegional);
+            return vProgramacionVisitasBLL.ConsultarDisponibilidadDias( pAnio,  pMes,  pIdAsesor,  pIdRegional);
         }
 
 
@@ -223,7 +223,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public List<DiaDTO> ConsultarDiasFestivos(dynamic pRquest)
         {
             int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
-            return vPlanearVerificacionBLL.ConsultarDiasFestivos(pAnio);
+            return vProgramacionVisitasBLL.ConsultarDiasFestivos(pAnio);
         }
 
         [HttpPost]
@@ -237,7 +237,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
             long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)) : (long?)null;
             string pIdRegional = (pRquest.pIdRegional != null) ? Convert.ToString(pRquest.pIdRegional) : null;
 
-            return vPlanearVerificacionBLL.ConsultarDiasVencidos(pAnio, pMes, pIdAsesor, pIdRegional);
+            return vProgramacionVisitasBLL.ConsultarDiasVencidos(pAnio, pMes, pIdAsesor, pIdRegional);
         }
 
 
@@ -251,7 +251,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public int SetProgramacion(int pDia, int pMes, int pAnio, string pDescripcion)
         {
 
-            return vPlanearVerificacionBLL.SetProgramacion( pDia,  pMes,  pAnio,  pDescripcion,null,null);
+            return vProgramacionVisitasBLL.SetProgramacion( pDia,  pMes,  pAnio,  pDescripcion,null,null);
         }
 
 
@@ -265,7 +265,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         public int SetProgramacionConHora(int pDia, int pMes, int pAnio, string pDescripcion,string pHoraIni, string pHoraFin)
         {
 
-            return vPlanearVerificacionBLL.SetProgramacion(pDia, pMes, pAnio, pDescripcion, pHoraIni, pHoraFin);
+            return vProgramacionVisitasBLL.SetProgramacion(pDia, pMes, pAnio, pDescripcion, pHoraIni, pHoraFin);
         }
     }
 }
