@@ -94,7 +94,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(dynamic pRquest)
         {
-            long pIdAsesor= Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
+            long pIdAsesor= Convert.ToInt64(pRquest.pIdUsuario);
            return  vProgramacionVisitasBLL.ConsultarRazonSocialCU29(pIdAsesor);
         }
 
@@ -134,8 +134,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ValidarRazonSocialxEvento(dynamic pRquest)
         {
-            long pidUsuario = Convert.ToInt64(Convert.ToInt64(pRquest.pIdUsuario));
-            int pidRazon = Convert.ToInt32(Convert.ToInt32(pRquest.pIdRazon)) ;
+            long pidUsuario = Convert.ToInt64(pRquest.pIdUsuario);
+            int pidRazon = Convert.ToInt32(pRquest.pIdRazon) ;
             return vProgramacionVisitasBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
         }
 
@@ -146,8 +146,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<ProgramacionVisita> ConsultarVisitas(dynamic pRquest)
         {
-            int pAnio =Convert.ToInt32( Convert.ToInt32(pRquest.pAnio));
-            int pMes =Convert.ToInt32(Convert.ToInt32( pRquest.pMes));
+            int pAnio =Convert.ToInt32(pRquest.pAnio);
+            int pMes =Convert.ToInt32(pRquest.pMes);
             return vProgramacionVisitasBLL.ConsultarVisitas( pAnio, pMes);
         }
 
@@ -159,8 +159,8 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<ProgramacionVisitaDTO> ConsultarVisitasRegistroxAnio(dynamic pRquest)
         {
-            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
-            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
+            int pAnio = Convert.ToInt32(pRquest.pAnio);
+            int pMes = Convert.ToInt32(pRquest.pMes);
             long pAsesor= Convert.ToInt64(pRquest.pAsesor);
             DateTime? pFecha= (pRquest.pFecha!=null)? Convert.ToDateTime(pRquest.pFecha): (DateTime?)null ;
 
@@ -189,9 +189,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<ProgramacionVisitaDTO> ConsultarVisitasRegistro(dynamic pRquest)
         {
-            int? pAnio = (pRquest.pAnio != null) ? Convert.ToInt32(Convert.ToInt32(pRquest.pAnio)) : (int?)null;
-            int? pMes = (pRquest.pMes != null) ? Convert.ToInt32(Convert.ToInt32(pRquest.pMes)) : (int?)null;
-            string pIdRegional = Convert.ToString(Convert.ToString(pRquest.pIdRegional));
+            int? pAnio = (pRquest.pAnio != null) ? Convert.ToInt32(pRquest.pAnio) : (int?)null;
+            int? pMes = (pRquest.pMes != null) ? Convert.ToInt32(pRquest.pMes) : (int?)null;
+            string pIdRegional = Convert.ToString(pRquest.pIdRegional);
             long pAsesor = Convert.ToInt64(pRquest.pIdAsesor);
             DateTime? pFecha = (pRquest.pFecha != null)? Convert.ToDateTime(pRquest.pFecha) : (DateTime?)null;
             
@@ -207,9 +207,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<DiaDTO> ConsultarDisponibilidadDias(dynamic pRquest)
         {
-            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
-            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
-            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)):(long?)null;
+            int pAnio = Convert.ToInt32(pRquest.pAnio);
+            int pMes = Convert.ToInt32(pRquest.pMes);
+            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(pRquest.pIdAsesor):(long?)null;
             string pIdRegional = (pRquest.pIdRegional != null)? Convert.ToString(pRquest.pIdRegional) : null;
 
             return vProgramacionVisitasBLL.ConsultarDisponibilidadDias( pAnio,  pMes,  pIdAsesor,  pIdRegional);
@@ -222,7 +222,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<DiaDTO> ConsultarDiasFestivos(dynamic pRquest)
         {
-            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
+            int pAnio = Convert.ToInt32(pRquest.pAnio);
             return vProgramacionVisitasBLL.ConsultarDiasFestivos(pAnio);
         }
 
@@ -232,9 +232,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public List<DiaDTO> ConsultarDiasVencidos(dynamic pRquest)
         {
-            int pAnio = Convert.ToInt32(Convert.ToInt32(pRquest.pAnio));
-            int pMes = Convert.ToInt32(Convert.ToInt32(pRquest.pMes));
-            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(Convert.ToInt64(pRquest.pIdAsesor)) : (long?)null;
+            int pAnio = Convert.ToInt32(pRquest.pAnio);
+            int pMes = Convert.ToInt32(pRquest.pMes);
+            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(pRquest.pIdAsesor) : (long?)null;
             string pIdRegional = (pRquest.pIdRegional != null) ? Convert.ToString(pRquest.pIdRegional) : null;
 
             return vProgramacionVisitasBLL.ConsultarDiasVencidos(pAnio, pMes, pIdAsesor, pIdRegional);
