@@ -41,13 +41,13 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarDisponibilidadxHora")]
         [AllowAnonymous]
-        public int ValidarDisponibilidadxHora(dynamic pRquest)
+        public int ValidarDisponibilidadxHora(dynamic pRequest)
         {
-            int pId = pRquest.pId;
-            string pFecha = pRquest.pFecha;
-            string phoraInicial = pRquest.phoraInicial;
-            string phoraFinal = pRquest.phoraFinal;
-            long pIdusuario = pRquest.pIdusuario;
+            int pId = pRequest.pId;
+            string pFecha = pRequest.pFecha;
+            string phoraInicial = pRequest.phoraInicial;
+            string phoraFinal = pRequest.phoraFinal;
+            long pIdusuario = pRequest.pIdusuario;
             return vProgramacionVisitasBLL.ValidarDisponibilidadxHora(pId, pFecha, phoraInicial, phoraFinal, pIdusuario);
         }
 
@@ -68,11 +68,11 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarProgramacionxDiaEdita")]
         [AllowAnonymous]
-        public int ValidarProgramacionxDiaEdita(dynamic pRquest)
+        public int ValidarProgramacionxDiaEdita(dynamic pRequest)
         {
 
-            string pUser = pRquest.pUser;
-            DateTime pFecha = pRquest.pFecha;
+            string pUser = pRequest.pUser;
+            DateTime pFecha = pRequest.pFecha;
             return vProgramacionVisitasBLL.ValidarProgramacionxDiaEdita(pFecha, pUser);
         }
 
@@ -80,10 +80,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarProgramacionxDia")]
         [AllowAnonymous]
-        public int ValidarProgramacionxDia(dynamic pRquest)
+        public int ValidarProgramacionxDia(dynamic pRequest)
         {
-            string pUser = pRquest.pUser;
-            DateTime pFecha = pRquest.pFecha;
+            string pUser = pRequest.pUser;
+            DateTime pFecha = pRequest.pFecha;
             return vProgramacionVisitasBLL.ValidarProgramacionxDia(pFecha, pUser);
         }
 
@@ -92,9 +92,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarRazonSocialCU29")]
         [AllowAnonymous]
-        public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(dynamic pRquest)
+        public List<InformacionInexactosNuevoUGPPDTO> ConsultarRazonSocialCU29(dynamic pRequest)
         {
-            long pIdAsesor= Convert.ToInt64(pRquest.pIdUsuario);
+            long pIdAsesor= Convert.ToInt64(pRequest.pIdUsuario);
            return  vProgramacionVisitasBLL.ConsultarRazonSocialCU29(pIdAsesor);
         }
 
@@ -111,9 +111,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarProgramacionVisitas")]
         [AllowAnonymous]
-        public IHttpActionResult ConsultarProgramacionVisitas(dynamic pRquest)
+        public IHttpActionResult ConsultarProgramacionVisitas(dynamic pRequest)
         {
-            int pId = Convert.ToInt32(pRquest.pId);
+            int pId = Convert.ToInt32(pRequest.pId);
                return Ok( vProgramacionVisitasBLL.ConsultarProgramacionVisitas(pId));
         }
 
@@ -122,9 +122,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarConsolidadoUgpp")]
         [AllowAnonymous]
-        public int ValidarConsolidadoUgpp(dynamic pRquest)
+        public int ValidarConsolidadoUgpp(dynamic pRequest)
         {
-            int idRazon = Convert.ToInt32(pRquest.pIdRazon); ;
+            int idRazon = Convert.ToInt32(pRequest.pIdRazon); ;
             return vProgramacionVisitasBLL.ValidarConsolidadoUgpp(idRazon);
         }
 
@@ -132,10 +132,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarRazonSocialxEvento")]
         [AllowAnonymous]
-        public int ValidarRazonSocialxEvento(dynamic pRquest)
+        public int ValidarRazonSocialxEvento(dynamic pRequest)
         {
-            long pidUsuario = Convert.ToInt64(pRquest.pIdUsuario);
-            int pidRazon = Convert.ToInt32(pRquest.pIdRazon) ;
+            long pidUsuario = Convert.ToInt64(pRequest.pIdUsuario);
+            int pidRazon = Convert.ToInt32(pRequest.pIdRazon) ;
             return vProgramacionVisitasBLL.ValidarRazonSocialxEvento(pidUsuario, pidRazon);
         }
 
@@ -144,10 +144,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarVisitas")]
         [AllowAnonymous]
-        public List<ProgramacionVisita> ConsultarVisitas(dynamic pRquest)
+        public List<ProgramacionVisita> ConsultarVisitas(dynamic pRequest)
         {
-            int pAnio =Convert.ToInt32(pRquest.pAnio);
-            int pMes =Convert.ToInt32(pRquest.pMes);
+            int pAnio =Convert.ToInt32(pRequest.pAnio);
+            int pMes =Convert.ToInt32(pRequest.pMes);
             return vProgramacionVisitasBLL.ConsultarVisitas( pAnio, pMes);
         }
 
@@ -157,12 +157,12 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarVisitasRegistroxAnio")]
         [AllowAnonymous]
-        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistroxAnio(dynamic pRquest)
+        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistroxAnio(dynamic pRequest)
         {
-            int pAnio = Convert.ToInt32(pRquest.pAnio);
-            int pMes = Convert.ToInt32(pRquest.pMes);
-            long pAsesor= Convert.ToInt64(pRquest.pAsesor);
-            DateTime? pFecha= (pRquest.pFecha!=null)? Convert.ToDateTime(pRquest.pFecha): (DateTime?)null ;
+            int pAnio = Convert.ToInt32(pRequest.pAnio);
+            int pMes = Convert.ToInt32(pRequest.pMes);
+            long pAsesor= Convert.ToInt64(pRequest.pAsesor);
+            DateTime? pFecha= (pRequest.pFecha!=null)? Convert.ToDateTime(pRequest.pFecha): (DateTime?)null ;
 
 
             return vProgramacionVisitasBLL.ConsultarVisitasRegistroxAnio(pAnio, pMes,pAsesor, pFecha);
@@ -175,10 +175,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ValidarDisponibilidadxDia")]
         [AllowAnonymous]
-        public int ValidarDisponibilidadxDia(dynamic pRquest)
+        public int ValidarDisponibilidadxDia(dynamic pRequest)
         {
-            string pfecha = pRquest.pFecha;
-            long pIdusuario = pRquest.pIdUsuario;
+            string pfecha = pRequest.pFecha;
+            long pIdusuario = pRequest.pIdUsuario;
             return vProgramacionVisitasBLL.ValidarDisponibilidadxDia(pfecha, pIdusuario);
         }
 
@@ -187,13 +187,13 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarVisitasRegistro")]
         [AllowAnonymous]
-        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistro(dynamic pRquest)
+        public List<ProgramacionVisitaDTO> ConsultarVisitasRegistro(dynamic pRequest)
         {
-            int? pAnio = (pRquest.pAnio != null) ? Convert.ToInt32(pRquest.pAnio) : (int?)null;
-            int? pMes = (pRquest.pMes != null) ? Convert.ToInt32(pRquest.pMes) : (int?)null;
-            string pIdRegional = Convert.ToString(pRquest.pIdRegional);
-            long pAsesor = Convert.ToInt64(pRquest.pIdAsesor);
-            DateTime? pFecha = (pRquest.pFecha != null)? Convert.ToDateTime(pRquest.pFecha) : (DateTime?)null;
+            int? pAnio = (pRequest.pAnio != null) ? Convert.ToInt32(pRequest.pAnio) : (int?)null;
+            int? pMes = (pRequest.pMes != null) ? Convert.ToInt32(pRequest.pMes) : (int?)null;
+            string pIdRegional = Convert.ToString(pRequest.pIdRegional);
+            long pAsesor = Convert.ToInt64(pRequest.pIdAsesor);
+            DateTime? pFecha = (pRequest.pFecha != null)? Convert.ToDateTime(pRequest.pFecha) : (DateTime?)null;
             
             return vProgramacionVisitasBLL.ConsultarVisitasRegistro(pIdRegional, pAsesor, pAnio, pMes, pFecha);
          
@@ -205,12 +205,12 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarDisponibilidadDias")]
         [AllowAnonymous]
-        public List<DiaDTO> ConsultarDisponibilidadDias(dynamic pRquest)
+        public List<DiaDTO> ConsultarDisponibilidadDias(dynamic pRequest)
         {
-            int pAnio = Convert.ToInt32(pRquest.pAnio);
-            int pMes = Convert.ToInt32(pRquest.pMes);
-            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(pRquest.pIdAsesor):(long?)null;
-            string pIdRegional = (pRquest.pIdRegional != null)? Convert.ToString(pRquest.pIdRegional) : null;
+            int pAnio = Convert.ToInt32(pRequest.pAnio);
+            int pMes = Convert.ToInt32(pRequest.pMes);
+            long? pIdAsesor = (pRequest.pIdAsesor != null) ? Convert.ToInt64(pRequest.pIdAsesor):(long?)null;
+            string pIdRegional = (pRequest.pIdRegional != null)? Convert.ToString(pRequest.pIdRegional) : null;
 
             return vProgramacionVisitasBLL.ConsultarDisponibilidadDias( pAnio,  pMes,  pIdAsesor,  pIdRegional);
         }
@@ -220,9 +220,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarDiasFestivos")]
         [AllowAnonymous]
-        public List<DiaDTO> ConsultarDiasFestivos(dynamic pRquest)
+        public List<DiaDTO> ConsultarDiasFestivos(dynamic pRequest)
         {
-            int pAnio = Convert.ToInt32(pRquest.pAnio);
+            int pAnio = Convert.ToInt32(pRequest.pAnio);
             return vProgramacionVisitasBLL.ConsultarDiasFestivos(pAnio);
         }
 
@@ -230,12 +230,12 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/ProgramacionVisitas/ConsultarDiasVencidos")]
         [AllowAnonymous]
-        public List<DiaDTO> ConsultarDiasVencidos(dynamic pRquest)
+        public List<DiaDTO> ConsultarDiasVencidos(dynamic pRequest)
         {
-            int pAnio = Convert.ToInt32(pRquest.pAnio);
-            int pMes = Convert.ToInt32(pRquest.pMes);
-            long? pIdAsesor = (pRquest.pIdAsesor != null) ? Convert.ToInt64(pRquest.pIdAsesor) : (long?)null;
-            string pIdRegional = (pRquest.pIdRegional != null) ? Convert.ToString(pRquest.pIdRegional) : null;
+            int pAnio = Convert.ToInt32(pRequest.pAnio);
+            int pMes = Convert.ToInt32(pRequest.pMes);
+            long? pIdAsesor = (pRequest.pIdAsesor != null) ? Convert.ToInt64(pRequest.pIdAsesor) : (long?)null;
+            string pIdRegional = (pRequest.pIdRegional != null) ? Convert.ToString(pRequest.pIdRegional) : null;
 
             return vProgramacionVisitasBLL.ConsultarDiasVencidos(pAnio, pMes, pIdAsesor, pIdRegional);
         }

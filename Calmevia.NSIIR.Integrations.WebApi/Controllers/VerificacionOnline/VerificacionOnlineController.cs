@@ -24,13 +24,13 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarVerificacion")]
         [AllowAnonymous]
-        public List<RazonSocialDTO> ConsultarVerificacion(dynamic pRquest)
+        public List<RazonSocialDTO> ConsultarVerificacion(dynamic pRequest)
         {
-            string pRegional = Convert.ToString(pRquest.pRegional);
-            int? pIdAnio = (pRquest.pIdAnio != null) ? Convert.ToInt32(pRquest.pIdAnio) : (int?)null;
-            int? pIdMes = (pRquest.pIdMes != null) ? Convert.ToInt32(pRquest.pIdMes) : (int?)null;
-            DateTime? pFecha = (pRquest.pFecha != null) ? Convert.ToDateTime(pRquest.pFecha) : (DateTime?)null;
-            long pIdUsuario = Convert.ToInt64(pRquest.pIdUsuario);
+            string pRegional = Convert.ToString(pRequest.pRegional);
+            int? pIdAnio = (pRequest.pIdAnio != null) ? Convert.ToInt32(pRequest.pIdAnio) : (int?)null;
+            int? pIdMes = (pRequest.pIdMes != null) ? Convert.ToInt32(pRequest.pIdMes) : (int?)null;
+            DateTime? pFecha = (pRequest.pFecha != null) ? Convert.ToDateTime(pRequest.pFecha) : (DateTime?)null;
+            long pIdUsuario = Convert.ToInt64(pRequest.pIdUsuario);
             return vVerificacionOnlineBLL.ConsultarVerificacion(pRegional, pIdAnio, pIdMes, pFecha, pIdUsuario: pIdUsuario);
         }
 
@@ -41,9 +41,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarVerificacionxRazonSocial")]
         [AllowAnonymous]
-        public InformacionInexactosNuevoUGPPDTO ConsultarVerificacionxRazonSocial(dynamic pRquest)
+        public InformacionInexactosNuevoUGPPDTO ConsultarVerificacionxRazonSocial(dynamic pRequest)
         {
-            int pId = Convert.ToInt32(pRquest.pId);
+            int pId = Convert.ToInt32(pRequest.pId);
             return vVerificacionOnlineBLL.ConsultarVerificacionxRazonSocial(pId);
         }
 
@@ -110,10 +110,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarNumeroVerificacion")]
         [AllowAnonymous]
-        public decimal ConsultarNumeroVerificacion(dynamic pRquest)
+        public decimal ConsultarNumeroVerificacion(dynamic pRequest)
         {
-            int pIdVisitaVerificacion = Convert.ToInt32(pRquest.pIdVisitaVerificacion);
-            int? pIdProgramacionVisita = (pRquest.pIdProgramacionVisita != null) ? Convert.ToInt32(pRquest.pIdProgramacionVisita) : (int?)null;
+            int pIdVisitaVerificacion = Convert.ToInt32(pRequest.pIdVisitaVerificacion);
+            int? pIdProgramacionVisita = (pRequest.pIdProgramacionVisita != null) ? Convert.ToInt32(pRequest.pIdProgramacionVisita) : (int?)null;
             return vVerificacionOnlineBLL.ConsultarNumeroVerificacion(pIdVisitaVerificacion, pIdProgramacionVisita);
         }
 
@@ -121,9 +121,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/CrearNumeroVerificacion")]
         [AllowAnonymous]
-        public decimal CrearNumeroVerificacion(dynamic pRquest)
+        public decimal CrearNumeroVerificacion(dynamic pRequest)
         {
-            int? pRegional = (pRquest.pRegional != null) ? Convert.ToInt32(pRquest.pRegional) : (int?)null;
+            int? pRegional = (pRequest.pRegional != null) ? Convert.ToInt32(pRequest.pRegional) : (int?)null;
             return vVerificacionOnlineBLL.CrearNumeroVerificacion(pRegional);
         }
 
@@ -131,12 +131,12 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarVerificacionesAjustes")]
         [AllowAnonymous]
-        public List<DatosVerificacionDTO> ConsultarVerificacionesAjustes(dynamic pRquest)
+        public List<DatosVerificacionDTO> ConsultarVerificacionesAjustes(dynamic pRequest)
         {
-            string pIdIdentificacion = Convert.ToString(pRquest.pIdIdentificacion);
-            string pIdRazonSocial = Convert.ToString(pRquest.pIdRazonSocial);
-            string pIdNumeroVerificacion = Convert.ToString(pRquest.pIdNumeroVerificacion);
-            long pIdUsuario = Convert.ToInt64(pRquest.pIdUsuario);
+            string pIdIdentificacion = Convert.ToString(pRequest.pIdIdentificacion);
+            string pIdRazonSocial = Convert.ToString(pRequest.pIdRazonSocial);
+            string pIdNumeroVerificacion = Convert.ToString(pRequest.pIdNumeroVerificacion);
+            long pIdUsuario = Convert.ToInt64(pRequest.pIdUsuario);
             return vVerificacionOnlineBLL.ConsultarVerificacionesAjustes(pIdIdentificacion, pIdRazonSocial, pIdNumeroVerificacion, pIdUsuario: pIdUsuario);
         }
 
@@ -144,9 +144,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarAjustesPorVerificacion")]
         [AllowAnonymous]
-        public AjustesVerificacionDTO ConsultarAjustesPorVerificacion(dynamic pRquest)
+        public AjustesVerificacionDTO ConsultarAjustesPorVerificacion(dynamic pRequest)
         {
-            int pIdVisitaVerificacion = Convert.ToInt32(pRquest.pIdVisitaVerificacion);
+            int pIdVisitaVerificacion = Convert.ToInt32(pRequest.pIdVisitaVerificacion);
             return vVerificacionOnlineBLL.ConsultarAjustesPorVerificacion(pIdVisitaVerificacion);
         }
 
@@ -172,17 +172,17 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarAjustesRegistrados")]
         [AllowAnonymous]
-        public List<DatosVerificacionDTO> ConsultarAjustesRegistrados(dynamic pRquest)
+        public List<DatosVerificacionDTO> ConsultarAjustesRegistrados(dynamic pRequest)
         {
-            string pRegional = Convert.ToString(pRquest.pRegional);
-            string pIdentificacion = Convert.ToString(pRquest.pIdentificacion);
-            string pRazonSocial = Convert.ToString(pRquest.pRazonSocial);
-            string pNumeroVerificacion = Convert.ToString(pRquest.pNumeroVerificacion);
-            string pEstadoVerificacion = Convert.ToString(pRquest.pEstadoVerificacion);
-            int? pEstadoSolicitud = (pRquest.pEstadoSolicitud != null) ? Convert.ToInt32(pRquest.pEstadoSolicitud) : (int?)null;
-            DateTime pFechaInicial = Convert.ToDateTime(pRquest.pFechaInicial);
-            DateTime pFechaFinal = Convert.ToDateTime(pRquest.pFechaFinal);
-            long pIdUsuario = Convert.ToInt64(pRquest.pIdUsuario);
+            string pRegional = Convert.ToString(pRequest.pRegional);
+            string pIdentificacion = Convert.ToString(pRequest.pIdentificacion);
+            string pRazonSocial = Convert.ToString(pRequest.pRazonSocial);
+            string pNumeroVerificacion = Convert.ToString(pRequest.pNumeroVerificacion);
+            string pEstadoVerificacion = Convert.ToString(pRequest.pEstadoVerificacion);
+            int? pEstadoSolicitud = (pRequest.pEstadoSolicitud != null) ? Convert.ToInt32(pRequest.pEstadoSolicitud) : (int?)null;
+            DateTime pFechaInicial = Convert.ToDateTime(pRequest.pFechaInicial);
+            DateTime pFechaFinal = Convert.ToDateTime(pRequest.pFechaFinal);
+            long pIdUsuario = Convert.ToInt64(pRequest.pIdUsuario);
             return vVerificacionOnlineBLL.ConsultarAjustesRegistrados(pRegional, pIdentificacion, pRazonSocial, pNumeroVerificacion, pEstadoVerificacion, pEstadoSolicitud, pFechaInicial, pFechaFinal, pIdUsuario);
         }
 
@@ -190,9 +190,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.VerificacionOnline
         [EnableCors(origins: "*", headers: "*", methods: "*")]
         [Route("api/VerificacionOnline/ConsultarAjustesRegistradosPorVerificacion")]
         [AllowAnonymous]
-        public DatosVerificacionDTO ConsultarAjustesRegistradosPorVerificacion(dynamic pRquest)
+        public DatosVerificacionDTO ConsultarAjustesRegistradosPorVerificacion(dynamic pRequest)
         {
-            int pIdVisitaVerificacion = Convert.ToInt32(pRquest.pIdVisitaVerificacion);
+            int pIdVisitaVerificacion = Convert.ToInt32(pRequest.pIdVisitaVerificacion);
             return vVerificacionOnlineBLL.ConsultarAjustesRegistradosPorVerificacion(pIdVisitaVerificacion);
         }
     }
