@@ -124,7 +124,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ProgramacionVisitas
         [AllowAnonymous]
         public int ValidarConsolidadoUgpp(dynamic pRequest)
         {
-            int idRazon = Convert.ToInt32(pRequest.pIdRazon); ;
+            int idRazon = Convert.ToInt32(pRequest.pIdRazon);
             return vProgramacionVisitasBLL.ValidarConsolidadoUgpp(idRazon);
         }
 
