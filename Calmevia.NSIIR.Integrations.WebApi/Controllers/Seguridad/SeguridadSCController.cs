@@ -40,7 +40,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Seguridad
         /// Obtiene los usuarios de un rol
         /// </summary>
         /// <param name="pCodigo">Codigo usuario</param>
-        /// <param name="pUsuario">Nombre del rol</param>
+        /// <param name="pNombreRol">Nombre del rol</param>
         /// <param name="pIdAplicacion">Id aplicacion</param>
         /// <param name="pCodigoRegional">Codigo regional</param>
         [AllowAnonymous]
@@ -50,10 +50,10 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.Seguridad
         public List<Usuario> GetUsuarioPorRol(dynamic pParametros)
         {
             string pCodigo = Convert.ToString(pParametros.pCodigo);
-            string pUsuario = Convert.ToString(pParametros.pNombreRol);
+            string pNombreRol = Convert.ToString(pParametros.pNombreRol);
             long pIdAplicacion = Convert.ToInt64(pParametros.pIdAplicacion);
             string pCodigoRegional = Convert.ToString(pParametros.pCodigoRegional);
-            return vSeguridadSCBLL.GetUsuarioPorRol(pCodigo, pUsuario, pIdAplicacion, pCodigoRegional);
+            return vSeguridadSCBLL.GetUsuarioPorRol(pCodigo, pNombreRol, pIdAplicacion, pCodigoRegional);
         }
 
         /// <summary>
