@@ -164,17 +164,17 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.PlanearVerificacion
         /// <summary>
         /// Método para consultar el registro de Informacion Inexactos 
         /// </summary>
-        /// <param name="vParams"></param>
+        /// <param name="pParams"></param>
         /// <returns></returns>
         [HttpPost]
         [Route("api/PlanearVerificacion/ConsultarRegistroInformacionInexactosUGPP")]
         [EnableCors("*", "*", "*")]
         [AllowAnonymous]
-        public IHttpActionResult ConsultarRegistroInformacionInexactosUGPP(dynamic vParams)
+        public IHttpActionResult ConsultarRegistroInformacionInexactosUGPP(dynamic pParams)
         {
 
-            int pIdInformacionInexactosUGPP = Convert.ToInt32(vParams.pIdInformacionInexactosUGPP);
-            int pIdProgramacionVisita = Convert.ToInt32(vParams.pIdProgramacionVisita);
+            int pIdInformacionInexactosUGPP = Convert.ToInt32(pParams.pIdInformacionInexactosUGPP);
+            int pIdProgramacionVisita = Convert.ToInt32(pParams.pIdProgramacionVisita);
 
             return Ok(vIPlanearVerificacionBLL.ConsultarInformacionInexactosUGPP(pIdInformacionInexactosUGPP, pIdProgramacionVisita));
         }
