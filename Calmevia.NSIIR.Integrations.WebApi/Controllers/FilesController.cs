@@ -37,7 +37,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers
             {
                 throw new HttpResponseException(HttpStatusCode.UnsupportedMediaType);
             }
-            var mprov = (MultipartStreamProvider)httpRequest.Content.ReadAsMultipartAsync(new MultipartMemoryStreamProvider()).Result;
+            var mprov = httpRequest.Content.ReadAsMultipartAsync(new MultipartMemoryStreamProvider()).Result;
             var content = mprov.Contents.FirstOrDefault();
             if (content == null)
             {
