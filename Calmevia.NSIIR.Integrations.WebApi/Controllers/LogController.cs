@@ -18,7 +18,7 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers
             byte[] bytes;
             long offset;
             if (fileName != null) {
-                using (var fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite)) {
+                using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
                     offset = pMax;
                     if (fileStream.Length > pMax) {
                         fileStream.Seek(-pMax, SeekOrigin.End);
@@ -27,13 +27,13 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers
                     }
                     bytes = new byte[offset];
                     fileStream.Read(bytes, 0, Convert.ToInt32(offset));
-                    var result = new HttpResponseMessage(System.Net.HttpStatusCode.OK) { Content = new ByteArrayContent(bytes) };
+                    var result = new HttpResponseMessage(HttpStatusCode.OK) { Content = new ByteArrayContent(bytes) };
                     result.Content.Headers.ContentDisposition = new System.Net.Http.Headers.ContentDispositionHeaderValue("inline") { FileName = pFile };
                     result.Content.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("text/plain");
                     return result;
                 }
             } else {
-                return new HttpResponseMessage(System.Net.HttpStatusCode.OK);
+                return new HttpResponseMessage(HttpStatusCode.OK);
             }
         }
     }
