@@ -1481,7 +1481,7 @@ CREATE TABLE Sincronizacion (
 );
 
 -- ====================================================================================================
--- Tablas de SIREC que consulta por SQL FuncionariosRepository (003): sin entidad en el contexto.
+-- Tablas de SIREC que consulta por SQL FuncionariosRepository: sin entidad en el contexto.
 -- ====================================================================================================
 
 CREATE TABLE Funcionarios (
