@@ -48,7 +48,7 @@ namespace Calmevia.Utilities.Exceptions
 		}
 
         /// <summary>
-        /// Contstructor de la clase
+        /// Constructor de la clase
         /// </summary>
         /// <param name="inner">Excepcion interna</param>
         public GenericException(System.Exception inner) {
