@@ -328,29 +328,29 @@ namespace Calmevia.NSIIR.Business
             lstDiasFeriados.Add(Domingo_Pascua.AddDays(-2));           /////VIERNES SANTO
             lstDiasFeriados.Add(Domingo_Pascua.AddDays(-3));           /////JUEVES SATNO
             DateTime Ascencion_Jesus = Domingo_Pascua.AddDays(43);
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(Ascencion_Jesus.Year, Ascencion_Jesus.Month, Ascencion_Jesus.Day));                     ////ASENCION DE JESUS
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Ascencion_Jesus.Year, Ascencion_Jesus.Month, Ascencion_Jesus.Day));                     ////ASENCION DE JESUS
             DateTime Corpus_Cristi = Domingo_Pascua.AddDays(64);        
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(Corpus_Cristi.Year, Corpus_Cristi.Month, Corpus_Cristi.Day));                     ////EL CORPUS CRISTI
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Corpus_Cristi.Year, Corpus_Cristi.Month, Corpus_Cristi.Day));                     ////EL CORPUS CRISTI
             DateTime Sagrado_Corazon = Domingo_Pascua.AddDays(71);      
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(Sagrado_Corazon.Year, Sagrado_Corazon.Month, Sagrado_Corazon.Day));                     ////SAGRADO CORAZON
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Sagrado_Corazon.Year, Sagrado_Corazon.Month, Sagrado_Corazon.Day));                     ////SAGRADO CORAZON
             lstDiasFeriados.Add(new DateTime(anio, 1, 1));                                                 //// NUEVO AÑO 
             lstDiasFeriados.Add(new DateTime(anio, 5, 1));                                                ///CELEBRACION DIA DEL TRABAJO
             lstDiasFeriados.Add(new DateTime(anio, 7, 20));                                               ////DIA DE LA INDEPENDECIA
             lstDiasFeriados.Add(new DateTime(anio, 8, 7));                                                ////BATALLA DE BOYACA
             lstDiasFeriados.Add(new DateTime(anio, 12, 8));                                              //// INMACULADA CONCEPCION
             lstDiasFeriados.Add(new DateTime(anio, 12, 25));                                              ///NAVIDAD
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 1, 6));                ////REYES MAGOS 
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 3, 19));              ////SAN JOSE 
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 6, 29));              ////SAN PEDRO Y SAN PABLO 
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 8, 15));              /////LA ASUNCION DE LA VIRGEN
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 10, 12));             /////DIA DE RAZA                      
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 11, 1));              /////TODOS LOS SANTOS
-            lstDiasFeriados.Add(CalcualarSiguienteLunesFestivo(anio, 11, 11));             //// INDEPENDENCIA DE CARTAGENA
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 1, 6));                ////REYES MAGOS 
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 3, 19));              ////SAN JOSE 
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 6, 29));              ////SAN PEDRO Y SAN PABLO 
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 8, 15));              /////LA ASUNCION DE LA VIRGEN
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 10, 12));             /////DIA DE RAZA                      
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 11, 1));              /////TODOS LOS SANTOS
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(anio, 11, 11));             //// INDEPENDENCIA DE CARTAGENA
 
             return lstDiasFeriados;
         }
 
-        private static DateTime CalcualarSiguienteLunesFestivo(int anio, int mes, int dia)
+        private static DateTime CalcularSiguienteLunesFestivo(int anio, int mes, int dia)
         {
             DateTime vFecha = new DateTime(anio, mes, dia);
             switch (vFecha.DayOfWeek)
