@@ -193,7 +193,7 @@ namespace Calmevia.NSIIR.Business
                 var aux = uoW.ProgramacionVisitaRepository.FindBy().Where(
                                   a => a.Fecha.Value.Year == pFecha.Year && a.Fecha.Value.Month == pFecha.Month && a.Fecha.Value.Day == pFecha.Day
                                   && a.UsuarioModificaServer == pUser).ToList();
-                if (aux.Count >= 4)
+                if (aux.Count >= MAXIMOVISITASDIA)
                 {
                     vRes = 1;
                 }
@@ -218,7 +218,7 @@ namespace Calmevia.NSIIR.Business
                 var aux = uoW.ProgramacionVisitaRepository.FindBy().Where(
                                   a => a.Fecha.Value.Year == pFecha.Year && a.Fecha.Value.Month == pFecha.Month && a.Fecha.Value.Day == pFecha.Day
                                   && a.UsuarioCreaServer == pUser).ToList();
-                if (aux.Count >= 4)
+                if (aux.Count >= MAXIMOVISITASDIA)
                 {
                     vRes = 1;
                     return vRes;
