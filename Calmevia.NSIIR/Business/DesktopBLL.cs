@@ -200,7 +200,7 @@ namespace Calmevia.NSIIR.Business
 
                 var vDbFiles = Directory.GetFiles(vUsrDir).Where(x => x.EndsWith(".db")).ToArray();
 
-                var vBllIl = new LiquidacionBLL(this.uoW);
+                var vLiquidacionBLL = new LiquidacionBLL(this.uoW);
                 foreach (var vDb in vDbFiles)
                 {
                     try
@@ -219,7 +219,7 @@ namespace Calmevia.NSIIR.Business
                             {
                                 string vFileName = Path.GetFileName(vActaPath);
                                 Logger.Info($"Copiando {vActaPath} a {vFileName}");
-                                vBllIl.SubirArchivo(vIdVisita, vFileName, File.ReadAllBytes(vActaPath));
+                                vLiquidacionBLL.SubirArchivo(vIdVisita, vFileName, File.ReadAllBytes(vActaPath));
                             }
                         }
                     }
