@@ -77,8 +77,8 @@ namespace Calmevia.NSIIR.Business
 
         public List<NaturalezaJuridica> ConsultarSector()
         {
-            DataAplicacion vPublica = this.GetVariable("ID SECTOR PRIVADA");
-            DataAplicacion vPrivada = this.GetVariable("ID SECTOR PUBLICA");
+            DataAplicacion vPrivada = this.GetVariable("ID SECTOR PRIVADA");
+            DataAplicacion vPublica = this.GetVariable("ID SECTOR PUBLICA");
 
             int vIdPublica = vPublica != null ? int.Parse(vPublica.ValorVariable) : -1;
             int vIdPrivada = vPrivada != null ? int.Parse(vPrivada.ValorVariable) : -1;
