@@ -43,8 +43,8 @@ namespace Calmevia.NSIIR.Business
                     uoW.EstadoVerificacionRepository.Find(x => x.NombreEstadoVerificacion.ToUpper() == vEnproceso.ValorVariable);
 
                 var vInformacionOriginal = new InformacionInexactosNuevoUGPP();
-                var vFlag = (pInformacion.IdInformacionInexactosNuevoUGPP != 0);
-                if (vFlag)
+                var vEsModificacion = (pInformacion.IdInformacionInexactosNuevoUGPP != 0);
+                if (vEsModificacion)
                 {
                     vInformacionOriginal =
                         uoW.InformacionInexactosNuevoUGPPRepository.Find(
@@ -84,7 +84,7 @@ namespace Calmevia.NSIIR.Business
                     pInformacion.IdEstadoVerificacion = vEnVerificacionPorCompletar.IdEstadoVerificacion;
                 }
 
-                var vResult = vFlag ? uoW.InformacionInexactosNuevoUGPPRepository.Update(vInformacionOriginal) : uoW.InformacionInexactosNuevoUGPPRepository.Create(pInformacion);
+                var vResult = vEsModificacion ? uoW.InformacionInexactosNuevoUGPPRepository.Update(vInformacionOriginal) : uoW.InformacionInexactosNuevoUGPPRepository.Create(pInformacion);
 
                 var vHistorico = new HistoricoInformacionInexactoNuevoAsesor();
                 var vInformacionInexactoConsolidadoUGPP = new InformacionInexactoConsolidadoUGPP();
@@ -94,16 +94,16 @@ namespace Calmevia.NSIIR.Business
                     
                     vHistorico.FechaAsignacion = pInformacion.FechaAsignacion;
                     vHistorico.IdAsesor = pInformacion.IdAsesor.Value;
-                    vHistorico.UsuarioCreaServer = vFlag ? pInformacion.UsuarioModificaServer : pInformacion.UsuarioCreaServer;
+                    vHistorico.UsuarioCreaServer = vEsModificacion ? pInformacion.UsuarioModificaServer : pInformacion.UsuarioCreaServer;
                     vHistorico.IdInformacionInexactosNuevoUGPP = pInformacion.IdInformacionInexactosNuevoUGPP;
-                    vHistorico.FechaCreaServer = vFlag ? pInformacion.FechaModificaServer.Value : pInformacion.FechaCreaServer;
-                    vHistorico.IdUsuarioCreaServer = vFlag ? pInformacion.IdUsuarioModificaServer : pInformacion.IdUsuarioCreaServer;
+                    vHistorico.FechaCreaServer = vEsModificacion ? pInformacion.FechaModificaServer.Value : pInformacion.FechaCreaServer;
+                    vHistorico.IdUsuarioCreaServer = vEsModificacion ? pInformacion.IdUsuarioModificaServer : pInformacion.IdUsuarioCreaServer;
                     vHistorico.FechaCreaSync = pInformacion.FechaCreaSync;
                     vHistorico.IdUsuarioCreaSync = pInformacion.IdUsuarioCreaSync;
 
                     uoW.HistoricoInformacionInexactoNuevoAsesorRepository.Create(vHistorico);
 
-                    if (!vFlag)
+                    if (!vEsModificacion)
                     {
 
                         vInformacionInexactoConsolidadoUGPP.Origen = 1; //1 Nuevo DORVENIA.
@@ -318,16 +318,16 @@ namespace Calmevia.NSIIR.Business
 
             if (pIdProgramacionVisita != 0)
             {
-                var idIIC =
+                var vIdConsolidado =
                     uoW.ProgramacionVisitaRepository.FindBy(x => x.IdProgramacionVisita == pIdProgramacionVisita, null, "")
                         .Select(x => x.IdInformacionInexactoConsolidadoUGPP)
                         .FirstOrDefault();
 
-                var vIIncssC =
-                     uoW.InformacionInexactoConsolidadoUGPPRepository.FindBy(x => x.IdInformacionInexactoConsolidadoUGPP == idIIC, null, "InformacionInexactos.TiempoAsignacionVerificacionVisita")
+                var vConsolidado =
+                     uoW.InformacionInexactoConsolidadoUGPPRepository.FindBy(x => x.IdInformacionInexactoConsolidadoUGPP == vIdConsolidado, null, "InformacionInexactos.TiempoAsignacionVerificacionVisita")
                          .FirstOrDefault();
 
-                vInformacionInexactos = vIIncssC.InformacionInexactos;
+                vInformacionInexactos = vConsolidado.InformacionInexactos;
 
                 if (vInformacionInexactos.IdInformacionInexactosUGPP != pIdInformacionInexactosUGPP)
                 {
