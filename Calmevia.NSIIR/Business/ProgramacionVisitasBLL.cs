@@ -261,10 +261,10 @@ namespace Calmevia.NSIIR.Business
             try
             {
                 int vreturn = 4;
-                var vptprobabilidad = uoW.InformacionInexactoConsolidadoUGPPRepository.FindBy().Where(a => a.IdInformacionInexactosNuevoUGPP == idRazon).FirstOrDefault();
-                if (vptprobabilidad != null)
+                var vConsolidado = uoW.InformacionInexactoConsolidadoUGPPRepository.FindBy().Where(a => a.IdInformacionInexactosNuevoUGPP == idRazon).FirstOrDefault();
+                if (vConsolidado != null)
                 {
-                    vreturn = vptprobabilidad.IdInformacionInexactoConsolidadoUGPP;
+                    vreturn = vConsolidado.IdInformacionInexactoConsolidadoUGPP;
                 }
                 return vreturn;
             }
