@@ -764,7 +764,7 @@ namespace Calmevia.NSIIR.Business
 
                 if (rutaArchivo)
                 {
-                    var vArchivoRepresentanteLegal = new ArchivoAjustesVerificacion
+                    var vArchivoAjustesVerificacion = new ArchivoAjustesVerificacion
                     {
                         FechaCreaServer = DateTime.Now,
                         UsuarioCreaServer = vAjustesVerificacion.UsuarioCreaServer,
@@ -773,7 +773,7 @@ namespace Calmevia.NSIIR.Business
                         NombreArchivoAjustesVerificacion = Path.GetFileName(vRutaArchivo.UrlArchivo),
                         IdUsuarioCreaServer = vAjustesVerificacion.IdUsuarioCreaServer
                     };
-                    uoW.ArchivoAjustesVerificacionRepository.Create(vArchivoRepresentanteLegal);
+                    uoW.ArchivoAjustesVerificacionRepository.Create(vArchivoAjustesVerificacion);
                 }
             }
 
@@ -831,7 +831,7 @@ namespace Calmevia.NSIIR.Business
                     var rutaArchivo = uoW.RutaArchivoRepository.Update(vRutaArchivo);
                     if (rutaArchivo)
                     {
-                        var vArchivoRepresentanteLegal = new ArchivoAjustesVerificacion
+                        var vArchivoAjustesVerificacion = new ArchivoAjustesVerificacion
                         {
                             IdArchivoAjustesVerificacion = pInformacion.ArchivoAjustesVerificacion.FirstOrDefault().IdArchivoAjustesVerificacion,
                             FechaCreaServer = DateTime.Now,
@@ -841,7 +841,7 @@ namespace Calmevia.NSIIR.Business
                             NombreArchivoAjustesVerificacion = Path.GetFileName(vRutaArchivo.UrlArchivo),
                             IdUsuarioCreaServer = vAjustesVerificacion.IdUsuarioCreaServer
                         };
-                        uoW.ArchivoAjustesVerificacionRepository.Update(vArchivoRepresentanteLegal);
+                        uoW.ArchivoAjustesVerificacionRepository.Update(vArchivoAjustesVerificacion);
                     }
                 }
 
