@@ -59,7 +59,7 @@ namespace Calmevia.NSIIR.Business
                 FechaPago = x.FechaPago,
                 ConceptoPago = x.ConceptoPago,
                 IdRegional = x.IdRegional,
-                Regional = uoW.ReginalesRepository.FindBy(y => y.CODREG == x.IdRegional).Select(y => y.NOMREG).FirstOrDefault(),
+                Regional = uoW.RegionalesRepository.FindBy(y => y.CODREG == x.IdRegional).Select(y => y.NOMREG).FirstOrDefault(),
                 ValorPagado = x.ValorPagado,
                 NoPlanilla = x.NoPlanilla
             }).ToList();

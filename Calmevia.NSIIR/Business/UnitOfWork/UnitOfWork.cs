@@ -302,7 +302,7 @@ namespace Calmevia.NSIIR.Business.UnitOfWork
         }
 
 
-        public IRepository<CODREGIONAL> ReginalesRepository
+        public IRepository<CODREGIONAL> RegionalesRepository
         {
             get
             {
