@@ -9,7 +9,7 @@ namespace Calmevia.NSIIR.Business
 {
     public static class AuditaSyncServer
     {
-        public static void SetAtributosAuditoria<T>(T pObjeto, bool pEsRegistroNuevo, bool pEsOline, string pUsuario,
+        public static void SetAtributosAuditoria<T>(T pObjeto, bool pEsRegistroNuevo, bool pEsOnline, string pUsuario,
             DateTime pFecha,
             long pIdUsuario)
         {
@@ -19,7 +19,7 @@ namespace Calmevia.NSIIR.Business
 
             if (pEsRegistroNuevo)
             {
-                if (pEsOline)
+                if (pEsOnline)
                 {
                     vPropiedad = typeof(T).GetProperty("FechaCreaServer");
                     vPropiedadUsuarioID = typeof(T).GetProperty("IdUsuarioCreaServer");
@@ -34,7 +34,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                if (pEsOline)
+                if (pEsOnline)
                 {
                     vPropiedad = typeof(T).GetProperty("FechaModificaServer");
                     vPropiedadUsuarioID = typeof(T).GetProperty("IdUsuarioModificaServer");
