@@ -143,8 +143,7 @@ namespace Calmevia.NSIIR.Business
 
                 #region Descargar
 
-                var result = this.PackZip(lVUsrDirPath, pUsr.Clave);
-                return result;
+                return this.PackZip(lVUsrDirPath, pUsr.Clave);
                 #endregion
 
             }

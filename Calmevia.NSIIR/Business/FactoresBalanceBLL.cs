@@ -36,13 +36,12 @@ namespace Calmevia.NSIIR.Business
             l.ForEach(x => x.Revisado = false);
             uoW.BasesSalarialesBalanceRepository.UpdateList(l);
 
-            var z = uoW.BasesSalarialesBalanceRepository.FindBy().Where(x => numericIds.Contains(x.IdFactoresBasesSalarialesBalance)).Where(x => x.IdVisitaVerificacion == pIdVisita).Where(x => x.Anio == pAnio && x.Mes == pMes).ToList();
-            z.ForEach(x => x.Revisado = true);
-            uoW.BasesSalarialesBalanceRepository.UpdateList(z);
+            var list = uoW.BasesSalarialesBalanceRepository.FindBy().Where(x => numericIds.Contains(x.IdFactoresBasesSalarialesBalance)).Where(x => x.IdVisitaVerificacion == pIdVisita).Where(x => x.Anio == pAnio && x.Mes == pMes).ToList();
+            list.ForEach(x => x.Revisado = true);
+            uoW.BasesSalarialesBalanceRepository.UpdateList(list);
 
             uoW.FactorMesBalanceRepository.Delete(x => x.Anio == pAnio && x.Mes == pMes && x.IdVisitaVerificacion == pIdVisita);
 
-            var list = z;
             if (list.Count < 1)
             {
                 return list.Count;

@@ -15,29 +15,23 @@ namespace Calmevia.NSIIR.Business
 
         public object ConsultaPADV(int? pNombreDocumento, Boolean pEstadoTodos, Boolean pEstadoInactivos, Boolean pEstadoActivos)
         {
-            var resul = uoW.PlantillaReporteRepository.FindBy(null).Where(a =>(pEstadoTodos == true ? a.Estado == a.Estado :
+            return uoW.PlantillaReporteRepository.FindBy(null).Where(a =>(pEstadoTodos == true ? a.Estado == a.Estado :
                                                             pEstadoInactivos == true ? a.Estado == false : a.Estado == true) &&
                                                             (pNombreDocumento == null ? a.IdDocumento == a.IdDocumento : a.IdDocumento == pNombreDocumento)).ToList().GroupBy(t => t.IdDocumento).Select(x=> x.First()).ToList();
-
-            return resul;
-
         }
 
         public object DetallePADV(int pId)
         {
-            var resul = uoW.PlantillaReporteRepository.FindBy(null).Where(a => a.IdDocumento == pId).ToList();
-            return resul;
+            return uoW.PlantillaReporteRepository.FindBy(null).Where(a => a.IdDocumento == pId).ToList();
         }
 
         public object ObtieneSecionesPADV()
         {
-            IEnumerable<PlantillaReporteSeccion> lResultado = uoW.PlantillaReporteSeccionRepository.FindBy(null).ToList();
-            return lResultado;
+            return uoW.PlantillaReporteSeccionRepository.FindBy(null).ToList();
         }
         public object ObtenerEtiquetas()
         {
-            IEnumerable<EtiquetaPlantilla> lResultado = uoW.EtiquetaPlantillaRepository.FindBy(null).ToList();
-            return lResultado;
+            return uoW.EtiquetaPlantillaRepository.FindBy(null).ToList();
         }
 
         public int CrearPADV(PlantillaReporte pA)

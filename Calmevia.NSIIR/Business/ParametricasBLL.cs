@@ -306,8 +306,7 @@ namespace Calmevia.NSIIR.Business
         {
             var response =  uoW.SalarioMinimoRepository.FindBy(x => x.Vigencia == pAnio && x.Estado == true).OrderBy(x => x.Vigencia).ToList();
 
-            decimal result = response.Count > 0 ? response[0].ValorSalario : 0;
-            return result;
+            return response.Count > 0 ? response[0].ValorSalario : 0;
         }
 
 
