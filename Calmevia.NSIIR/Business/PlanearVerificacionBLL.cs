@@ -209,8 +209,6 @@ namespace Calmevia.NSIIR.Business
             pInformacion.FechaLimite = CalcularFechaLimite(vTiempoAsing.IdTipoVerificacion);
             pInformacion.IdTiempoAsignacionVerificacionVisita = vTiempoAsing.IdTiempoAsignacionVerificacionVisita;
 
-            pInformacion.FechaCreaServer = pInformacion.FechaCreaServer;
-
             if (uoW.InformacionInexactosRepository.Create(pInformacion))
             {
                 var vHistorico = new HistoricoInformacionInexactoAsesor
