@@ -18,7 +18,7 @@ namespace Calmevia.NSIIR.Business
             this.uoW = unitOfWork;
         }
 
-        public Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla FindById(int pId)
+        public EtiquetaPlantilla FindById(int pId)
         {
             try
             {
@@ -35,7 +35,7 @@ namespace Calmevia.NSIIR.Business
             }
         }
 
-        public Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla GuardarEtiquetaPlantilla(Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla pEtiquetaPlantilla)
+        public EtiquetaPlantilla GuardarEtiquetaPlantilla(EtiquetaPlantilla pEtiquetaPlantilla)
         {
             try
             {

@@ -19,7 +19,7 @@ namespace Calmevia.NSIIR.Business
             this.uoW = unitOfWork;
         }
 
-        public Calmevia.NSIIR.Entity.Entities.ExceptuarRazonSocial ConsultarERS(string pNumeroDocumentoExoneracion)
+        public ExceptuarRazonSocial ConsultarERS(string pNumeroDocumentoExoneracion)
         {
             return uoW.ExceptuarRazonSocialRepository
                 .FindBy(a => a.NumeroDocumentoExoneracion == pNumeroDocumentoExoneracion)

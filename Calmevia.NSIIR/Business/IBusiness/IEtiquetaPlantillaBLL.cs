@@ -9,9 +9,9 @@ namespace Calmevia.NSIIR.Business.IBusiness
 {
     public interface IEtiquetaPlantillaBLL
     {
-        Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla FindById(int pId);
+        EtiquetaPlantilla FindById(int pId);
 
-        Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla GuardarEtiquetaPlantilla(Calmevia.NSIIR.Entity.Entities.EtiquetaPlantilla pEtiquetaPlantilla);
+        EtiquetaPlantilla GuardarEtiquetaPlantilla(EtiquetaPlantilla pEtiquetaPlantilla);
 
         IEnumerable<EtiquetaPlantilla> FindBy(int? pId, bool? pEstado);
     }

@@ -6,7 +6,7 @@ namespace Calmevia.NSIIR.Business.IBusiness
 {
     public interface IExceptuarRazonSocialBLL
     {
-        Calmevia.NSIIR.Entity.Entities.ExceptuarRazonSocial ConsultarERS(string pNumeroDocumentoExoneracion);
+        ExceptuarRazonSocial ConsultarERS(string pNumeroDocumentoExoneracion);
 
         int CrearERS(ExceptuarRazonSocial pERS);
 
