@@ -42,7 +42,7 @@ namespace Calmevia.NSIIR.Business
 
             if (vDataAplicacion != null)
             {
-                //Desereliza el usuario del archivo json
+                //Deserializa el usuario del archivo json
                 vUsuario = JsonConvert.DeserializeObject<Usuario>(vDataAplicacion.ValorVariable);
             }
 

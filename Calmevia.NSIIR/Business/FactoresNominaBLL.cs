@@ -9,7 +9,7 @@ using System.Linq;
 namespace Calmevia.NSIIR.Business
 {
     /// <summary>
-    /// Clase co reglas de negocio para los factores de nomina
+    /// Clase con reglas de negocio para los factores de nomina
     /// </summary>
     public class FactoresNominaBLL : IFactoresNominaBLL
     {

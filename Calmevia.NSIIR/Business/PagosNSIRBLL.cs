@@ -89,7 +89,7 @@ namespace Calmevia.NSIIR.Business
         /// Método para eliminar la información de pagos
         /// </summary>
         /// <param name="pNumeroIdentificacion">Número de identificación para filtrar</param>
-        /// <param name="pPeriodoInicial">Período incial para filtrar</param>
+        /// <param name="pPeriodoInicial">Período inicial para filtrar</param>
         /// <param name="pPeriodoFinal">Período final para filtrar</param>
         /// <returns>True si la eliminación fue exitosa</returns>
         public Boolean BorrarPagos(String pNumeroIdentificacion, Int32 pPeriodoInicial, Int32 pPeriodoFinal)

@@ -326,16 +326,16 @@ namespace Calmevia.NSIIR.Business
 
             lstDiasFeriados.Add(Domingo_Pascua);                       //// DIA DE PASCUA
             lstDiasFeriados.Add(Domingo_Pascua.AddDays(-2));           /////VIERNES SANTO
-            lstDiasFeriados.Add(Domingo_Pascua.AddDays(-3));           /////JUEVES SATNO
+            lstDiasFeriados.Add(Domingo_Pascua.AddDays(-3));           /////JUEVES SANTO
             DateTime Ascencion_Jesus = Domingo_Pascua.AddDays(43);
-            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Ascencion_Jesus.Year, Ascencion_Jesus.Month, Ascencion_Jesus.Day));                     ////ASENCION DE JESUS
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Ascencion_Jesus.Year, Ascencion_Jesus.Month, Ascencion_Jesus.Day));                     ////ASCENSION DE JESUS
             DateTime Corpus_Cristi = Domingo_Pascua.AddDays(64);        
             lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Corpus_Cristi.Year, Corpus_Cristi.Month, Corpus_Cristi.Day));                     ////EL CORPUS CRISTI
             DateTime Sagrado_Corazon = Domingo_Pascua.AddDays(71);      
             lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Sagrado_Corazon.Year, Sagrado_Corazon.Month, Sagrado_Corazon.Day));                     ////SAGRADO CORAZON
             lstDiasFeriados.Add(new DateTime(anio, 1, 1));                                                 //// NUEVO AÑO 
             lstDiasFeriados.Add(new DateTime(anio, 5, 1));                                                ///CELEBRACION DIA DEL TRABAJO
-            lstDiasFeriados.Add(new DateTime(anio, 7, 20));                                               ////DIA DE LA INDEPENDECIA
+            lstDiasFeriados.Add(new DateTime(anio, 7, 20));                                               ////DIA DE LA INDEPENDENCIA
             lstDiasFeriados.Add(new DateTime(anio, 8, 7));                                                ////BATALLA DE BOYACA
             lstDiasFeriados.Add(new DateTime(anio, 12, 8));                                              //// INMACULADA CONCEPCION
             lstDiasFeriados.Add(new DateTime(anio, 12, 25));                                              ///NAVIDAD

@@ -18,7 +18,7 @@ namespace Calmevia.NSIIR.Business
         }
 
         /// <summary>
-        /// Aútentica al usuario en el framework de seguridad
+        /// Autentica al usuario en el framework de seguridad
         /// </summary>
         /// <param name="pUser">Usuario que se quiere autenticar</param>
         /// <param name="pPassword">Contraseña con la que se autenticará al usuario</param>
@@ -55,7 +55,7 @@ namespace Calmevia.NSIIR.Business
         }
 
         /// <summary>
-        /// Metodo que se encarga de buscar un usuario del frawork de seguridad 
+        /// Metodo que se encarga de buscar un usuario del framework de seguridad 
         /// </summary>
         /// <param name="pCodigo">Codigo o nombre de usuario</param>
         /// <param name="pNombreRol">Nombre del rol</param>

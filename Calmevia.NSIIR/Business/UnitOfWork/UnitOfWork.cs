@@ -12,7 +12,7 @@ namespace Calmevia.NSIIR.Business.UnitOfWork
         private readonly IAIPASC vIMTSCOM = new Integrations.ServiceConsumer.AIPASC();
         private readonly IParametricasSC vParametricasCOM = new Integrations.ServiceConsumer.ParametricasSC();
         private readonly ISincronizacionSC vSincronizacionSC = new Integrations.ServiceConsumer.SincronizacionSC();
-        #region  Reporsitorios
+        #region  Repositorios
         public IRepository<CamposParametricas> CamposParametricasRepository
         {
             get
