@@ -327,8 +327,8 @@ namespace Calmevia.NSIIR.Business
             lstDiasFeriados.Add(Domingo_Pascua);                       //// DIA DE PASCUA
             lstDiasFeriados.Add(Domingo_Pascua.AddDays(-2));           /////VIERNES SANTO
             lstDiasFeriados.Add(Domingo_Pascua.AddDays(-3));           /////JUEVES SANTO
-            DateTime Ascencion_Jesus = Domingo_Pascua.AddDays(43);
-            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Ascencion_Jesus.Year, Ascencion_Jesus.Month, Ascencion_Jesus.Day));                     ////ASCENSION DE JESUS
+            DateTime Ascension_Jesus = Domingo_Pascua.AddDays(43);
+            lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Ascension_Jesus.Year, Ascension_Jesus.Month, Ascension_Jesus.Day));                     ////ASCENSION DE JESUS
             DateTime Corpus_Cristi = Domingo_Pascua.AddDays(64);        
             lstDiasFeriados.Add(CalcularSiguienteLunesFestivo(Corpus_Cristi.Year, Corpus_Cristi.Month, Corpus_Cristi.Day));                     ////EL CORPUS CRISTI
             DateTime Sagrado_Corazon = Domingo_Pascua.AddDays(71);      
