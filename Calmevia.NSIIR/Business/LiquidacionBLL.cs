@@ -560,8 +560,8 @@ namespace Calmevia.NSIIR.Business
             }
             vLiquidacion.Detalles = v.ToList();
             var vClasificacionVsActa = new Dictionary<string, string>() { { "CONCURSAL", "concursales" }, { "MOROSO", "morosos" }, { "OMISO", "inexactos" }, { "INEXACTO", "inexactos" } };
-            var acas = vLiquidacion.Detalles.Where(x => x.Clasificacion != "AL DÍA EN SUS PAGOS").GroupBy(x => x.Clasificacion).Select(x => vClasificacionVsActa[x.Key]).Distinct();
-            vLiquidacion.ActasDigitalizadas = string.Join("|", acas);
+            var actas = vLiquidacion.Detalles.Where(x => x.Clasificacion != "AL DÍA EN SUS PAGOS").GroupBy(x => x.Clasificacion).Select(x => vClasificacionVsActa[x.Key]).Distinct();
+            vLiquidacion.ActasDigitalizadas = string.Join("|", actas);
             return vLiquidacion;
         }
 
