@@ -280,8 +280,8 @@ namespace Calmevia.NSIIR.Business
         public List<DiaDTO> GetDiasFestivos(int pAnio, bool pEsOnline = true)
         {
             List<DiaDTO> vFestivos = new List<DiaDTO>();
-            DataAplicacion vRegionales = GetVariable("DIAS FESTIVOS");
-            List<RegistroParametrica> vParametrica = uoW.ParametricasRepository().GetParametrica(vRegionales.ValorVariable, "EstadoRegistro=1");
+            DataAplicacion vDiasFestivos = GetVariable("DIAS FESTIVOS");
+            List<RegistroParametrica> vParametrica = uoW.ParametricasRepository().GetParametrica(vDiasFestivos.ValorVariable, "EstadoRegistro=1");
             string[] formats = {"yyyyMMdd"};
             foreach (RegistroParametrica vItem in vParametrica)
             {
