@@ -204,10 +204,10 @@ namespace Calmevia.NSIIR.Business
                 where tv.Nombre.Equals("POR CLASIFICAR")
                 select tavv;
 
-            var vTiempoAsing = vTiposVer.FirstOrDefault();
+            var vTiempoAsignacion = vTiposVer.FirstOrDefault();
 
-            pInformacion.FechaLimite = CalcularFechaLimite(vTiempoAsing.IdTipoVerificacion);
-            pInformacion.IdTiempoAsignacionVerificacionVisita = vTiempoAsing.IdTiempoAsignacionVerificacionVisita;
+            pInformacion.FechaLimite = CalcularFechaLimite(vTiempoAsignacion.IdTipoVerificacion);
+            pInformacion.IdTiempoAsignacionVerificacionVisita = vTiempoAsignacion.IdTiempoAsignacionVerificacionVisita;
 
             if (uoW.InformacionInexactosRepository.Create(pInformacion))
             {
