@@ -59,7 +59,7 @@ namespace Calmevia.NSIIR.Business
                 FechaPago = x.FechaPago,
                 ConceptoPago = x.ConceptoPago,
                 IdRegional = x.IdRegional,
-                Regional = uoW.ReginalesRepository.FindBy(y => y.CODREG == x.IdRegional).Select(y => y.NOMREG).FirstOrDefault(),
+                Regional = uoW.RegionalesRepository.FindBy(y => y.CODREG == x.IdRegional).Select(y => y.NOMREG).FirstOrDefault(),
                 ValorPagado = x.ValorPagado,
                 NoPlanilla = x.NoPlanilla
             }).ToList();
@@ -89,7 +89,7 @@ namespace Calmevia.NSIIR.Business
         /// Método para eliminar la información de pagos
         /// </summary>
         /// <param name="pNumeroIdentificacion">Número de identificación para filtrar</param>
-        /// <param name="pPeriodoInicial">Período incial para filtrar</param>
+        /// <param name="pPeriodoInicial">Período inicial para filtrar</param>
         /// <param name="pPeriodoFinal">Período final para filtrar</param>
         /// <returns>True si la eliminación fue exitosa</returns>
         public Boolean BorrarPagos(String pNumeroIdentificacion, Int32 pPeriodoInicial, Int32 pPeriodoFinal)

@@ -77,8 +77,8 @@ namespace Calmevia.NSIIR.Business
 
         public List<NaturalezaJuridica> ConsultarSector()
         {
-            DataAplicacion vPublica = this.GetVariable("ID SECTOR PRIVADA");
-            DataAplicacion vPrivada = this.GetVariable("ID SECTOR PUBLICA");
+            DataAplicacion vPrivada = this.GetVariable("ID SECTOR PRIVADA");
+            DataAplicacion vPublica = this.GetVariable("ID SECTOR PUBLICA");
 
             int vIdPublica = vPublica != null ? int.Parse(vPublica.ValorVariable) : -1;
             int vIdPrivada = vPrivada != null ? int.Parse(vPrivada.ValorVariable) : -1;
@@ -280,8 +280,8 @@ namespace Calmevia.NSIIR.Business
         public List<DiaDTO> GetDiasFestivos(int pAnio, bool pEsOnline = true)
         {
             List<DiaDTO> vFestivos = new List<DiaDTO>();
-            DataAplicacion vRegionales = GetVariable("DIAS FESTIVOS");
-            List<RegistroParametrica> vParametrica = uoW.ParametricasRepository().GetParametrica(vRegionales.ValorVariable, "EstadoRegistro=1");
+            DataAplicacion vDiasFestivos = GetVariable("DIAS FESTIVOS");
+            List<RegistroParametrica> vParametrica = uoW.ParametricasRepository().GetParametrica(vDiasFestivos.ValorVariable, "EstadoRegistro=1");
             string[] formats = {"yyyyMMdd"};
             foreach (RegistroParametrica vItem in vParametrica)
             {
@@ -306,8 +306,7 @@ namespace Calmevia.NSIIR.Business
         {
             var response =  uoW.SalarioMinimoRepository.FindBy(x => x.Vigencia == pAnio && x.Estado == true).OrderBy(x => x.Vigencia).ToList();
 
-            decimal result = response.Count > 0 ? response[0].ValorSalario : 0;
-            return result;
+            return response.Count > 0 ? response[0].ValorSalario : 0;
         }
 
 
