@@ -36,7 +36,7 @@ namespace Calmevia.NSIIR.Business
 
         public string Version()
         {
-            return "2.7.15";
+            return Entity.Version.Numero;
         }
 
         public byte[] Database(int[] pIdsProg, UsuarioDesktop pUsr)
