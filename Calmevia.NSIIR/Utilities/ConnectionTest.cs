@@ -3,9 +3,9 @@ using System.Net;
 
 namespace Calmevia.NSIIR.Utilities
 {
-    public class ConectionTest
+    public class ConnectionTest
     {
-        public ConectionTest()
+        public ConnectionTest()
         {
         }
 
