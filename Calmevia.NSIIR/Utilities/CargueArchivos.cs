@@ -107,7 +107,7 @@ namespace Calmevia.NSIIR.Utilities
         }
 
         // Método que carga los archivos en el disco de la aplicación.
-        public string CargarArhivosLocales(InformacionCargueArchivoDTO pInfoArchivo)
+        public string CargarArchivosLocales(InformacionCargueArchivoDTO pInfoArchivo)
         {
             try
             {
