@@ -846,7 +846,7 @@ namespace Calmevia.NSIIR.Utilities
         /// </summary>
         /// <param name="pNumero"></param>
         /// <returns></returns>
-        public static string ConvertiNumeroTexto(double pNumero)
+        public static string ConvertirNumeroTexto(double pNumero)
         {
             string vRetorno = string.Empty; ;
             pNumero = Math.Truncate(pNumero);
@@ -916,7 +916,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 20)
             {
-                vRetorno = "DIECI" + ConvertiNumeroTexto(pNumero - 10);
+                vRetorno = "DIECI" + ConvertirNumeroTexto(pNumero - 10);
             }
             else if (pNumero == 20)
             {
@@ -924,7 +924,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 30)
             {
-                vRetorno = "VEINTI" + ConvertiNumeroTexto(pNumero - 20);
+                vRetorno = "VEINTI" + ConvertirNumeroTexto(pNumero - 20);
             }
             else if (pNumero == 30)
             {
@@ -956,7 +956,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 100)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 10) * 10) + " Y " + ConvertiNumeroTexto(pNumero % 10);
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 10) * 10) + " Y " + ConvertirNumeroTexto(pNumero % 10);
             }
             else if (pNumero == 100)
             {
@@ -964,11 +964,11 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 200)
             {
-                vRetorno = "CIENTO " + ConvertiNumeroTexto(pNumero - 100);
+                vRetorno = "CIENTO " + ConvertirNumeroTexto(pNumero - 100);
             }
             else if ((pNumero == 200) || (pNumero == 300) || (pNumero == 400) || (pNumero == 600) || (pNumero == 800))
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 100)) + "CIENTOS";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 100)) + "CIENTOS";
             }
             else if (pNumero == 500)
             {
@@ -984,7 +984,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 1000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 100) * 100) + " " + ConvertiNumeroTexto(pNumero % 100);
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 100) * 100) + " " + ConvertirNumeroTexto(pNumero % 100);
             }
             else if (pNumero == 1000)
             {
@@ -993,14 +993,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000)
             {
-                vRetorno = "MIL " + ConvertiNumeroTexto(pNumero % 1000);
+                vRetorno = "MIL " + ConvertirNumeroTexto(pNumero % 1000);
             }
             else if (pNumero < 1000000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000)) + " MIL";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000)) + " MIL";
                 if ((pNumero % 1000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero % 1000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero % 1000);
                 }
             }
             else if (pNumero == 1000000)
@@ -1009,14 +1009,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000000)
             {
-                vRetorno = "UN MILLON " + ConvertiNumeroTexto(pNumero % 1000000);
+                vRetorno = "UN MILLON " + ConvertirNumeroTexto(pNumero % 1000000);
             }
             else if (pNumero < 1000000000000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES";
                 if ((pNumero - Math.Truncate(pNumero / 1000000) * 1000000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000) * 1000000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000) * 1000000);
                 }
             }
             else if (pNumero == 1000000000000)
@@ -1025,14 +1025,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000000000000)
             {
-                vRetorno = "UN BILLON " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
+                vRetorno = "UN BILLON " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
             }
             else
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000000000)) + " BILLONES";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000000000000)) + " BILLONES";
                 if ((pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
                 }
             }
             return vRetorno;

@@ -88,7 +88,7 @@ namespace Calmevia.NSIIR.Ejemplo
                 new object[] { "SUELDOS DE PERSONAL", 30500000, 31000000, 32000000 })),
                 x => x.Valor.ToString()));
 
-            Correr("Util.ConvertiNumeroTexto(2547321.90)", () => Util.ConvertiNumeroTexto(2547321.90));
+            Correr("Util.ConvertirNumeroTexto(2547321.90)", () => Util.ConvertirNumeroTexto(2547321.90));
 
             Correr("Encriptor", () =>
             {

@@ -12,7 +12,7 @@ using Xunit;
 namespace Calmevia.NSIIR.Tests
 {
     /// <summary>
-    /// The rules of the factor-file parsers (007 Archivos) and of the amount in words (Util.ConvertiNumeroTexto).
+    /// The rules of the factor-file parsers (007 Archivos) and of the amount in words (Util.ConvertirNumeroTexto).
     /// </summary>
     public class UtilidadesTests
     {
@@ -146,9 +146,9 @@ namespace Calmevia.NSIIR.Tests
         [Fact]
         public void ValorEnLetras()
         {
-            Assert.Equal("DOS MILLONES QUINIENTOS CUARENTA Y SIETE MIL TRESCIENTOS VEINTIUNO", Util.ConvertiNumeroTexto(2547321.90));
-            Assert.Equal("UN MILLON CIENTO DIECISEIS", Util.ConvertiNumeroTexto(1000116));
-            Assert.Equal("TRES MILLONES", Util.ConvertiNumeroTexto(3000000));
+            Assert.Equal("DOS MILLONES QUINIENTOS CUARENTA Y SIETE MIL TRESCIENTOS VEINTIUNO", Util.ConvertirNumeroTexto(2547321.90));
+            Assert.Equal("UN MILLON CIENTO DIECISEIS", Util.ConvertirNumeroTexto(1000116));
+            Assert.Equal("TRES MILLONES", Util.ConvertirNumeroTexto(3000000));
         }
 
         /// <summary>
