@@ -25,9 +25,9 @@ public class Encriptor
 
         byte[] plainText = Encoding.Unicode.GetBytes(pInputText);
 
-        PasswordDeriveBytes passwordDelivery = new PasswordDeriveBytes(pKeyEncriptor, Encoding.ASCII.GetBytes(pKeyEncriptor.Length.ToString()));
+        PasswordDeriveBytes passwordDeriveBytes = new PasswordDeriveBytes(pKeyEncriptor, Encoding.ASCII.GetBytes(pKeyEncriptor.Length.ToString()));
 
-        using (ICryptoTransform cryptoTransform = rijndaelCipher.CreateEncryptor(passwordDelivery.GetBytes(32), passwordDelivery.GetBytes(16)))
+        using (ICryptoTransform cryptoTransform = rijndaelCipher.CreateEncryptor(passwordDeriveBytes.GetBytes(32), passwordDeriveBytes.GetBytes(16)))
         {
             using (MemoryStream memoryStream = new MemoryStream())
             {
@@ -98,10 +98,10 @@ public class Encriptor
     /// <returns>Valor en string a partir de la cadena expresada en hexadecimal</returns>
     public static string Convert_HexvalueToStringvalue(string pHexvalue, Encoding pEncoding)
     {
-        int lenth = pHexvalue.Length;
-        byte[] bytes = new byte[lenth / 2];
+        int length = pHexvalue.Length;
+        byte[] bytes = new byte[length / 2];
 
-        for (int i = 0; i < lenth; i += 2)
+        for (int i = 0; i < length; i += 2)
         {
             bytes[i / 2] = Convert.ToByte(pHexvalue.Substring(i, 2), 16);
         }

@@ -13,7 +13,7 @@ namespace Calmevia.NSIIR.Utilities
     {
         public string CargarArchivosFTP(InformacionCargueArchivoDTO pInfoArchivo)
         {
-            string serveFTP = ConfigurationManager.AppSettings["serverFTP"];
+            string serverFTP = ConfigurationManager.AppSettings["serverFTP"];
             string portFTP = ConfigurationManager.AppSettings["portFTP"];
             string userFTP = ConfigurationManager.AppSettings["userFTP"].ToString();
             string passwordFTP = ConfigurationManager.AppSettings["passwordFTP"].ToString();
@@ -24,13 +24,13 @@ namespace Calmevia.NSIIR.Utilities
             bool FtpA = Convert.ToBoolean(ConfigurationManager.AppSettings["FtpA"]);
             string fileName = Path.GetFileName(pInfoArchivo.RutaLocal);
             string extension = Path.GetExtension(pInfoArchivo.RutaLocal);
-            string vDirectorio = serveFTP + pathFiles + "/" + pInfoArchivo.Carpeta;
+            string vDirectorio = serverFTP + pathFiles + "/" + pInfoArchivo.Carpeta;
             string ftpPath = pathFiles + "/" + pInfoArchivo.Carpeta;
             string directory = string.Empty;
 
 
             int cont = 0;
-            string dirPath = serveFTP;
+            string dirPath = serverFTP;
             string[] subDirs = ftpPath.Split('/').Where(x => !x.Equals(string.Empty)).ToArray();
             foreach (var item in subDirs)
             {

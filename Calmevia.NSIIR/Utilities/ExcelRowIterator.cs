@@ -18,14 +18,14 @@ namespace Calmevia.NSIIR.Utilities
 
         private int vCurrentRow;
 
-        public ExcelRowIterator(Stream pVStream, int pVSheetIndex = 0, int pVTopOffset = 1, int pVBottomOffset = 0)
+        public ExcelRowIterator(Stream pStream, int pSheetIndex = 0, int pTopOffset = 1, int pBottomOffset = 0)
         {
-            this.vStream = pVStream;
-            this.vSheetIndex = pVSheetIndex;
-            this.vTopOffset = pVTopOffset;
-            this.vBottomOffset = pVBottomOffset;
-            this.vSheet = WorkbookFactory.Create(pVStream).GetSheetAt(pVSheetIndex);
-            this.vCurrentRow = pVTopOffset;
+            this.vStream = pStream;
+            this.vSheetIndex = pSheetIndex;
+            this.vTopOffset = pTopOffset;
+            this.vBottomOffset = pBottomOffset;
+            this.vSheet = WorkbookFactory.Create(pStream).GetSheetAt(pSheetIndex);
+            this.vCurrentRow = pTopOffset;
         }
 
         public bool HasNext

@@ -115,12 +115,12 @@ namespace Calmevia.NSIIR.Utilities
         /// <summary>
         /// Método que comprueba si un usuario tiene un rol determinado en su regional
         /// </summary>
-        /// <param name="pusuario">Usuario a comprobar</param>
+        /// <param name="pUsuario">Usuario a comprobar</param>
         /// <param name="pRol">Rol a validar</param>
         /// <returns>true si el usuario tiene el rol en su regional; false de lo contrario</returns>
-        private static bool EsRolEnRegional(Usuario pusuario, string pRol)
+        private static bool EsRolEnRegional(Usuario pUsuario, string pRol)
         {
-            return UsuarioEn(pusuario, UsuariosPorRolYRegional(ValorVariable(pRol), pusuario.CodigoRegional));
+            return UsuarioEn(pUsuario, UsuariosPorRolYRegional(ValorVariable(pRol), pUsuario.CodigoRegional));
         }
     }
 }

@@ -115,8 +115,8 @@ namespace Calmevia.NSIIR.Utilities
                     //Determina si el atributo de ordenamiento es numerico
                     if (property.Name.Equals(pAtributoOrden))
                     {
-                        decimal intValue;
-                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
+                        decimal decimalValue;
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out decimalValue);
                     }
                 }
             }
@@ -222,8 +222,8 @@ namespace Calmevia.NSIIR.Utilities
                     //Determina si el atributo de ordenamiento es numerico
                     if (property.Name.Equals(pAtributoOrden))
                     {
-                        decimal intValue;
-                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
+                        decimal decimalValue;
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out decimalValue);
                     }
                 }
             }
@@ -561,10 +561,10 @@ namespace Calmevia.NSIIR.Utilities
         /// </summary>
         /// <param name="pUsuario">Usuario autenticado</param>
         /// <returns>Usuario con los atributos correspondientes</returns>
-        public static List<Modulo> GetMenuUsuario(Usuario pUsuario, DataAplicacion vRolAdmin)
+        public static List<Modulo> GetMenuUsuario(Usuario pUsuario, DataAplicacion pRolAdmin)
         {
 
-            bool esAdmin = pUsuario.Rol.Any<CALMEVIA.Seguridad.Entity.Rol>(x => x.Codigo.Equals(vRolAdmin.ValorVariable));
+            bool esAdmin = pUsuario.Rol.Any<CALMEVIA.Seguridad.Entity.Rol>(x => x.Codigo.Equals(pRolAdmin.ValorVariable));
             var lstMenu = pUsuario.Menu.Where(x => x.IdMenuPadre != null).ToList();
             List<Menu> lstLimpiosMenu = new List<Menu>();
 
