@@ -40,11 +40,11 @@ namespace Calmevia.NSIIR.Utilities
                 ISheet sheet = workbook.CreateSheet("Hoja 1");
                 ICreationHelper cH = workbook.GetCreationHelper();
                 XSSFFont cellFont = (XSSFFont)workbook.CreateFont();
-                cellFont.FontHeightInPoints = (short)11;
+                cellFont.FontHeightInPoints = 11;
                 cellFont.FontName = "Arial";
                 cellFont.IsBold = true;
                 cellFont.IsItalic = false;
-                cellFont.Boldweight = (short)550;
+                cellFont.Boldweight = 550;
                 XSSFCellStyle cs = (XSSFCellStyle)workbook.CreateCellStyle();
                 cs.SetFont(cellFont);
                 IRow row = sheet.CreateRow(0);
