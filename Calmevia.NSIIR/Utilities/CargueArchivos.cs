@@ -159,8 +159,7 @@ namespace Calmevia.NSIIR.Utilities
 
         private string QuitarRutaServidor(string pRutaArchivo)
         {
-            pRutaArchivo = pRutaArchivo.Replace(ConfigurationManager.AppSettings["serverFTP"], string.Empty);
-            return pRutaArchivo;
+            return pRutaArchivo.Replace(ConfigurationManager.AppSettings["serverFTP"], string.Empty);
         }
     }
 }

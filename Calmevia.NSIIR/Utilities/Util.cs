@@ -528,8 +528,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <returns>Cadena sin puntos ni comas</returns>
         public static string CambiarPuntosPorComas(string pStrIn)
         {
-            var cadena = pStrIn.Replace(".", ",");
-            return cadena;
+            return pStrIn.Replace(".", ",");
         }
 
         /// <summary>
@@ -578,8 +577,7 @@ namespace Calmevia.NSIIR.Utilities
                        && !item.UrlCodPrograma.Equals("PARAMETRICAFACTORESBASESSALARIALESSEGUNBALANCE/FACTORESBASESSALARIALESSEGUNBALANCELIST")
                        && !item.UrlCodPrograma.Equals("PARAMETRICAFACTORESBASESSALARIALESSEGUNNOMINA/FACTORESBASESSALARIALESSEGUNNOMINALIST"))
                     {
-                        var vfuncionalidad = item;
-                        lstLimpiosMenu.Add(vfuncionalidad);
+                        lstLimpiosMenu.Add(item);
                     }
                 }
                 lstMenu.Clear();
@@ -636,8 +634,7 @@ namespace Calmevia.NSIIR.Utilities
 
             foreach (var vModulo in pUsuario.Modulo)
             {
-                Modulo vLimpioModulo = new Modulo();
-                vLimpioModulo = vModulo;
+                Modulo vLimpioModulo = vModulo;
                 var listaMenus = new List<Menu>();
                 foreach (var vMenu in pUsuario.Menu)
                 {
