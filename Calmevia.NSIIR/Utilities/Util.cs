@@ -191,7 +191,7 @@ namespace Calmevia.NSIIR.Utilities
             // Se agrega select de seleccionar todos
             if (pSeleccionarTodos)
             {
-                SelectListItem itemSelectTodo = new SelectListItem { Text = pTextoTodas, Value = Convert.ToString(-10) };
+                SelectListItem itemSelectTodo = new SelectListItem { Text = pTextoTodas, Value = Convert.ToString(Entity.Constantes.ValueTodas) };
                 lstSelect.Insert(1, itemSelectTodo);
             }
 
