@@ -26,9 +26,9 @@ namespace Calmevia.NSIIR.Utilities
                     mail.To.Add(pDestinatario[i]);
                 }
                 mail.Subject = pAsunto; //Asunto
-                mail.SubjectEncoding = System.Text.Encoding.UTF8;
+                mail.SubjectEncoding = Encoding.UTF8;
                 mail.Body = pContenido;
-                mail.BodyEncoding = System.Text.Encoding.UTF8;
+                mail.BodyEncoding = Encoding.UTF8;
                 mail.IsBodyHtml = true; //si el contenido es Html o no 
                 mail.From = new MailAddress(correoEmisor);
 
@@ -57,7 +57,7 @@ namespace Calmevia.NSIIR.Utilities
 
         public Stream GetStreamFile(string pFilePath)
         {
-            using (FileStream fs = System.IO.File.OpenRead(pFilePath))
+            using (FileStream fs = File.OpenRead(pFilePath))
             {
                 MemoryStream ms = new MemoryStream();
                 ms.SetLength(fs.Length);

@@ -370,7 +370,7 @@ namespace Calmevia.NSIIR.Utilities
         {
             PageHeaderHtml = vHeader;
             PageFooterHtml = vFooter;
-            HtmlContent = System.IO.File.ReadAllText(pContent);
+            HtmlContent = File.ReadAllText(pContent);
         }
 
         public void Cargar()

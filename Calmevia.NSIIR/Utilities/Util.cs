@@ -77,7 +77,7 @@ namespace Calmevia.NSIIR.Utilities
         public static string SHA256Encripta(string pInputData)
         {
             SHA256CryptoServiceProvider objSHA256 = new SHA256CryptoServiceProvider();
-            byte[] bytValue = System.Text.Encoding.UTF8.GetBytes(pInputData);
+            byte[] bytValue = Encoding.UTF8.GetBytes(pInputData);
             byte[] bytHash = objSHA256.ComputeHash(bytValue);
             StringBuilder sbHash = new StringBuilder();
 
@@ -397,7 +397,7 @@ namespace Calmevia.NSIIR.Utilities
                 dt.Rows.Add(dataRow);
             }
 
-            dt = dt.Rows.Cast<System.Data.DataRow>().Where(row => row.ItemArray.Any(field => !string.IsNullOrWhiteSpace(field.ToString()))).CopyToDataTable();
+            dt = dt.Rows.Cast<DataRow>().Where(row => row.ItemArray.Any(field => !string.IsNullOrWhiteSpace(field.ToString()))).CopyToDataTable();
 
             if (pEliminaUltima)
             {
