@@ -35,7 +35,7 @@ public class Encriptor
                 {
                     cryptoStream.Write(plainText, 0, plainText.Length);
                     cryptoStream.FlushFinalBlock();
-                    return Convert_StringvalueToHexvalue(Convert.ToBase64String(memoryStream.ToArray()), Encoding.ASCII); ;
+                    return Convert_StringvalueToHexvalue(Convert.ToBase64String(memoryStream.ToArray()), Encoding.ASCII);
                 }
             }
         }

@@ -845,7 +845,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <returns></returns>
         public static string ConvertirNumeroTexto(double pNumero)
         {
-            string vRetorno = string.Empty; ;
+            string vRetorno = string.Empty;
             pNumero = Math.Truncate(pNumero);
             if (pNumero == 0)
             {
