@@ -70,7 +70,7 @@ public class Encriptor
     }
 
     /// <summary>
-    /// Método para covertir al valor de entrada a su equivalente 
+    /// Método para convertir al valor de entrada a su equivalente 
     /// pero expresado en hexadecimal
     /// </summary>
     /// <param name="pStringvalue">Cadena a  expresar en hexadecimal</param>

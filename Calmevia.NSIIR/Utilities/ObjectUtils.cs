@@ -23,7 +23,7 @@ namespace Calmevia.NSIIR.Utilities
                     {
                         // Obtenemos el valor de la propiedad en la fuente
                         var vValue = vSourceProperty.GetMethod.Invoke(pSource, NOPARAMS);
-                        // Asignamos el valor al la propiedad en el destino
+                        // Asignamos el valor a la propiedad en el destino
                         vTargetProperty.SetMethod.Invoke(pTarget, new object[] { ConvertValue(vValue, vTargetProperty.SetMethod.GetParameters().First().ParameterType) });
                     }
                 }
@@ -47,7 +47,7 @@ namespace Calmevia.NSIIR.Utilities
                 if (vTargetProperty != null && vTargetProperty.SetMethod != null)
                 {
                     string vValue = pSource[i];
-                    // Asignamos el valor al la propiedad en el destino solo si este acepta escritura (set)
+                    // Asignamos el valor a la propiedad en el destino solo si este acepta escritura (set)
                     if (vTargetProperty.SetMethod != null)
                         vTargetProperty.SetMethod.Invoke(pTarget, new object[]
                             { 

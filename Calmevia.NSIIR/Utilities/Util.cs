@@ -300,7 +300,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <summary>
         /// Obtiene un DataTable desde un archivo de Excel
         /// </summary>
-        /// <param name="pRutaArchivo">Ruta del achivo</param>
+        /// <param name="pRutaArchivo">Ruta del archivo</param>
         /// <param name="pFilaInicio">Fila donde deben comenzar los datos</param>
         /// <returns>DataTable con los datos del archivo</returns>
         public static DataTable ObtenerDataTableDesdeArchivo(string pRutaArchivo, int pFilaInicio, bool pEliminaUltima)
@@ -741,7 +741,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <summary>
         /// Obtiene el valor de una propiedad de una clase, sin necesidad de conocerla
         /// </summary>
-        /// <param name="pObject">Cualquier objeto que de desee examinar</param>
+        /// <param name="pObject">Cualquier objeto que se desee examinar</param>
         /// <param name="pPropertyName">nombre de la propiedad a buscar</param>
         /// <returns></returns>
         public static object GetPropertyValue(object pObject, string pPropertyName)
@@ -763,7 +763,7 @@ namespace Calmevia.NSIIR.Utilities
         }
 
         /// <summary>
-        /// Permite obtener el nombre del mes de a cuerdo a un numero entero
+        /// Permite obtener el nombre del mes de acuerdo a un numero entero
         /// </summary>
         /// <param name="pMes">Numero entero del mes a consultar</param>
         /// <returns></returns>
@@ -801,7 +801,7 @@ namespace Calmevia.NSIIR.Utilities
         }
 
         /// <summary>
-        /// Convierte un nombre de mes a entero seguna su índice, retorna 0 si no es un nombre válido
+        /// Convierte un nombre de mes a entero según su índice, retorna 0 si no es un nombre válido
         /// </summary>
         /// <param name="pMes"></param>
         /// <returns></returns>
