@@ -25,9 +25,9 @@ public class Encriptor
 
         byte[] plainText = Encoding.Unicode.GetBytes(pInputText);
 
-        PasswordDeriveBytes passwordDelivery = new PasswordDeriveBytes(pKeyEncriptor, Encoding.ASCII.GetBytes(pKeyEncriptor.Length.ToString()));
+        PasswordDeriveBytes passwordDeriveBytes = new PasswordDeriveBytes(pKeyEncriptor, Encoding.ASCII.GetBytes(pKeyEncriptor.Length.ToString()));
 
-        using (ICryptoTransform cryptoTransform = rijndaelCipher.CreateEncryptor(passwordDelivery.GetBytes(32), passwordDelivery.GetBytes(16)))
+        using (ICryptoTransform cryptoTransform = rijndaelCipher.CreateEncryptor(passwordDeriveBytes.GetBytes(32), passwordDeriveBytes.GetBytes(16)))
         {
             using (MemoryStream memoryStream = new MemoryStream())
             {
@@ -35,7 +35,7 @@ public class Encriptor
                 {
                     cryptoStream.Write(plainText, 0, plainText.Length);
                     cryptoStream.FlushFinalBlock();
-                    return Convert_StringvalueToHexvalue(Convert.ToBase64String(memoryStream.ToArray()), Encoding.ASCII); ;
+                    return Convert_StringvalueToHexvalue(Convert.ToBase64String(memoryStream.ToArray()), Encoding.ASCII);
                 }
             }
         }
@@ -70,7 +70,7 @@ public class Encriptor
     }
 
     /// <summary>
-    /// Método para covertir al valor de entrada a su equivalente 
+    /// Método para convertir al valor de entrada a su equivalente 
     /// pero expresado en hexadecimal
     /// </summary>
     /// <param name="pStringvalue">Cadena a  expresar en hexadecimal</param>
@@ -98,10 +98,10 @@ public class Encriptor
     /// <returns>Valor en string a partir de la cadena expresada en hexadecimal</returns>
     public static string Convert_HexvalueToStringvalue(string pHexvalue, Encoding pEncoding)
     {
-        int lenth = pHexvalue.Length;
-        byte[] bytes = new byte[lenth / 2];
+        int length = pHexvalue.Length;
+        byte[] bytes = new byte[length / 2];
 
-        for (int i = 0; i < lenth; i += 2)
+        for (int i = 0; i < length; i += 2)
         {
             bytes[i / 2] = Convert.ToByte(pHexvalue.Substring(i, 2), 16);
         }

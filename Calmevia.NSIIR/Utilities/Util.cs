@@ -77,7 +77,7 @@ namespace Calmevia.NSIIR.Utilities
         public static string SHA256Encripta(string pInputData)
         {
             SHA256CryptoServiceProvider objSHA256 = new SHA256CryptoServiceProvider();
-            byte[] bytValue = System.Text.Encoding.UTF8.GetBytes(pInputData);
+            byte[] bytValue = Encoding.UTF8.GetBytes(pInputData);
             byte[] bytHash = objSHA256.ComputeHash(bytValue);
             StringBuilder sbHash = new StringBuilder();
 
@@ -115,8 +115,8 @@ namespace Calmevia.NSIIR.Utilities
                     //Determina si el atributo de ordenamiento es numerico
                     if (property.Name.Equals(pAtributoOrden))
                     {
-                        decimal intValue;
-                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
+                        decimal decimalValue;
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out decimalValue);
                     }
                 }
             }
@@ -191,7 +191,7 @@ namespace Calmevia.NSIIR.Utilities
             // Se agrega select de seleccionar todos
             if (pSeleccionarTodos)
             {
-                SelectListItem itemSelectTodo = new SelectListItem { Text = pTextoTodas, Value = Convert.ToString(-10) };
+                SelectListItem itemSelectTodo = new SelectListItem { Text = pTextoTodas, Value = Convert.ToString(Entity.Constantes.ValueTodas) };
                 lstSelect.Insert(1, itemSelectTodo);
             }
 
@@ -222,8 +222,8 @@ namespace Calmevia.NSIIR.Utilities
                     //Determina si el atributo de ordenamiento es numerico
                     if (property.Name.Equals(pAtributoOrden))
                     {
-                        decimal intValue;
-                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out intValue);
+                        decimal decimalValue;
+                        esNumerico = esNumerico && Decimal.TryParse(property.GetValue(vItem)?.ToString(), out decimalValue);
                     }
                 }
             }
@@ -300,7 +300,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <summary>
         /// Obtiene un DataTable desde un archivo de Excel
         /// </summary>
-        /// <param name="pRutaArchivo">Ruta del achivo</param>
+        /// <param name="pRutaArchivo">Ruta del archivo</param>
         /// <param name="pFilaInicio">Fila donde deben comenzar los datos</param>
         /// <returns>DataTable con los datos del archivo</returns>
         public static DataTable ObtenerDataTableDesdeArchivo(string pRutaArchivo, int pFilaInicio, bool pEliminaUltima)
@@ -397,7 +397,7 @@ namespace Calmevia.NSIIR.Utilities
                 dt.Rows.Add(dataRow);
             }
 
-            dt = dt.Rows.Cast<System.Data.DataRow>().Where(row => row.ItemArray.Any(field => !string.IsNullOrWhiteSpace(field.ToString()))).CopyToDataTable();
+            dt = dt.Rows.Cast<DataRow>().Where(row => row.ItemArray.Any(field => !string.IsNullOrWhiteSpace(field.ToString()))).CopyToDataTable();
 
             if (pEliminaUltima)
             {
@@ -528,8 +528,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <returns>Cadena sin puntos ni comas</returns>
         public static string CambiarPuntosPorComas(string pStrIn)
         {
-            var cadena = pStrIn.Replace(".", ",");
-            return cadena;
+            return pStrIn.Replace(".", ",");
         }
 
         /// <summary>
@@ -561,10 +560,10 @@ namespace Calmevia.NSIIR.Utilities
         /// </summary>
         /// <param name="pUsuario">Usuario autenticado</param>
         /// <returns>Usuario con los atributos correspondientes</returns>
-        public static List<Modulo> GetMenuUsuario(Usuario pUsuario, DataAplicacion vRolAdmin)
+        public static List<Modulo> GetMenuUsuario(Usuario pUsuario, DataAplicacion pRolAdmin)
         {
 
-            bool esAdmin = pUsuario.Rol.Any<CALMEVIA.Seguridad.Entity.Rol>(x => x.Codigo.Equals(vRolAdmin.ValorVariable));
+            bool esAdmin = pUsuario.Rol.Any<CALMEVIA.Seguridad.Entity.Rol>(x => x.Codigo.Equals(pRolAdmin.ValorVariable));
             var lstMenu = pUsuario.Menu.Where(x => x.IdMenuPadre != null).ToList();
             List<Menu> lstLimpiosMenu = new List<Menu>();
 
@@ -578,8 +577,7 @@ namespace Calmevia.NSIIR.Utilities
                        && !item.UrlCodPrograma.Equals("PARAMETRICAFACTORESBASESSALARIALESSEGUNBALANCE/FACTORESBASESSALARIALESSEGUNBALANCELIST")
                        && !item.UrlCodPrograma.Equals("PARAMETRICAFACTORESBASESSALARIALESSEGUNNOMINA/FACTORESBASESSALARIALESSEGUNNOMINALIST"))
                     {
-                        var vfuncionalidad = item;
-                        lstLimpiosMenu.Add(vfuncionalidad);
+                        lstLimpiosMenu.Add(item);
                     }
                 }
                 lstMenu.Clear();
@@ -636,8 +634,7 @@ namespace Calmevia.NSIIR.Utilities
 
             foreach (var vModulo in pUsuario.Modulo)
             {
-                Modulo vLimpioModulo = new Modulo();
-                vLimpioModulo = vModulo;
+                Modulo vLimpioModulo = vModulo;
                 var listaMenus = new List<Menu>();
                 foreach (var vMenu in pUsuario.Menu)
                 {
@@ -744,7 +741,7 @@ namespace Calmevia.NSIIR.Utilities
         /// <summary>
         /// Obtiene el valor de una propiedad de una clase, sin necesidad de conocerla
         /// </summary>
-        /// <param name="pObject">Cualquier objeto que de desee examinar</param>
+        /// <param name="pObject">Cualquier objeto que se desee examinar</param>
         /// <param name="pPropertyName">nombre de la propiedad a buscar</param>
         /// <returns></returns>
         public static object GetPropertyValue(object pObject, string pPropertyName)
@@ -766,7 +763,7 @@ namespace Calmevia.NSIIR.Utilities
         }
 
         /// <summary>
-        /// Permite obtener el nombre del mes de a cuerdo a un numero entero
+        /// Permite obtener el nombre del mes de acuerdo a un numero entero
         /// </summary>
         /// <param name="pMes">Numero entero del mes a consultar</param>
         /// <returns></returns>
@@ -804,7 +801,7 @@ namespace Calmevia.NSIIR.Utilities
         }
 
         /// <summary>
-        /// Convierte un nombre de mes a entero seguna su índice, retorna 0 si no es un nombre válido
+        /// Convierte un nombre de mes a entero según su índice, retorna 0 si no es un nombre válido
         /// </summary>
         /// <param name="pMes"></param>
         /// <returns></returns>
@@ -846,9 +843,9 @@ namespace Calmevia.NSIIR.Utilities
         /// </summary>
         /// <param name="pNumero"></param>
         /// <returns></returns>
-        public static string ConvertiNumeroTexto(double pNumero)
+        public static string ConvertirNumeroTexto(double pNumero)
         {
-            string vRetorno = string.Empty; ;
+            string vRetorno = string.Empty;
             pNumero = Math.Truncate(pNumero);
             if (pNumero == 0)
             {
@@ -916,7 +913,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 20)
             {
-                vRetorno = "DIECI" + ConvertiNumeroTexto(pNumero - 10);
+                vRetorno = "DIECI" + ConvertirNumeroTexto(pNumero - 10);
             }
             else if (pNumero == 20)
             {
@@ -924,7 +921,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 30)
             {
-                vRetorno = "VEINTI" + ConvertiNumeroTexto(pNumero - 20);
+                vRetorno = "VEINTI" + ConvertirNumeroTexto(pNumero - 20);
             }
             else if (pNumero == 30)
             {
@@ -956,7 +953,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 100)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 10) * 10) + " Y " + ConvertiNumeroTexto(pNumero % 10);
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 10) * 10) + " Y " + ConvertirNumeroTexto(pNumero % 10);
             }
             else if (pNumero == 100)
             {
@@ -964,11 +961,11 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 200)
             {
-                vRetorno = "CIENTO " + ConvertiNumeroTexto(pNumero - 100);
+                vRetorno = "CIENTO " + ConvertirNumeroTexto(pNumero - 100);
             }
             else if ((pNumero == 200) || (pNumero == 300) || (pNumero == 400) || (pNumero == 600) || (pNumero == 800))
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 100)) + "CIENTOS";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 100)) + "CIENTOS";
             }
             else if (pNumero == 500)
             {
@@ -984,7 +981,7 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 1000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 100) * 100) + " " + ConvertiNumeroTexto(pNumero % 100);
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 100) * 100) + " " + ConvertirNumeroTexto(pNumero % 100);
             }
             else if (pNumero == 1000)
             {
@@ -993,14 +990,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000)
             {
-                vRetorno = "MIL " + ConvertiNumeroTexto(pNumero % 1000);
+                vRetorno = "MIL " + ConvertirNumeroTexto(pNumero % 1000);
             }
             else if (pNumero < 1000000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000)) + " MIL";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000)) + " MIL";
                 if ((pNumero % 1000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero % 1000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero % 1000);
                 }
             }
             else if (pNumero == 1000000)
@@ -1009,14 +1006,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000000)
             {
-                vRetorno = "UN MILLON " + ConvertiNumeroTexto(pNumero % 1000000);
+                vRetorno = "UN MILLON " + ConvertirNumeroTexto(pNumero % 1000000);
             }
             else if (pNumero < 1000000000000)
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000000)) + " MILLONES";
                 if ((pNumero - Math.Truncate(pNumero / 1000000) * 1000000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000) * 1000000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000) * 1000000);
                 }
             }
             else if (pNumero == 1000000000000)
@@ -1025,14 +1022,14 @@ namespace Calmevia.NSIIR.Utilities
             }
             else if (pNumero < 2000000000000)
             {
-                vRetorno = "UN BILLON " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
+                vRetorno = "UN BILLON " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
             }
             else
             {
-                vRetorno = ConvertiNumeroTexto(Math.Truncate(pNumero / 1000000000000)) + " BILLONES";
+                vRetorno = ConvertirNumeroTexto(Math.Truncate(pNumero / 1000000000000)) + " BILLONES";
                 if ((pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000) > 0)
                 {
-                    vRetorno = vRetorno + " " + ConvertiNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
+                    vRetorno = vRetorno + " " + ConvertirNumeroTexto(pNumero - Math.Truncate(pNumero / 1000000000000) * 1000000000000);
                 }
             }
             return vRetorno;
