@@ -305,8 +305,8 @@ namespace Calmevia.NSIIR.Business
                     null
                 })
                 .OrderBy(x => x.Ano)
-                .OrderBy(x => x.Mes)
-                .OrderBy(x => x.Fuente)
+                .ThenBy(x => x.Mes)
+                .ThenBy(x => x.Fuente)
             ;
             var vPivot = new Dictionary<int, Dictionary<string, Dictionary<string, decimal[]>>>();
 

@@ -384,7 +384,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                pEntity.IdFactoresBasesSalarialesBalance = vRepository.FindBy().Max(x => x.IdFactoresBasesSalarialesBalance) + 1;
+                pEntity.IdFactoresBasesSalarialesBalance = (vRepository.FindBy().Max(x => (int?)x.IdFactoresBasesSalarialesBalance) ?? 0) + 1;
                 vRepository.Create(pEntity);
             }
 
@@ -409,7 +409,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                pEntity.IdFactoresBasesSalarialesNomina = vRepository.FindBy().Max(x => x.IdFactoresBasesSalarialesNomina) + 1;
+                pEntity.IdFactoresBasesSalarialesNomina = (vRepository.FindBy().Max(x => (int?)x.IdFactoresBasesSalarialesNomina) ?? 0) + 1;
                 vRepository.Create(pEntity);
             }
 
@@ -434,7 +434,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                pEntity.IdFactoresBasesEjecucionPresupuestal = vRepository.FindBy().Max(x => x.IdFactoresBasesEjecucionPresupuestal) + 1;
+                pEntity.IdFactoresBasesEjecucionPresupuestal = (vRepository.FindBy().Max(x => (int?)x.IdFactoresBasesEjecucionPresupuestal) ?? 0) + 1;
                 vRepository.Create(pEntity);
             }
 
@@ -473,7 +473,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                pEntity.IdTasaInteres = vRepository.FindBy().Max(x => x.IdTasaInteres) + 1;
+                pEntity.IdTasaInteres = (vRepository.FindBy().Max(x => (int?)x.IdTasaInteres) ?? 0) + 1;
                 pEntity.Created = DateTime.Now;
                 pEntity.Createdby = "administrador";
                 vRepository.Create(pEntity);
@@ -510,7 +510,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {
-                pEntity.IdSalarioMinimo = vRepository.FindBy().Max(x => x.IdSalarioMinimo) + 1;
+                pEntity.IdSalarioMinimo = (vRepository.FindBy().Max(x => (int?)x.IdSalarioMinimo) ?? 0) + 1;
                 pEntity.FechaCrea = DateTime.Now;
                 pEntity.UsuarioCrea = "administrador";
                 vRepository.Create(pEntity);
@@ -552,7 +552,7 @@ namespace Calmevia.NSIIR.Business
             {
                 if(vRepository.FindBy().Count() != 0)
                 {
-                    pEntity.IdCuentaBancariaFiscalizacion = vRepository.FindBy().Max(x => x.IdCuentaBancariaFiscalizacion) + 1;
+                    pEntity.IdCuentaBancariaFiscalizacion = (vRepository.FindBy().Max(x => (int?)x.IdCuentaBancariaFiscalizacion) ?? 0) + 1;
                 }
                 else
                 {
@@ -584,7 +584,7 @@ namespace Calmevia.NSIIR.Business
             }
             else
             {//Crear
-                pEntity.IdRegistro = vRepository.FindBy().Max(x => x.IdRegistro) + 1;
+                pEntity.IdRegistro = (vRepository.FindBy().Max(x => (int?)x.IdRegistro) ?? 0) + 1;
                 vRepository.Create(pEntity);
             }
             return pEntity;

@@ -101,7 +101,7 @@ namespace Calmevia.NSIIR.Business
                                 a => a.Fecha == vFecha && (a.HoraInicialTicks == vHorainicial.Ticks
                                 || (a.HoraInicialTicks < vHorainicial.Ticks && a.HoraFinalTicks > vHorainicial.Ticks)) && a.IdAsesor == pIdusuario).ToList();
 
-                    bool veinf2 = veinf.Any(t => t.IdProgramacionVisita == pId);
+                    bool veinf2 = veinf.All(t => t.IdProgramacionVisita == pId);
 
                     if (veinf.Count == 0)
                     {
@@ -111,7 +111,8 @@ namespace Calmevia.NSIIR.Business
                     {
                         if (uoW.ProgramacionVisitaRepository.FindBy().Where(
                                                     a => a.Fecha == vFecha && (a.HoraFinalTicks == vHoraFinal.Ticks
-                                                    || (a.HoraInicialTicks < vHoraFinal.Ticks && a.HoraFinalTicks > vHoraFinal.Ticks)) && a.IdAsesor == pIdusuario
+                                                    || (a.HoraInicialTicks < vHoraFinal.Ticks && a.HoraFinalTicks > vHoraFinal.Ticks)
+                                                    || (a.HoraInicialTicks >= vHorainicial.Ticks && a.HoraFinalTicks <= vHoraFinal.Ticks)) && a.IdAsesor == pIdusuario
                                                     && a.IdProgramacionVisita != pId).ToList().Count == 0)
                         {
                             NumRetorno = 1;

@@ -463,27 +463,27 @@ namespace Calmevia.NSIIR.Business
                                 }
                             }
                             vLstResultado.Add(vItemSync);
-                        }
 
-                        if (vPropFechaCreaSync != null && vPropUsuarioCreaSync != null && vPropIdUsuarioCreaSync != null
-                            && vPropFechaModificaSync != null && vPropUsuarioModificaSync != null && vPropIdUsuarioModificaSync != null)
-                        {
-                            object vIdUsuarioCrea = vPropIdUsuarioCreaSync.GetValue(vItemSync);
-                            if (vIdUsuarioCrea == null || (decimal?)vIdUsuarioCrea == 0)
+                            if (vPropFechaCreaSync != null && vPropUsuarioCreaSync != null && vPropIdUsuarioCreaSync != null
+                                && vPropFechaModificaSync != null && vPropUsuarioModificaSync != null && vPropIdUsuarioModificaSync != null)
                             {
-                                vPropFechaCreaSync.SetValue(vItemSync, DateTime.Now);
-                                vPropUsuarioCreaSync.SetValue(vItemSync, pUser.Identity.Username);
-                                vPropIdUsuarioCreaSync.SetValue(vItemSync, (decimal)pUser.Identity.Usuario.IdUsuario);
+                                object vIdUsuarioCrea = vPropIdUsuarioCreaSync.GetValue(vItemSync);
+                                if (vIdUsuarioCrea == null || (decimal?)vIdUsuarioCrea == 0)
+                                {
+                                    vPropFechaCreaSync.SetValue(vItemSync, DateTime.Now);
+                                    vPropUsuarioCreaSync.SetValue(vItemSync, pUser.Identity.Username);
+                                    vPropIdUsuarioCreaSync.SetValue(vItemSync, (decimal)pUser.Identity.Usuario.IdUsuario);
+                                }
+                                else
+                                {
+                                    vPropFechaModificaSync.SetValue(vItemSync, DateTime.Now);
+                                    vPropUsuarioModificaSync.SetValue(vItemSync, pUser.Identity.Username);
+                                    vPropIdUsuarioModificaSync.SetValue(vItemSync, (decimal)pUser.Identity.Usuario.IdUsuario);
+                                }
                             }
-                            else
-                            {
-                                vPropFechaModificaSync.SetValue(vItemSync, DateTime.Now);
-                                vPropUsuarioModificaSync.SetValue(vItemSync, pUser.Identity.Username);
-                                vPropIdUsuarioModificaSync.SetValue(vItemSync, (decimal)pUser.Identity.Usuario.IdUsuario);
-                            }
-                        }
 
-                        SetForeigns<T>(vNombreTabla, vItemSync);
+                            SetForeigns<T>(vNombreTabla, vItemSync);
+                        }
                     }
 
                     if (!vExiste)

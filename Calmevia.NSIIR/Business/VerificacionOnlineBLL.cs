@@ -207,7 +207,7 @@ namespace Calmevia.NSIIR.Business
                 vVisita.NombreTipoVerificacion = "VERIFICACIÓN NUEVO REFERIDO";
                 vVisita.FechaCreaServer = pInformacion.FechaCreaServer;
                 vVisita.UsuarioCreaServer = pInformacion.UsuarioCreaServer;
-                vVisita.IdUsuarioCreaServer = pInformacion.IdUsuarioModificaServer;
+                vVisita.IdUsuarioCreaServer = pInformacion.IdUsuarioCreaServer;
                 vVisita.FechaVerificacion = DateTime.Now;
                 vVisita.FechaCreaSync = pInformacion.FechaCreaSync;
                 vVisita.UsuarioCreaSync = pInformacion.UsuarioCreaSync;

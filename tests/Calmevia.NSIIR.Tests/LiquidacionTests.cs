@@ -117,10 +117,10 @@ namespace Calmevia.NSIIR.Tests
             using (var vSitio = new Sitio())
             {
                 int vId = CrearVisita(NIT);
-                Totales(vSitio, vId, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1));
+                Totales(vSitio, vId, new DateTime(2023, 12, 1), new DateTime(2024, 1, 1), new DateTime(2024, 2, 1));
                 Pagar(vSitio, new DateTime(2024, 1, 1), 100000);
                 Pagar(vSitio, new DateTime(2024, 2, 1), 165000);
-                int vIdLiquidacion = Calcular(vSitio, vId, new DateTime(2024, 1, 1), new DateTime(2024, 2, 1));
+                int vIdLiquidacion = Calcular(vSitio, vId, new DateTime(2023, 12, 1), new DateTime(2024, 2, 1));
                 vSitio.Post<int>("api/biz/ILiquidacionBLL/UpdateDatosLiquidacion", new { pLiquidacion = new { IdLiquidacion = vIdLiquidacion, Documentos = "RUT|NOMINA" }, pProps = new[] { "Documentos" } });
                 vSitio.Post<PlantillasConfig>("api/biz/ILiquidacionBLL/SavePlantillasConfig", new { pConfig = new { Plantillas = new[] { new { Codigo = "inexactos", Documentos = new[] { "RUT" } } } } });
 
@@ -134,7 +134,7 @@ namespace Calmevia.NSIIR.Tests
 
                 string vReporte = TextoPdf(vSitio.Post<byte[]>("api/biz/ILiquidacionBLL/ReporteIbc", new { pIdVisitaVerificacion = vId }));
                 Assert.Contains("INDUSTRIAS DEL VALLE SAS", vReporte);
-                Assert.Contains("2024 - Nomina", vReporte);
+                Assert.Matches("2023 - Nomina[\\s\\S]*2024 - Nomina", vReporte); // por año y mes
                 Assert.Contains(5500000m.ToString("N0"), vReporte);
             }
         }

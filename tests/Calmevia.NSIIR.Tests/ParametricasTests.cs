@@ -95,6 +95,7 @@ namespace Calmevia.NSIIR.Tests
         {
             using (var vSitio = new Sitio())
             {
+                vSitio.Sql("DELETE FROM SalarioMinimoMensual"); // el primer registro de la tabla vacía
                 var vNuevo = vSitio.Post<SalarioMinimoMensual>("api/biz/IParametricasBLL/SaveSalarioMinimoMensual",
                     new { pEntity = new { Vigencia = 2030, ValorSalario = 2100000m, Variacion = 6.5m, Inflacion = 5.1m, Estado = true } });
                 Assert.Equal(2100000m, vSitio.Post<decimal>("api/Parametricas/GetSalarioMinimo", new { pAnio = 2030 }));

@@ -126,6 +126,12 @@ namespace Calmevia.NSIIR.Tests
                 var vDias = vSitio.Post<List<DiaDTO>>("api/ProgramacionVisitas/ConsultarDisponibilidadDias", new { pAnio = 2027, pMes = 3, pIdAsesor = 101 });
                 Assert.Equal(new[] { 1, 3 }, vDias.Select(x => x.NumeroDia));
                 Assert.Equal(new[] { 2, 2 }, vDias.Select(x => x.HorasAgendadas));
+
+                // La hora nueva cruza la visita que se edita y también otra del asesor: no está disponible
+                Programar(vSitio, vIdConsolidado, Lunes.AddDays(2), "10:00", "10:45");
+                Assert.Equal(0, vSitio.Post<int>("api/ProgramacionVisitas/ValidarDisponibilidadxHora", new { pId = vId, pFecha = "2027-03-03", phoraInicial = "10:30", phoraFinal = "11:00", pIdusuario = 101 }));
+                Assert.Equal(0, vSitio.Post<int>("api/ProgramacionVisitas/ValidarDisponibilidadxHora", new { pId = vId, pFecha = "2027-03-03", phoraInicial = "09:00", phoraFinal = "12:00", pIdusuario = 101 }));
+                Assert.Equal(1, vSitio.Post<int>("api/ProgramacionVisitas/ValidarDisponibilidadxHora", new { pId = vId, pFecha = "2027-03-03", phoraInicial = "11:00", phoraFinal = "11:20", pIdusuario = 101 }));
             }
         }
 

@@ -40,6 +40,7 @@ namespace Calmevia.NSIIR.Tests
                 var vLeido = vSitio.Post<JObject>(RUTA + "ConsultarVerificacionxRazonSocial", new { pId = vRazon.Nuevo });
                 Assert.Equal(25m, (decimal)vLeido["NumeroEmpleados"]);
                 Assert.NotNull((decimal?)vLeido["NumeroVerificacion"]);
+                Assert.Equal(101m, RepositoryFactory.Instance.GetDefault<VisitaVerificacion>().Find(x => x.IdProgramacionVisita == vRazon.Programacion, false).IdUsuarioCreaServer);
 
                 var vIdDatos = (int)vCreado["DatosAdicionalesRazonSocial"]["IdDatosAdicionalesRazonSocial"];
                 var vModificado = vSitio.Post<JObject>(RUTA + "ModificarBasicosOnlineNuevoReferido", DatosBasicos(vRazon, 2, 30, vIdDatos));
@@ -191,7 +192,7 @@ namespace Calmevia.NSIIR.Tests
                     ArchivoDatosAdicionalesRazonSocial = new object[0]
                 },
                 ProgramacionVisita = new { IdProgramacionVisita = pRazon.Programacion },
-                UsuarioCreaServer = "lgomez", FechaCreaServer = DateTime.Now, UsuarioModificaServer = "lgomez", FechaModificaServer = DateTime.Now
+                UsuarioCreaServer = "lgomez", IdUsuarioCreaServer = 101, FechaCreaServer = DateTime.Now, UsuarioModificaServer = "lgomez", FechaModificaServer = DateTime.Now
             };
         }
 
