@@ -36,6 +36,8 @@ namespace Calmevia.NSIIR.Tests
                 Assert.True(File.Exists(Path.Combine(vCarpeta, "plantillas", "inexactos.tmpl")));
                 var vBases = Directory.GetFiles(vCarpeta, vVisitas[0].NumeroVerifStr + "_*.db").Single();
                 Assert.Equal(2, Directory.GetFiles(vCarpeta, "2*.db").Length);
+                // El nombre del archivo se lee de vuelta con la razón social entera
+                Assert.Equal("COMERCIAL_900777111 SAS", VisitaVerificacionItemDTO.FromFileName(Path.GetFileName(vBases)).RazonSocial);
                 Assert.Equal(vId.ToString(), Escalar(vBases, "select IdVisitaVerificacion from VisitaVerificacion"));
                 Assert.Equal("3000000", Escalar(vBases, "select Valor from BasesSalarialesNomina"));
                 Assert.NotEqual("0", Escalar(vBases, "select count(*) from TiposDocumentos"));
@@ -76,7 +78,7 @@ namespace Calmevia.NSIIR.Tests
         {
             var vReferido = pSitio.Post<InformacionInexactosNuevoUGPP>("api/PlanearVerificacion/InsertarPlanearVerificacion", new
             {
-                CodigoRegional = "05", IdTipoDocumento = 3, CodigoMunicipio = "001", IdTipoVerificacion = 2, NumeroIdentificacion = pDocumento, RazonSocial = "COMERCIAL " + pDocumento,
+                CodigoRegional = "05", IdTipoDocumento = 3, CodigoMunicipio = "001", IdTipoVerificacion = 2, NumeroIdentificacion = pDocumento, RazonSocial = "COMERCIAL_" + pDocumento + " SAS",
                 Direccion = "CALLE 10 20 30", Telefono = "6045550000", CorreoElectronico = "c@x.test", FechaAsignacion = DateTime.Today, IdAsesor = 101, UsuarioCreaServer = "coordinador1", FechaCreaServer = DateTime.Today
             });
             int vIdConsolidado = pSitio.Post<int>("api/ProgramacionVisitas/ValidarConsolidadoUgpp", new { pIdRazon = vReferido.IdInformacionInexactosNuevoUGPP });

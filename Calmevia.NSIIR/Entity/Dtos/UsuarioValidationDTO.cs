@@ -7,7 +7,12 @@ namespace Calmevia.NSIIR.Entity.Dtos
     {
         public static ValidationResult ValidaFecha(string pFecha)
         {
-          if (Convert.ToDateTime(pFecha) <= DateTime.Now)
+          DateTime vFecha;
+          if (!DateTime.TryParse(pFecha, out vFecha))
+          {
+           return new ValidationResult("La Fecha no es válida.");
+          }
+          if (vFecha <= DateTime.Now)
           {
            return new ValidationResult("La Fecha no debe ser menor o igual a la fecha actual.");
           }

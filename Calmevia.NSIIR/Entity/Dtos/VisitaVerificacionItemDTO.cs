@@ -33,7 +33,7 @@ namespace Calmevia.NSIIR.Entity.Dtos
         public static VisitaVerificacionItemDTO FromFileName(string pFileName)
         {
             pFileName = pFileName.Substring(0, pFileName.LastIndexOf('.'));
-            string[] parts = pFileName.Split('_');
+            string[] parts = pFileName.Split(new[] { '_' }, 4);
             return new VisitaVerificacionItemDTO()
             {
                 NumeroVerif = Convert.ToDecimal(parts[0]),
