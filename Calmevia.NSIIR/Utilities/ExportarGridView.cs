@@ -140,7 +140,7 @@ namespace Calmevia.NSIIR.Utilities
                 else if (current is DropDownList)
                 {
                     pControl.Controls.Remove(current);
-                    pControl.Controls.AddAt(i, new LiteralControl((current as DropDownList).SelectedItem.Text));
+                    pControl.Controls.AddAt(i, new LiteralControl((current as DropDownList).SelectedItem?.Text));
                 }
                 else if (current is CheckBox)
                 {

@@ -20,7 +20,7 @@ namespace Calmevia.NSIIR.Utilities
                 string usuarioCorreo = ConfigurationManager.AppSettings["usuario"].ToString(); //Usuario de correo
                 string passwordCorreo = ConfigurationManager.AppSettings["passwordEmail"].ToString(); //Contraseña de correo
 
-                MailMessage mail = new MailMessage();
+                using MailMessage mail = new MailMessage();
                 for (int i = 0; i < pDestinatario.Length; i++) //destinatarios
                 {
                     mail.To.Add(pDestinatario[i]);
@@ -36,7 +36,7 @@ namespace Calmevia.NSIIR.Utilities
                 {
                     mail.Attachments.Add(new Attachment(GetStreamFile(pAdjunto), Path.GetFileName(pAdjunto), "application/pdf"));                    
                 }
-                SmtpClient smtp = new SmtpClient();
+                using SmtpClient smtp = new SmtpClient();
                 smtp.UseDefaultCredentials = false;
                 smtp.Credentials = new System.Net.NetworkCredential(usuarioCorreo, passwordCorreo); //Cuenta Valida          
                 smtp.Host = host;

@@ -192,7 +192,7 @@ namespace Calmevia.NSIIR.Utilities
             if (pSeleccionarTodos)
             {
                 SelectListItem itemSelectTodo = new SelectListItem { Text = pTextoTodas, Value = Convert.ToString(Entity.Constantes.ValueTodas) };
-                lstSelect.Insert(1, itemSelectTodo);
+                lstSelect.Insert(pMostrarSeleccione ? 1 : 0, itemSelectTodo);
             }
 
             return new SelectList(lstSelect, "Value", "Text", pSelectedValue);
@@ -306,7 +306,8 @@ namespace Calmevia.NSIIR.Utilities
         public static DataTable ObtenerDataTableDesdeArchivo(string pRutaArchivo, int pFilaInicio, bool pEliminaUltima)
         {
             string rutaCompleta = Path.GetFullPath(pRutaArchivo);
-            IWorkbook excel = WorkbookFactory.Create(new FileStream(rutaCompleta, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
+            using FileStream vArchivo = new FileStream(rutaCompleta, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            IWorkbook excel = WorkbookFactory.Create(vArchivo);
             ISheet sheet = excel.GetSheetAt(0);
 
             DataTable dt = new DataTable();
@@ -334,7 +335,7 @@ namespace Calmevia.NSIIR.Utilities
                 {
                     for (int i = totalColumnas; i < ultimoColumnaFila; i++)
                     {
-                        dt.Columns.Add(((sheet.GetRow(pFilaInicio).GetCell(i) != null) ? sheet.GetRow(rowIndex).GetCell(i).ToString() : string.Empty), typeof(string));
+                        dt.Columns.Add(((sheet.GetRow(pFilaInicio).GetCell(i) != null) ? sheet.GetRow(pFilaInicio).GetCell(i).ToString() : string.Empty), typeof(string));
                     }
                     totalColumnas = ultimoColumnaFila;
                 }
@@ -497,7 +498,7 @@ namespace Calmevia.NSIIR.Utilities
 
             var mensaje = string.Empty;
 
-            var decimalSeparatorCadena = System.Globalization.CultureInfo.CurrentUICulture.NumberFormat.NumberDecimalSeparator;
+            var decimalSeparatorCadena = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
             var split = pValor.Split(decimalSeparatorCadena[0]).ToList();
             var valorEntero = split[0];
             var valorDecimales = split.Count == 2 ? split[1] : "0";

@@ -40,10 +40,10 @@ namespace Calmevia.NSIIR.Tests
         public void NominaDaUnValorPorFactorYPersona()
         {
             var vLista = new ArchivoNomina(FactoresNomina, x => x.Anio = 2024).ToList(Libro(EncabezadoBases,
-                new object[] { "CC", "1010", "ANA", 1500000.5, 120000 }, null, new object[] { "CC", "1010", "ANA", 10, 20 }));
+                new object[] { "CC", "1010", "ANA", 1500000.5, 120000 }, null, new object[] { "CC", "1010", "ANA", 10.126, 20 }));
 
-            // La fila vacía entre dos personas no corta la lectura
-            Assert.Equal(new[] { (1, 1500000.5m), (2, 120000m), (1, 10m), (2, 20m) }, vLista.Select(x => (x.IdFactoresBasesSalarialesNomina, x.Valor)));
+            // La fila vacía entre dos personas no corta la lectura; el valor de más de dos decimales se redondea
+            Assert.Equal(new[] { (1, 1500000.5m), (2, 120000m), (1, 10.13m), (2, 20m) }, vLista.Select(x => (x.IdFactoresBasesSalarialesNomina, x.Valor)));
             Assert.All(vLista, x => Assert.Equal(("CC", "1010", "ANA", 2024), (x.TipoIdentificacion, x.NumeroIdentificacion, x.NombresApellidos, x.Anio)));
         }
 
@@ -63,8 +63,8 @@ namespace Calmevia.NSIIR.Tests
         public void BalanceDaUnValorPorFactorYRechazaColumnaFaltante()
         {
             var vLista = new ArchivoBalance(FactoresBalance).ToList(Libro(EncabezadoBases,
-                new object[] { "NIT", "900123", "EMPRESA", 85000000.25, 0 }));
-            Assert.Equal(new[] { (7, 85000000.25m, "900123"), (8, 0m, "900123") }, vLista.Select(x => (x.IdFactoresBasesSalarialesBalance, x.Valor, x.NumeroIdentificacion)));
+                new object[] { "NIT", "900123", "EMPRESA", 85000000.25, 12.347 }));
+            Assert.Equal(new[] { (7, 85000000.25m, "900123"), (8, 12.35m, "900123") }, vLista.Select(x => (x.IdFactoresBasesSalarialesBalance, x.Valor, x.NumeroIdentificacion)));
 
             var vFaltante = Assert.Throws<Exception>(() => new ArchivoBalance(FactoresBalance).ToList(Libro(EncabezadoBases,
                 new object[] { "NIT", "900123", "EMPRESA", 85000000.25 })));
@@ -76,9 +76,9 @@ namespace Calmevia.NSIIR.Tests
         {
             var vLista = new ArchivoEjecucion(FactoresEjecucion, x => x.Mes = 10).ToList(Libro(new object[] { "FACTOR", "OCT", "NOV", "DIC" },
                 new object[] { "SUELDOS", 100, 200, 300.5 },
-                new object[] { "PRIMAS", 10, "", 30 }));
+                new object[] { "PRIMAS", 10, "", 30.456 }));
 
-            Assert.Equal(new[] { (3, 10, 100m), (3, 11, 200m), (3, 12, 300.5m), (4, 10, 10m), (4, 11, 0m), (4, 12, 30m) },
+            Assert.Equal(new[] { (3, 10, 100m), (3, 11, 200m), (3, 12, 300.5m), (4, 10, 10m), (4, 11, 0m), (4, 12, 30.46m) },
                 vLista.Select(x => (x.IdFactoresBasesEjecucionPresupuestal, x.Mes, x.Valor)));
         }
 
@@ -88,6 +88,55 @@ namespace Calmevia.NSIIR.Tests
             var vError = Assert.Throws<Exception>(() => new ArchivoEjecucion(FactoresEjecucion, x => x.Mes = 11).ToList(Libro(new object[] { "FACTOR", "NOV", "DIC", "ENE" },
                 new object[] { "SUELDOS", 100, 200, 300 })));
             Assert.Equal("El número de columnas debe ser 2 ya que está cargando desde el mes 11", vError.Message);
+
+            var vFilas = Assert.Throws<Exception>(() => new ArchivoEjecucion(FactoresEjecucion, x => x.Mes = 11).ToList(Libro(new object[] { "FACTOR", "NOV", "DIC" },
+                new object[] { "SUELDOS", 100, 200 }, new object[] { "PRIMAS", 10, 20 }, new object[] { "OTROS", 1, 2 })));
+            Assert.Equal("El número de filas debe ser menor o igual a 2", vFilas.Message);
+        }
+
+        [Fact]
+        public void LibroSeLeeConLosNombresDelEncabezadoYQuedaLibre()
+        {
+            string vRuta = Path.Combine(Path.GetTempPath(), "nsiir-libro-" + Guid.NewGuid().ToString("N") + ".xlsx");
+            using (var vArchivo = File.Create(vRuta))
+            {
+                Libro(new object[] { "A", null, "C" }, new object[] { "1", "2", "3" }).CopyTo(vArchivo);
+            }
+
+            var vTabla = Util.ObtenerDataTableDesdeArchivo(vRuta, 0, false);
+            Assert.Equal("C", vTabla.Columns[2].ColumnName);
+            Assert.Equal("3", vTabla.Rows[0]["C"]);
+
+            // Un archivo que no es un libro da error y no queda abierto
+            File.WriteAllText(vRuta, "A;B;C");
+            Assert.ThrowsAny<Exception>(() => Util.ObtenerDataTableDesdeArchivo(vRuta, 0, false));
+            using (new FileStream(vRuta, FileMode.Open, FileAccess.ReadWrite, FileShare.None)) { }
+            File.Delete(vRuta);
+        }
+
+        [Fact]
+        public void ListaConTodasSinSeleccioneLaPoneDePrimera()
+        {
+            var vLista = Util.CargarListas(false, Util.ConsultarHoras(), true, pValue: "IdHora", pText: "NombreHora", pSeleccionarTodos: true, pTextoTodas: "TODAS");
+            Assert.Equal(new[] { "TODAS", "08:00" }, vLista.Take(2).Select(x => x.Text));
+        }
+
+        [Fact]
+        public void CampoNumericoSeValidaConElSeparadorDeLaCulturaActual()
+        {
+            var vCultura = System.Globalization.CultureInfo.CurrentCulture;
+            var vCulturaUI = System.Globalization.CultureInfo.CurrentUICulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+            System.Globalization.CultureInfo.CurrentUICulture = new System.Globalization.CultureInfo("es-CO");
+            try
+            {
+                Assert.Equal(string.Empty, Util.ValidaCampoNumerico("12345678901234.5", 15, 2));
+            }
+            finally
+            {
+                System.Globalization.CultureInfo.CurrentCulture = vCultura;
+                System.Globalization.CultureInfo.CurrentUICulture = vCulturaUI;
+            }
         }
 
         [Fact]
@@ -164,6 +213,7 @@ namespace Calmevia.NSIIR.Tests
                 IRow vFila = vHoja.CreateRow(i);
                 for (int j = 0; j < pFilas[i].Length; j++)
                 {
+                    if (pFilas[i][j] == null) continue;
                     if (pFilas[i][j] is string vTexto)
                         vFila.CreateCell(j).SetCellValue(vTexto);
                     else

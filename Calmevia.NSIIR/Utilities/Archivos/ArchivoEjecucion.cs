@@ -44,6 +44,11 @@ namespace Calmevia.NSIIR.Utilities.Archivos
                     throw new Exception("El número de columnas debe ser mayor a 1 y menor o igual a 13");
                 }
 
+                if (line > factores.Count)
+                {
+                    throw new Exception($"El número de filas debe ser menor o igual a {factores.Count}");
+                }
+
                 for (var s = 1; s < array.Length; s++)
                 {
                     if (string.IsNullOrEmpty(array[s]))
@@ -83,6 +88,7 @@ namespace Calmevia.NSIIR.Utilities.Archivos
                             if (valor.Scale > vEscala)
                             {
                                 campoD = decimal.Round(campoD, vEscala);
+                                entity.Valor = campoD;
                                 valor = new SqlDecimal(campoD);
                             }
 

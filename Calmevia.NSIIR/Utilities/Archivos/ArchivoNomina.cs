@@ -71,6 +71,7 @@ namespace Calmevia.NSIIR.Utilities.Archivos
                             if (valor.Scale > vEscala)
                             {
                                 campoD = decimal.Round(campoD, vEscala);
+                                item.Valor = campoD;
                                 valor = new SqlDecimal(campoD);
                             }
 
