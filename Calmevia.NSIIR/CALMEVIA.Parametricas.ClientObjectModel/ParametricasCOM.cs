@@ -113,7 +113,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
 
                     return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
                 }
-                return null;
+                throw new Exception(response.ReasonPhrase);
             }
             catch (Exception ex)
             {
@@ -169,7 +169,7 @@ namespace CALMEVIA.Parametricas.ClientObjectModel
 
                     return JsonConvert.DeserializeObject<List<T>>(JsonConvert.SerializeObject(ja1)); // Serializa y deserializa para evitar las diferencias entre tipos de dato condicionados al origen de los datos
                 }
-                return null;
+                throw new Exception(response.ReasonPhrase);
             }
             catch (Exception ex)
             {
