@@ -36,6 +36,10 @@ namespace Calmevia.NSIIR.Tests
 
                 var vAdministrador = vSitio.Post<List<CODREGIONAL>>("api/Parametricas/GetRegionales", new { pUsuario = UsuarioConRol("68", "ADMINISTRADOR"), pEsOnline = true });
                 Assert.Equal(6, vAdministrador.Count);
+
+                // Una paramétrica que el servicio no tiene, o una respuesta de error, no es una lista vacía
+                Assert.ThrowsAny<Exception>(() => new Calmevia.NSIIR.Integrations.ServiceConsumer.ParametricasSC().GetParametrica("NO_EXISTE", "EstadoRegistro=1"));
+                Assert.ThrowsAny<Exception>(() => new CALMEVIA.Parametricas.ClientObjectModel.ParametricasCOM("http://127.0.0.1:5081/no-existe/").ConsultarParametrica<CALMEVIA.Parametricas.Entity.RegistroParametrica>("REGIONAL_SAC", "EstadoRegistro=1"));
             }
         }
 

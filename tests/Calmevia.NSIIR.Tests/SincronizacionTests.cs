@@ -18,6 +18,7 @@ namespace Calmevia.NSIIR.Tests
             Assert.ThrowsAny<Exception>(() => vSC.GetInfoTablaServerApi<TipoVerificacion>("NoExiste"));
             Assert.ThrowsAny<Exception>(() => vSC.ConsultarDescargaApi<List<ProgramacionVisita>>("NoExiste", 1));
             Assert.ThrowsAny<Exception>(() => vSC.ConsultarRazonSocial<Calmevia.NSIIR.Entity.Dtos.VerificacionRazonSocialDTO>(null));
+            Assert.ThrowsAny<Exception>(() => vSC.CrearFujoDescarga(new Calmevia.NSIIR.Entity.Dtos.CrearFlujoDTO()));
         }
 
         [Fact]

@@ -20,6 +20,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception ex)
             {
                 Console.WriteLine(ex);
+                throw;
             }
 
             return lstParametricaCom;

@@ -80,7 +80,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception e)
             {
                 var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
-                return e.Message + " " + inner;
+                throw new Exception(e.Message + " " + inner, e);
             }
         }
 
@@ -107,7 +107,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception e)
             {
                 var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
-                return e.Message + " " + inner;
+                throw new Exception(e.Message + " " + inner, e);
             }
         }
 
@@ -120,7 +120,7 @@ namespace Calmevia.NSIIR.Integrations.ServiceConsumer
             catch (Exception e)
             {
                 var inner = e.InnerException != null ? e.InnerException.Message : string.Empty;
-                return e.Message + " " + inner;
+                throw new Exception(e.Message + " " + inner, e);
             }
         }
     }
