@@ -98,8 +98,8 @@ namespace Calmevia.Utilities.Exceptions
                     {
                         cadenaTracking = Guid.NewGuid().ToString();
                         string rutaArchivo = System.Configuration.ConfigurationManager.AppSettings["LogPath"] + cadenaTracking + ".txt";
-                        FileStream logFile = new FileStream(rutaArchivo, FileMode.OpenOrCreate, FileAccess.Write);
-                        StreamWriter log = new StreamWriter(logFile);
+                        using FileStream logFile = new FileStream(rutaArchivo, FileMode.OpenOrCreate, FileAccess.Write);
+                        using StreamWriter log = new StreamWriter(logFile);
                         log.WriteLine("---------------------------------------------------------------------------------");
                         log.WriteLine("Fecha Excepcion:");
                         log.WriteLine("---------------------------------------------------------------------------------");
