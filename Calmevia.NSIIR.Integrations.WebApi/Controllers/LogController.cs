@@ -19,9 +19,9 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers
             long offset;
             if (fileName != null) {
                 using (var fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read, FileShare.ReadWrite)) {
-                    offset = pMax;
-                    if (fileStream.Length > pMax) {
-                        fileStream.Seek(-pMax, SeekOrigin.End);
+                    offset = Math.Max(pMax, 0);
+                    if (fileStream.Length > offset) {
+                        fileStream.Seek(-offset, SeekOrigin.End);
                     } else {
                         offset = fileStream.Length;
                     }

@@ -19,6 +19,8 @@ namespace Calmevia.NSIIR.Tests
 
                 var vVariable = vSitio.Post<JObject>("api/biz/IParametricasBLL/GetVariable?pNombreVariable=APO", new { });
                 Assert.Equal("APO", (string)vVariable["ValorVariable"]);
+                // Un parámetro entero que la petición no trae llega con su valor por omisión
+                Assert.False(vSitio.Post<bool>("api/biz/IProgramacionVisitasBLL/EsVisitaDescargada", new { }));
 
                 var vError = vSitio.Post("api/biz/ITiposDocumentosBLL/NoExiste", new { });
                 Assert.Equal(HttpStatusCode.InternalServerError, vError.StatusCode);

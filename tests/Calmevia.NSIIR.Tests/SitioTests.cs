@@ -58,6 +58,9 @@ namespace Calmevia.NSIIR.Tests
                 var vTexto = vSitio.Cliente.GetAsync("api/Log?pMax=2000").Result.Content.ReadAsStringAsync().Result;
                 Assert.Contains(vMarca, vTexto);
                 Assert.True(vTexto.Length <= 2000);
+                var vNegativo = vSitio.Cliente.GetAsync("api/Log?pMax=-5").Result;
+                Assert.Equal(HttpStatusCode.OK, vNegativo.StatusCode);
+                Assert.Empty(vNegativo.Content.ReadAsByteArrayAsync().Result);
             }
         }
     }

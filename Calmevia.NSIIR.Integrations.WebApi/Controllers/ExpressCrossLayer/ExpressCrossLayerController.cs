@@ -139,19 +139,19 @@ namespace Calmevia.NSIIR.Integrations.WebApi.Controllers.ExpressCrossLayer
         {
             if (type == typeof(bool))
             {
-                return Convert.ToBoolean(value.ToString());
+                return Convert.ToBoolean(value?.ToString());
             }
             if (type == typeof(Int32))
             {
-                return Convert.ToInt32(value.ToString());
+                return Convert.ToInt32(value?.ToString());
             }
             if (type == typeof(Int64))
             {
-                return Convert.ToInt64(value.ToString());
+                return Convert.ToInt64(value?.ToString());
             }
             if (type == typeof(decimal))
             {
-                return Convert.ToDecimal(value.ToString());
+                return Convert.ToDecimal(value?.ToString());
             }
             return value;
         }
